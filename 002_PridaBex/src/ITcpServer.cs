@@ -1,7 +1,8 @@
 namespace PridaBex
 {
     /// <summary>
-    /// Interface for TCP server.
+    /// Interface for TCP server. Clients are identified by an ip_port string across the add,
+    /// remove and receive events.
     /// </summary>
     public interface ITcpServer
     {
@@ -24,5 +25,13 @@ namespace PridaBex
        
 
         #endregion
+
+        bool StartTcpServer(int intPort, out string strException);
+        void StopTcpServer();
+        /// <summary>
+        /// The obj argument selects the target client, and this interface does not fix its type.
+        /// </summary>
+        bool MyServerSendMessage(object obj, byte[] btArySenderData, out string strException);
+        bool RemoveClientSocket(object ParObject);
     }
 }

@@ -13,6 +13,11 @@ namespace PridaBex
     /// </summary>
     public class ReaderMethod
     {
+        /// <summary>
+        /// The link the form has chosen: 1 for the serial port, 2 for TCP.
+        /// </summary>
+        public enum ConnectType { RS232 = 1, TCP = 2 }
+
         private ITcpClients italker = null; 
         private SerialPort iSerialPort = null;
         private ITcpServer MyTcpServer = null; //声明tcp server对象 

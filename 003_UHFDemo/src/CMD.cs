@@ -40,6 +40,7 @@ namespace UHFDemo
         public const byte CMD_GET_RF_WBANT_PAR = 0x26;                        //获取射频配置(WFBG2)
         public const byte CMD_SET_LEDC_PAR = 0x27;                            //设置LED行输出信息
         public const byte CMD_GET_LEDC_PAR = 0x28;                            //获取LED行输出信息
+        public const byte CMD_SET_EPC_PARAMETER = 0x29;                       //设置电子单据特殊时序参数
         public const byte CMD_SET_SELF_CHECK_TAG_PAR = 0x2A;                  //设置自检标签参数
         public const byte CMD_GET_SELF_CHECK_TAG_PAR = 0x2B;                  //获取自检标签参数
         public const byte CMD_GET_SELF_CHECK_TAG_DATA = 0x2C;                 //获取自检标签数据
@@ -79,6 +80,7 @@ namespace UHFDemo
         public const byte CMD_SET_VIPLIST_16BYTE_FORMAT = 0xF6;               // 设置VIP名单列表 （16字节格式）  
         public const byte CMD_GET_VIPLIST_4BYTE_FORMAT = 0xF9;                // 获取VIP名单列表 （4字节格式）
         public const byte CMD_SET_VIPLIST_4BYTE_FORMAT = 0xFA;                // 设置VIP名单列表 （4字节格式）
+        public const byte CMD_DELETE_ALL_VIPLIST = 0xFB;                      // 删除全部VIP名单
 
         /// <summary>
         /// These two codes were added after the transfer codes but fall numerically within the

@@ -230,14 +230,6 @@ namespace UHFDemo
                 }
             }
         }
-        /// <summary>
-        /// _isRaiseCheckedByProgram makes the ItemChecked handler ignore changes that the code
-        /// makes itself.
-        /// </summary>
-        bool _isRaiseCheckedByProgram;
-
-        bool MultiSelect;
-
         private void listView_DeviceInfo_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
             if (MultiSelect || _isRaiseCheckedByProgram)
@@ -279,7 +271,7 @@ namespace UHFDemo
                         toolStripStatusLabel2.Text = listView_DeviceInfo.Items[i].SubItems[1].Text;
                         toolStripStatusLabel4.Text = listView_DeviceInfo.Items[i].SubItems[2].Text;
                         MyReader.SelectClientIpPort(MyclientName);
-                        SetActiveMode(true);
+                        SetFormEnable(true);
                         break;
                     }
                 }

@@ -9,7 +9,6 @@ using System.Security.Cryptography;
 
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
-using CRC;
 using System.Linq.Expressions;
 using PridaBex;
 

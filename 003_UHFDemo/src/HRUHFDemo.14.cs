@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Security.Cryptography;
 
-using GClass;
-using HR_3;
-using SharpBH;
 
 namespace UHFDemo
 {

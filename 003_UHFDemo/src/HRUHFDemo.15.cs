@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Text;
 using System.Windows.Forms;
 using PridaBex;
-using Culture;
 
 #endregion
 

@@ -25,5 +25,48 @@ namespace UHFDemo
         private delegate void RunInventroy_Once_Unsafe();
         private delegate void WriteLogUnSafe(LogRichTextBox logRichTxt, string strLog, int nType);
         private delegate void chekMaskEpcCrossThreadOperateControl();
+
+        /// <summary>
+        /// One tag read from the receive thread; AddOpDate adds it to dataGridViewRW on the UI
+        /// thread, with the data last read (strReadData, strReadAscii).
+        /// </summary>
+        private class TagDataOperate
+        {
+            public HRUHFDemo Operate;
+            public string strPC;
+            public string strEPC;
+            public string strRSSI;
+            public string strAntId;
+
+            public void AddOpDate()
+            {
+                Operate.dataGridViewRW.Rows.Add(Operate.dataGridViewRW.RowCount + 1, strPC, strEPC, Operate.strReadData, Operate.strReadAscii, strRSSI, strAntId);
+            }
+        }
+
+        /// <summary>
+        /// Count of the cards listed in dgvDeviceWG55VipList.
+        /// </summary>
+        private class aa
+        {
+            public int nDgvCount;
+        }
+
+        /// <summary>
+        /// One 4-byte card read back from the reader; ci adds it to dgvDeviceWG55VipList.
+        /// </summary>
+        private class ab
+        {
+            public aa cg;
+            public HRUHFDemo ch;
+            public string StrMyVIPSn;
+            public string StrMyVIPWG55;
+
+            public void ci()
+            {
+                cg.nDgvCount++;
+                ch.dgvDeviceWG55VipList.Rows.Add(cg.nDgvCount, StrMyVIPSn, StrMyVIPWG55);
+            }
+        }
     }
 }

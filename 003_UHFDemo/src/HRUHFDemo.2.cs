@@ -1,10 +1,5 @@
 #define DebugMode
 
-using HF_USB_Reader;
-using HF_USB_Reader.Control;
-using HF_USB_Reader.Entity;
-using HF_USB_Reader.Model;
-using HF_USB_Reader.Util;
 using System;
 using System.Data;
 using System.Globalization;

@@ -3,7 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO.Ports;
 
-using HRUHF.PridaBex;
+using PridaBex;
 
 namespace UHFDemo
 {

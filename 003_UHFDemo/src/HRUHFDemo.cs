@@ -54,6 +54,9 @@ namespace UHFDemo
         string strMyEPC4 = "";
         string strReadAscii = "";
         string strReadData = "";
+        string hardwareStr = "";
+        string strMyCrc16 = "";
+        public static ReaderMethod MyReader;
         byte pbLinkProfile = 0;
         string strRegisterAddress = "";
         byte MyDeviceAntType = 0;//天线类型16T==0,64T==1,504T==2
@@ -274,7 +277,7 @@ namespace UHFDemo
         {
             // Packets whose type is not the receive type are rejected before the checksum is
             // examined, and nothing is dispatched for them.
-            if ((int)msgTran.PacketType != DEFINE.RECEIVE_PACKET_TYPE)
+            if ((int)msgTran.PacketType != CMD.HR_CMD_HEADER)
             {
                 // The message language follows m_FontIdx: 0 simplified Chinese, 1 traditional
                 // Chinese, anything else English.
@@ -315,91 +318,91 @@ namespace UHFDemo
 
             switch (msgTran.Cmd)
             {
-                case DEFINE.DEF_GET_READER_REVISION:
+                case CMD.CMD_GET_DEVICE_FIRMWARE_VERSION:
                     ProcessGetFirmwareVersion(msgTran);
                     break;
-                case DEFINE.DEF_GET_READER_BAUDRATE:
+                case CMD.CMD_GET_DEVICE_IDNAME:
                     ProcessGetReadIDName(msgTran);
                     break;
-                case DEFINE.DEF_SET_READER_BAUDRATE:
+                case CMD.CMD_SET_DEVICE_IDNAME:
                     ProcessSetReadIDName(msgTran);
                     break;
-                case DEFINE.DEF_GET_READER_WORKTIME:
+                case CMD.CMD_GET_DEVICE_CURRENT_TIME:
                     ProcessGetReadTime(msgTran);
                     break;
-                case DEFINE.DEF_SET_READER_WORKTIME:
+                case CMD.CMD_SET_DEVICE_CURRENT_TIME:
                     ProcessSetReadTime(msgTran);
                     break;
-                case DEFINE.DEF_GPO1_SET_CONTROL:
+                case CMD.CMD_SET_DO1_STATUS:
                     ProcessWriteGpo1Value(msgTran);
                     break;
-                case DEFINE.DEF_GPO2_SET_CONTROL:
+                case CMD.CMD_SET_DO2_STATUS:
                     ProcessWriteGpo2Value(msgTran);
                     break;
-                case DEFINE.DEF_GPI1_GET_STATUS:
+                case CMD.CMD_GET_DI1_STATUS:
                     ProcessReadGpi1Value(msgTran);
                     break;
-                case DEFINE.DEF_GPI2_GET_STATUS:
+                case CMD.CMD_GET_DI2_STATUS:
                     ProcessReadGpi2Value(msgTran);
                     break;
-                case DEFINE.DEF_RESET:
+                case CMD.CMD_REST_DEVICE:
                     ProcessResetReader(msgTran);
                     break;
-                case DEFINE.DEF_GET_GPIO_VALUE:
+                case CMD.CMD_GET_DI_STATUS:
                     ProcessReadGpiValue(msgTran);
                     break;
-                case DEFINE.DEF_GET_READER_MAC_ADDRESS:
+                case CMD.CMD_GET_DEVICE_MAC:
                     ProcessGetReaderMacAddress(msgTran);
                     break;
-                case DEFINE.DEF_SET_READER_MAC_ADDRESS:
+                case CMD.CMD_SET_DEVICE_MAC:
                     ProcessSetReaderMacAddress(msgTran);
                     break;
-                case DEFINE.DEF_MODULE_SET_USER_CONFIG:
+                case CMD.CMD_SET_USER_CONFIG:
                     ProcessSetUserConfig(msgTran);
                     break;
-                case DEFINE.DEF_MODULE_GET_USER_CONFIG:
+                case CMD.CMD_GET_USER_CONFIG:
                     ProcessGetUserConfig(msgTran);
                     break;
-                case DEFINE.DEF_MODULE_SET_NETCONFIG:
+                case CMD.CMD_SET_NETWIFI_CONFIG:
                     ProcessSetNetParameter(msgTran);
                     break;
-                case DEFINE.DEF_MODULE_GET_NETCONFIG:
+                case CMD.CMD_GET_NETWIFI_CONFIG:
                     ProcessGetNetParameter(msgTran);
                     break;
-                case DEFINE.DEF_MODULE_SET_DTU4G_CONFIG:
+                case CMD.CMD_SET_4GDTU_PARAMETER:
                     ProcessSetDtuModuleParameter(msgTran);
                     break;
-                case DEFINE.DEF_MODULE_GET_DTU4G_CONFIG:
+                case CMD.CMD_GET_4GDTU_PARAMETER:
                     ProcessGetDtuModuleParameter(msgTran);
                     break;
-                case DEFINE.DEF_MODULE_GET_TCP_CONNECT_VALUE:
+                case CMD.CMD_DEVICE_ALIVE_PACKAGE:
                     ProcessGetDeviceAlivePackage(msgTran);
                     break;
-                case DEFINE.AISET_READER_RFCONFIG_FOR_ALLSET:
+                case CMD.CMD_SET_RF_WBANT_PAR:
                     ProcessSetWbAntParameter(msgTran);
                     break;
-                case DEFINE.AIGET_READER_RFCONFIG_FOR_ALLSET:
+                case CMD.CMD_GET_RF_WBANT_PAR:
                     ProcessGetWbAntParameter(msgTran);
                     break;
-                case DEFINE.DEF_SET_READER_RFCONFIG:
+                case CMD.CMD_SET_RFANT_CONFIG:
                     ProcessSetUserAntConfig(msgTran);
                     break;
-                case DEFINE.DEF_GET_READER_RFCONFIG:
+                case CMD.CMD_GET_RFANT_CONFIG:
                     ProcessGetUserAntConfig(msgTran);
                     break;
-                case DEFINE.DEF_READ_TAG:
+                case CMD.CMD_READ_TAGDATA:
                     ProcessReadTag(msgTran);
                     break;
-                case VDEFINE.DEF_WRITE_TAG:
+                case CMD.CMD_WRITE_TAGDATA:
                     ProcessWriteTag(msgTran);
                     break;
-                case DEFINE.DEF_LOCK_TAG:
+                case CMD.CMD_LOCK_TAGDATA:
                     ProcessLockTag(msgTran);
                     break;
-                case VDEFINE.DEF_KILL_TAG:
+                case CMD.CMD_KILL_TAGDATA:
                     ProcessKillTag(msgTran);
                     break;
-                case VDEFINE.DEF_INVENTORY:
+                case CMD.CMD_INVENTORY_ONCE:
                     // The same inventory command is parsed differently by device type; a type
                     // other than 0 or 1 leaves the reply unhandled.
                     if (m_MyDeviceType == 0)                       //mb
@@ -411,67 +414,64 @@ namespace UHFDemo
                         ProcessInventory245(msgTran);
                     }
                     break;
-                case DEFINE.DEF_CUS_GET_RFPHYSICAL:
+                case CMD.CMD_SET_EPC_PARAMETER:
                     ProcessInventory245(msgTran);
                     break;
-                case VDEFINE.DEF_SINGLE_ANTENNA_INVENTORY:
+                case CMD.CMD_SPECIFIC_PARA_INVENTORY:
                     ProcessSpecificAntennaInventoryOnce(msgTran);
                     break;
-                case VDEFINE.DEF_STOP_INVENTORY:
+                case CMD.CMD_STOP_INVENTORY:
                     ProcessStopRfInventory(msgTran);
                     break;
-                case DEFINE.DEF_CUS_SELECT_TAG:
+                case CMD.CMD_SELECT_MATCH_TAG:
                     ProcessSelectSpecificTag(msgTran);
                     break;
-                case DEFINE.DEF_CUS_CANCEL_SELECT_TAG:
+                case CMD.CMD_CANCEL_MATCH_TAG:
                     ProcessCancelSpecificTag(msgTran);
                     break;
-                case DEFINE.RF_SWRITE_REG:
+                case CMD.CMD_SET_RF_REGISTER:
                     ProcessSetRFModuleRegister(msgTran);
                     break;
-                case DEFINE.RF_SREAD_REG:
+                case CMD.CMD_GET_RF_REGISTER:
                     ProcessGetRFModuleRegister(msgTran);
                     break;
-                // The read-antenna code is routed to the set-link-profile handler and the
-                // write-antenna code to the get handler; this pairing must stay in step with those
-                // handlers.
-                case DEFINE.RF_SREAD_ANTENNA:
+                case CMD.CMD_SET_LINK_PROFILE:
                     ProcessSetLinkProfile(msgTran);
                     break;
-                case DEFINE.RF_SWRITE_ANTENNA:
+                case CMD.CMD_GET_LINK_PROFILE:
                     ProcessGetLinkProfile(msgTran);
                     break;
-                case DEFINE.RF_REPEAT_FILTER:
+                case CMD.CMD_SET_RF_ALGORITHM:
                     ProcessSetRfAlgorithm(msgTran);
                     break;
-                case DEFINE.RF_ALGORITHM:
+                case CMD.CMD_GET_RF_ALGORITHM:
                     ProcessGetRfAlgorithm(msgTran);
                     break;
-                case DEFINE.DEF_GET_NET_TABLE_RECORDS:
+                case CMD.CMD_GET_DEVICE_RECORDS:
                     ProcessGetDeviceRecords(msgTran);
                     break;
-                case DEFINE.DEF_GET_FLASH_4BYTE_PARAMETER:
+                case CMD.CMD_GET_VIPLIST_4BYTE_FORMAT:
                     ProcessGetDevice4ByteVipList(msgTran);
                     break;
-                case DEFINE.DEF_SET_FLASH_4BYTE_PARAMETER:
+                case CMD.CMD_SET_VIPLIST_4BYTE_FORMAT:
                     ProcessSend4ByteVipToDeviceFlash(msgTran);
                     break;
-                case DEFINE.DEF_SET_READER_TURN_CONFIG_CMD:
+                case CMD.CMD_SET_AUTO_READ_TIME_SLOT:
                     ProcessSetDeviceAutoReadTimeSlot(msgTran);
                     break;
-                case DEFINE.DEF_GET_READER_TURN_CONFIG_CMD:
+                case CMD.CMD_GET_AUTO_READ_TIME_SLOT:
                     ProcessGetDeviceAutoReadTimeSlot(msgTran);
                     break;
-                case DEFINE.DEF_SET_UPDATE_BINFILE:
+                case CMD.CMD_DOWNLOAD_FIRMWARE:
                     ProcessSendBinFileData(msgTran);
                     break;
-                case DEFINE.DEF_GET_FLASH_16BYTE_PARAMETER:
+                case CMD.CMD_GET_VIPLIST_16BYTE_FORMAT:
                     ProcessGetDevice16ByteVipList(msgTran);
                     break;
-                case DEFINE.DEF_SET_FLASH_16BYTE_PARAMETER:
+                case CMD.CMD_SET_VIPLIST_16BYTE_FORMAT:
                     ProcessSend16ByteVipToDeviceFlash(msgTran);
                     break;
-                case DEFINE.DEF_DELETE_ALLTW_FLASH_PARAMETER:
+                case CMD.CMD_DELETE_ALL_VIPLIST:
                     ProcessDeleteDeviceFlashAllTwVipList(msgTran);
                     break;
                 // Commands without a case here are ignored silently.
@@ -548,7 +548,7 @@ namespace UHFDemo
 
             switch (btCmd)
             {
-                case VDEFINE.DEF_INVENTORY:
+                case CMD.CMD_INVENTORY_ONCE:
                     try
                     {
                         nTagCount = m_curInventoryBuffer.nTagCount;
@@ -590,7 +590,7 @@ namespace UHFDemo
                         WriteLog(lrtxtLog, ex.Message, 1);
                     }
                     break;
-                case DEFINE.DEF_CUS_GET_RFPHYSICAL:
+                case CMD.CMD_SET_EPC_PARAMETER:
                     try
                     {
                         nTotalIndex = m_nTotal;
@@ -603,7 +603,7 @@ namespace UHFDemo
                     break;
                 // A single-antenna inventory reply only re-enables the tag list and start button;
                 // no counters are refreshed for it.
-                case VDEFINE.DEF_SINGLE_ANTENNA_INVENTORY:
+                case CMD.CMD_SPECIFIC_PARA_INVENTORY:
                     ckTagList.Enabled = true;
                     butStartInventory.Enabled = true;
                     break;

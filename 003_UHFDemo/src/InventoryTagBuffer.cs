@@ -13,6 +13,7 @@ namespace UHFDemo
         public DateTime dtEndInventory;
         public int nMaxRSSI;
         public int nMinRSSI;
+        public int nIndexAntForTable;
 
         public InventoryTagBuffer()
         {

@@ -127,15 +127,15 @@ namespace UHFDemo
             // Each download writes to a new timestamped file under MyData so earlier dumps are
             // kept.
             MyFileNameOne = DateTime.Now.ToString("yyyyMMddHHmmssffff") + ".dat";
-            if (!Directory.Exists("MyData"))
+            if (!Directory.Exists(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "MyData"))
             {
-                Directory.CreateDirectory("MyData");
+                Directory.CreateDirectory(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "MyData");
             }
-            if (!File.Exists("MyData/" + MyFileNameOne))
+            if (!File.Exists(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "MyData/" + MyFileNameOne))
             {
                 // An empty file is created up front so that parsing finds a file even when no data
                 // packets arrive.
-                FileStream temp = File.Create("MyData/" + MyFileNameOne);
+                FileStream temp = File.Create(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "MyData/" + MyFileNameOne);
                 temp.Close();
                 temp.Dispose();
             }
@@ -938,7 +938,7 @@ namespace UHFDemo
                 // network thread.
                 this.Invoke(new EventHandler(delegate
                 {
-                    lvNetDevice.Items.Add(li);
+                    listView_DeviceInfo.Items.Add(li);
                 }));
 
                 li.BackColor = Color.White;
@@ -962,13 +962,13 @@ namespace UHFDemo
                 {
                     // The search runs from the newest item back and removes only the first match,
                     // so a duplicate ip:port entry leaves the older one in the list.
-                    int liCount = lvNetDevice.Items.Count - 1;
+                    int liCount = listView_DeviceInfo.Items.Count - 1;
                     int ii;
                     for (ii = liCount; ii >= 0; ii--)
                     {
-                        if (lvNetDevice.Items[ii].SubItems[1].Text == ip_port)
+                        if (listView_DeviceInfo.Items[ii].SubItems[1].Text == ip_port)
                         {
-                            lvNetDevice.Items[ii].Remove();
+                            listView_DeviceInfo.Items[ii].Remove();
                             break;
                         }
                     }

@@ -294,7 +294,7 @@ namespace UHFDemo
                     int nRSSI_AP = msgTran.AryData[1];
                     int nRSSI_Exp = nRSSI_AP & 0x07;
                     int nRSSI_Mantissa = nRSSI_AP & 0xF8;
-                    double nRssi = -(110 - (20 * Math.Log10((2 ^ nRSSI_Mantissa) * (1 + (nRSSI_Exp / 2 ^ 3)))));
+                    double nRssi = -(110 - (20 * Math.Log10(Math.Pow(2, nRSSI_Mantissa >> 3) * (1 + (nRSSI_Exp / 8.0)))));
                     string strRSSI = (Convert.ToString(nRssi).Substring(0, 3)) + "dBm";
 
                     //显示信号强度

@@ -392,15 +392,13 @@ namespace UHFDemo
                 }
                 Listdgv4ByteVipCrossThreadOperateControl listControl = delegate
                 {
-                    // The computed id is never used, because the row is added with an empty first
-                    // column.
                     int id = dgv4ByteVip.RowCount + 1;
                     if (id == 0)
                         id = 1;
                     //将选取的列表显示到控件上
                     dgv4ByteVip.RowHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                     dgv4ByteVip.RowHeadersDefaultCellStyle.BackColor = Color.Gray;
-                    dgv4ByteVip.Rows.Add("", sEpc4Byte, hexTextBoxCmt.Text, hexTextBoxWg55.Text);
+                    dgv4ByteVip.Rows.Add(id, sEpc4Byte, hexTextBoxWg55.Text, "Y");
                 };
                 dgv4ByteVip.Invoke(listControl);
             }
@@ -454,7 +452,7 @@ namespace UHFDemo
                         //将选取的列表显示到控件上
                         dgvTidSn.RowHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                         dgvTidSn.RowHeadersDefaultCellStyle.BackColor = Color.Gray;
-                        dgvTidSn.Rows.Add("", sEpc12Byte, hextTbxTidSnCmt.Text);
+                        dgvTidSn.Rows.Add(id, sEpc12Byte, "Y");
                     };
                     dgvTidSn.Invoke(listControl);
                 }

@@ -508,7 +508,7 @@ namespace UHFDemo
                 m = msgTran.AryData[1];
                 iPoint = m & 0x07;
                 e = m & 0xF8;
-                RSSIDbm = -(110 - 20 * Math.Log10((double)((2 ^ e) * (1 + (iPoint / 2 ^ 3)))));
+                RSSIDbm = -(110 - 20 * Math.Log10((double)(Math.Pow(2, e >> 3) * (1 + (iPoint / 8.0)))));
 
                 // The first three characters are kept, so a value such as -63.2 shows as "-63".
                 // Substring throws if the formatted number has fewer than three characters.

@@ -171,9 +171,8 @@ namespace UHFDemo
                     int nRSSI_Temp = msgTran.AryData[1];
                     int nRSSI_i = nRSSI_Temp & 0x07;
                     int nRSSI_e = (nRSSI_Temp & 0xF8);
-                    // In C#, ^ is XOR, not a power. Also, nRSSI_i / 2 is integer division and
-                    // binds before ^ 3. The result is a negative dBm value.
-                    double nRssi2 = -(110 - 20 * Math.Log10((2 ^ nRSSI_e) * (1 + (nRSSI_i / 2 ^ 3))));
+                    // The high 5 bits are a power of two and the low 3 bits eighths: a negative dBm value.
+                    double nRssi2 = -(110 - 20 * Math.Log10(Math.Pow(2, nRSSI_e >> 3) * (1 + (nRSSI_i / 8.0))));
                     // Takes the first three characters of the number's text, for example "-87"
                     // from "-87.3...". If the text is shorter than three characters, Substring
                     // throws and the catch logs it.
@@ -216,9 +215,6 @@ namespace UHFDemo
                     if (ckAnt_Flag == true)
                     {
                         strEpcAnt = strEPC + strAntId;
-                        // ListInvEpc.Add below always stores the bare strEPC, never strEpcAnt. So
-                        // this check can only find a pair key that has the same text as a stored
-                        // EPC.
                         if (ListInvEpc.Contains(strEpcAnt))
                         {
                             // This update loop runs on the calling thread without Invoke, unlike
@@ -311,18 +307,9 @@ namespace UHFDemo
                     // thread. This keeps the duplicate check above in step with the grid.
                     ListInvEpcCrossThreadOperateControl ctor = new ListInvEpcCrossThreadOperateControl(() =>
                     {
-                        if (ckAnt_Flag == true)
-                        {
-
-                            // In per-antenna mode, column 2 shows the pair key instead of the
-                            // Wiegand text.
-                            this.dataGridViewMultiAntInv.Rows.Add(++this.m_curInventoryBuffer.nIndexAntForTable, strEPC, strEpcAnt, strEPCAscii, "1", strRSSI, strAntId, strTime);
-                        }
-                        else
-                        {
-                            this.dataGridViewMultiAntInv.Rows.Add(++this.m_curInventoryBuffer.nIndexAntForTable, strEPC, StrWG55, strEPCAscii, "1", strRSSI, strAntId, strTime);
-                        }
-                        ListInvEpc.Add(strEPC);
+                        this.dataGridViewMultiAntInv.Rows.Add(++this.m_curInventoryBuffer.nIndexAntForTable, strEPC, strEPCAscii, strPC, "1", strRSSI, strAntId, strTime, StrWG55, strDataType);
+                        ListInvEpc.Add(ckAnt_Flag ? strEpcAnt : strEPC);
+                        m_curInventoryBuffer.nTagCount++;
                     });
                     this.dataGridViewMultiAntInv.Invoke(ctor);
                 }
@@ -801,7 +788,7 @@ namespace UHFDemo
                     {
                         // The row number is the current row count plus one, instead of a stored
                         // index.
-                        this.dataGridViewWbActiveInv.Rows.Add(dataGridViewWbActiveInv.RowCount + 1, strEPC, "1", strBatVol, strAntId, strTime, strDataType);
+                        this.dataGridViewWbActiveInv.Rows.Add(dataGridViewWbActiveInv.RowCount + 1, strEPC, strPC, "1", strBatVol, strAntId, strTime, strDataType);
                         ListInvEpc.Add(strEPC);
                     });
                     this.dataGridViewWbActiveInv.Invoke(ctor);
@@ -857,7 +844,7 @@ namespace UHFDemo
                                 {
                                     // The row number is taken from dataGridViewMultiAntInv, not
                                     // from the grid the row is added to.
-                                    this.dataGridViewWbActiveInv.Rows.Add(dataGridViewMultiAntInv.RowCount + 1, strEPC, "1", strBatVol, strAntId, strTime, strDataType);
+                                    this.dataGridViewWbActiveInv.Rows.Add(dataGridViewWbActiveInv.RowCount + 1, strEPC, strPC, "1", strBatVol, strAntId, strTime, strDataType);
                                     ListInvEpc.Add(strEPC);
                                 });
                             this.dataGridViewWbActiveInv.Invoke(cto);

@@ -353,16 +353,16 @@ namespace UHFDemo
             // The file name is a timestamp down to ten-thousandths of a second, so each read
             // writes its own file under MyData.
             MyFileNameOne = DateTime.Now.ToString("yyyyMMddHHmmssffff") + ".dat";
-            if (!Directory.Exists("MyData"))
+            if (!Directory.Exists(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "MyData"))
             {
-                Directory.CreateDirectory("MyData");
+                Directory.CreateDirectory(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "MyData");
             }
 
-            if (!File.Exists("MyData/" + MyFileNameOne))
+            if (!File.Exists(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "MyData/" + MyFileNameOne))
             {
                 // File.Create is wrapped in using so the handle is closed at once. The reply
                 // handler later reopens the file to append chunks.
-                using (File.Create("MyData/" + MyFileNameOne))
+                using (File.Create(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "MyData/" + MyFileNameOne))
                 {
                 }
             }

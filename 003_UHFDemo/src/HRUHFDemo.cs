@@ -210,6 +210,7 @@ namespace UHFDemo
                 // reader.
                 MyReader.GetReaderReleaseInfo(m_curDevicesActivityParameter.btReaderAddr);
                 MyReader.CloseCom();
+                MyReader.SignOut();
             }
         }
 

@@ -355,11 +355,10 @@ namespace UHFDemo
                                 tempPa = msgTran.AryData[2 + j];
                                 int rssifrac = tempPa & 7;
                                 int rssiint = tempPa & 248;
-                                // In C#, ^ is XOR and not a power, and rssifrac / 2 is integer
-                                // division. The result is also cut to its first three characters
+                                // The result is cut to its first three characters
                                 // before "dBm" is appended, so a small change to this formula can
                                 // change the text shown.
-                                rssi = -(110 - 20 * Math.Log10((2 ^ rssiint) * (1 + (rssifrac / 2 ^ 3))));
+                                rssi = -(110 - 20 * Math.Log10(Math.Pow(2, rssiint >> 3) * (1 + (rssifrac / 8.0))));
                                 RSSI = Convert.ToString(rssi).Substring(0, 3) + "dBm";
                             }
                             else
@@ -673,9 +672,9 @@ namespace UHFDemo
                     {
                         for (int i = 0; i < dataGridViewBuf.RowCount; i++)
                         {
-                            // Column 7 is the Wiegand-55 column that is filled when the records
+                            // Column 8 is the Wiegand-55 column that is filled when the records
                             // are downloaded.
-                            EPCI = dataGridViewBuf.Rows[i].Cells[7].Value.ToString().Replace(" ", "");
+                            EPCI = dataGridViewBuf.Rows[i].Cells[8].Value.ToString().Replace(" ", "");
                             if (EPCI.Length == 11)
                             {
                                 MyMYSW.WriteLine(EPCI);

@@ -34,6 +34,7 @@ namespace UHFDemo
             // Clears everything the constructor sets except nCurrentAnt, which keeps its value
             // across a clear.
             nTagCount = 0;
+            nIndexAntForTable = 0;
             dtStartInventory = DateTime.Now;
             dtEndInventory = DateTime.Now;
             nMaxRSSI = -100;

@@ -395,7 +395,7 @@ namespace UHFDemo
         {
             if (cbRefreshTime.Checked)
             {
-                DtpDeviceBirthTime.Text = DateTime.Now.ToString();
+                DtpDeviceBirthTime.Value = System.DateTime.Now;
 
             }
             

@@ -192,7 +192,7 @@ namespace UHFDemo
             DtpDeviceBirthTime.Format = DateTimePickerFormat.Custom;
             DtpDeviceBirthTime.CustomFormat = "yyyy-MM-dd HH:mm:ss";
             DtpDeviceBirthTime.ShowUpDown = true;
-            DtpDeviceBirthTime.Text = System.DateTime.Now.ToString();
+            DtpDeviceBirthTime.Value = System.DateTime.Now;
 
             cbWMultiRegTagBank.SelectedIndex = 3;
         }

@@ -106,9 +106,60 @@ namespace UHFDemo.Tests
             return (T)field.GetValue(Form);
         }
 
+        /// <summary>
+        /// Shows the page that holds the button, as a user would, and presses it; the button
+        /// must be enabled.
+        /// </summary>
         public void Click(string button)
         {
-            Get<Button>(button).PerformClick();
+            Button b = Get<Button>(button);
+            Show(b);
+            Assert.True(b.Enabled && b.Parent.Enabled, button + " is not enabled");
+            b.PerformClick();
+        }
+
+        /// <summary>Brings the tab page that holds the control to the front.</summary>
+        public void Show(Control c)
+        {
+            for (Control p = c; p != null; p = p.Parent)
+            {
+                TabPage page = p as TabPage;
+                if (page != null && page.Parent is TabControl)
+                {
+                    ((TabControl)page.Parent).SelectedTab = page;
+                    Pump(20);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs act and closes the message box it shows; returns that box's text, or null if none
+        /// came within the time.
+        /// </summary>
+        public static string MessageBoxText(Action act, int ms = 5000)
+        {
+            string text = null;
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f.GetType().Name != "MessageBoxForm") continue;
+                        text = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                        f.Close();
+                        timer.Stop();
+                        return;
+                    }
+                    if (DateTime.Now > end) timer.Stop();
+                };
+                timer.Start();
+                act();
+                Wait(() => text != null || !timer.Enabled, ms);
+            }
+            return text;
         }
 
         public string Log { get { return Get<RichTextBox>("lrtxtLog").Text; } }

@@ -20,6 +20,7 @@ namespace UHFDemo.Tests
 
                 h.Get<ToolStripMenuItem>("Menu_DeviceVipTagManage").PerformClick();
                 Assert.Same(h.Get<TabPage>("PagDeviceVipTagManage"), tabs.SelectedTab);
+
             }
         }
     }

@@ -25,7 +25,15 @@ namespace UHFDemo.Tests
         {
             h.Get<RichTextBox>("lrtxtLog").Clear();
             h.Click(button);
-            Assert.True(h.LogShows(logLine), button + ": " + h.Log);
+            Assert.True(h.LogShows(logLine), button + ": " + h.Log + "\nREADER:\n" + (last == null ? "" : last.Output));
+        }
+
+        static StandInReader last;
+
+        /// <summary>Starts the stand-in reader; its output goes into the failure messages.</summary>
+        static StandInReader Start(string tags = null, params string[] args)
+        {
+            return last = new StandInReader(tags, args);
         }
 
         static T C<T>(FormHarness h, string name) { return h.Get<T>(name); }
@@ -35,7 +43,7 @@ namespace UHFDemo.Tests
         [Fact]
         public void Job12_UserParametersSetThenDefaultsThenGetShowsTheSetValues()
         {
-            using (StandInReader reader = new StandInReader())
+            using (StandInReader reader = Start())
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
@@ -111,7 +119,7 @@ namespace UHFDemo.Tests
         [Fact]
         public void Job13_SixteenAntennasSetThenChangeThenGetShowsTheSetValues()
         {
-            using (StandInReader reader = new StandInReader())
+            using (StandInReader reader = Start())
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
@@ -152,7 +160,7 @@ namespace UHFDemo.Tests
         [Fact]
         public void Job13_SixtyFourAntennasSetThenChangeThenGetShowsTheSetValues()
         {
-            using (StandInReader reader = new StandInReader(null, "--ants", "64"))
+            using (StandInReader reader = Start(null, "--ants", "64"))
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
@@ -189,7 +197,7 @@ namespace UHFDemo.Tests
         [Fact]
         public void Job14_LinkProfileSetThenChangeThenGetShowsTheSetValue()
         {
-            using (StandInReader reader = new StandInReader())
+            using (StandInReader reader = Start())
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
@@ -205,7 +213,7 @@ namespace UHFDemo.Tests
         [Fact]
         public void Job15_AlgorithmSetThenDefaultsThenGetShowsTheSetValues()
         {
-            using (StandInReader reader = new StandInReader())
+            using (StandInReader reader = Start())
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
@@ -242,7 +250,7 @@ namespace UHFDemo.Tests
         [Fact]
         public void Job16_RegisterWriteThenReadShowsTheValueBehindTheGate()
         {
-            using (StandInReader reader = new StandInReader())
+            using (StandInReader reader = Start())
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
@@ -260,6 +268,281 @@ namespace UHFDemo.Tests
                 C<TextBox>(h, "htbRegisterAddressR").Text = "01 2C";
                 Press(h, "butRead", "Read RF register -> success");
                 Assert.Equal("78 56 34 12", C<TextBox>(h, "htbRegisterValueR").Text.Trim());
+            }
+        }
+
+        // ---- jobs 17-20: PagDeviceOtherParameter ----------------------------------------------
+
+        static string Z(string s) { return s.TrimEnd('\0'); }
+
+        static void Tick(FormHarness h, string handler)
+        {
+            typeof(HRUHFDemo).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(h.Form, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void Job17_NetworkSetLocksTheTabsThenDefaultsThenGetShowsTheSetValues()
+        {
+            using (StandInReader reader = Start())
+            using (FormHarness h = new FormHarness())
+            {
+                h.Connect(reader);
+                Open(h, "Menu_DeviceOtherParameter");
+                Press(h, "btnGetNetParameter", "Get network parameters -> success");
+                Assert.Equal("192.168.1.200", C<HControl.IpAddressControl>(h, "SipAddress").IpAddressStr);
+                Assert.Equal("StubWiFi", Z(C<TextBox>(h, "txtRouterSSID").Text));
+
+                C<HControl.IpAddressControl>(h, "SipAddress").IpAddressStr = "10.1.2.3";
+                C<HControl.IpAddressControl>(h, "SipNetMask").IpAddressStr = "255.255.0.0";
+                C<HControl.IpAddressControl>(h, "SipGateWay").IpAddressStr = "10.1.0.1";
+                C<TextBox>(h, "txtRouterSSID").Text = "Shop";
+                C<ComboBox>(h, "cbEncryption").Text = "auto";
+                C<TextBox>(h, "txtWiFiPassword").Text = "secret99";
+                C<ComboBox>(h, "cbNetLinkMode").SelectedIndex = 1;
+                C<ComboBox>(h, "cbNetWorkMode").SelectedIndex = 1;
+                C<TextBox>(h, "texRemoteServerIP").Text = "10.1.0.9";
+                C<TextBox>(h, "txtTcpIpPort").Text = "4002";
+                Assert.True(C<Panel>(h, "panel13").Enabled);          // Wi-Fi boxes follow the link mode
+                Assert.True(C<TextBox>(h, "texRemoteServerIP").Enabled);  // server IP follows the work mode
+                Press(h, "btnSetNetParameter", "Set network parameters -> success");
+
+                // the 13 s lock: every tab is off until timer3 has counted down
+                TabControl tabs = C<TabControl>(h, "tabCtrMain");
+                Assert.False(tabs.Enabled);
+                Assert.True(C<Timer>(h, "timer3").Enabled);
+                int ticks = 0;
+                while (!tabs.Enabled && ticks < 20) { Tick(h, "timer3_Tick"); ticks++; }
+                Assert.Equal(13, ticks);
+                Assert.False(C<Timer>(h, "timer3").Enabled);
+
+                h.Click("btnDefaultNetParameter");
+                Assert.Equal("192.168.1.168", C<HControl.IpAddressControl>(h, "SipAddress").IpAddressStr);
+                Assert.False(C<Panel>(h, "panel13").Enabled);
+                Assert.False(C<TextBox>(h, "texRemoteServerIP").Enabled);
+
+                Press(h, "btnGetNetParameter", "Get network parameters -> success");
+                Assert.Equal("10.1.2.3", C<HControl.IpAddressControl>(h, "SipAddress").IpAddressStr);
+                Assert.Equal("255.255.0.0", C<HControl.IpAddressControl>(h, "SipNetMask").IpAddressStr);
+                Assert.Equal("10.1.0.1", C<HControl.IpAddressControl>(h, "SipGateWay").IpAddressStr);
+                Assert.Equal("Shop", Z(C<TextBox>(h, "txtRouterSSID").Text));
+                Assert.Equal("auto", Z(C<ComboBox>(h, "cbEncryption").Text));
+                Assert.Equal("secret99", Z(C<TextBox>(h, "txtWiFiPassword").Text));
+                Assert.Equal(1, C<ComboBox>(h, "cbNetLinkMode").SelectedIndex);
+                Assert.Equal(1, C<ComboBox>(h, "cbNetWorkMode").SelectedIndex);
+                Assert.Equal("10.1.0.9", Z(C<TextBox>(h, "texRemoteServerIP").Text));
+                Assert.Equal("4002", Z(C<TextBox>(h, "txtTcpIpPort").Text));
+                Assert.True(C<Panel>(h, "panel13").Enabled);
+            }
+        }
+
+        [Fact]
+        public void Job18_SerialNumberSetThenClearThenGetShowsTheSetValue()
+        {
+            using (StandInReader reader = Start())
+            using (FormHarness h = new FormHarness())
+            {
+                h.Connect(reader);
+                Open(h, "Menu_DeviceOtherParameter");
+                string[] sn = { "A1", "B2", "C3", "D4", "E5", "F6" };
+                for (int i = 0; i < 6; i++) C<TextBox>(h, "htxtMacAddress" + i).Text = sn[i];
+                Press(h, "btnSetReaderMacAddress", "Set Device Parameter->Success");
+                Assert.Contains("RX 0B SetMac/Factory seq=00 addr=00 [6] A1 B2 C3 D4 E5 F6", reader.Output);
+                for (int i = 0; i < 6; i++) C<TextBox>(h, "htxtMacAddress" + i).Text = "";
+                Press(h, "btnGetReaderMacAddress", "Get Device SN->Success");
+                for (int i = 0; i < 6; i++) Assert.Equal(sn[i], C<TextBox>(h, "htxtMacAddress" + i).Text);
+            }
+        }
+
+        [Fact]
+        public void Job19_FactoryInformationAndLoRaAddressBehindTheDailyPassword()
+        {
+            using (StandInReader reader = Start())
+            using (FormHarness h = new FormHarness())
+            {
+                h.Connect(reader);
+                Open(h, "Menu_DeviceOtherParameter");
+                Panel gate = C<Panel>(h, "plDeviceSystemParameter");
+                Assert.False(gate.Enabled);
+                C<TextBox>(h, "htbDeviceSystemParameterPas").Text = "wrong";
+                Assert.Equal("密码错误!", FormHarness.MessageBoxText(() => h.Click("but_Land_SN")));
+                Assert.False(gate.Enabled);
+                C<TextBox>(h, "htbDeviceSystemParameterPas").Text = DateTime.Now.ToString("yyyyMMdd") + "jfrd";
+                h.Click("but_Land_SN");
+                Assert.True(gate.Enabled);
+
+                C<TextBox>(h, "textDeviceName").Text = "Dock 4 reader";
+                C<TextBox>(h, "textDeviceModel").Text = "UHF-4G";
+                C<TextBox>(h, "textMianBoard").Text = "MB-V2.0";
+                C<TextBox>(h, "textDeviceIMEI").Text = "860000000000001";
+                C<TextBox>(h, "textDeviceICCID").Text = "89860000000000000002";
+                C<TextBox>(h, "textDeviceNetMac").Text = "A1B2C3D4E5F6";
+                C<DateTimePicker>(h, "DtpDeviceBirthTime").Value = new DateTime(2023, 5, 6, 7, 8, 9);
+                Press(h, "btnSetHardwareParameter", "Set Device Parameter->Success");
+                C<TextBox>(h, "htxtLoraAddress0").Text = "12";
+                C<TextBox>(h, "htxtLoraAddress1").Text = "AB";
+                Press(h, "btnSetLoraMacParameter", "Set Device Parameter->Success");
+
+                foreach (string t in new[] { "textDeviceName", "textDeviceModel", "textMianBoard", "textDeviceIMEI", "textDeviceICCID", "textDeviceNetMac", "htxtLoraAddress0", "htxtLoraAddress1" })
+                    C<TextBox>(h, t).Text = "";
+                C<DateTimePicker>(h, "DtpDeviceBirthTime").Value = new DateTime(2020, 1, 1);
+                h.Click("btnGetHardwareParameter");
+                Assert.True(FormHarness.Wait(() => C<TextBox>(h, "textDeviceName").Text != ""), h.Log);
+                Assert.Equal("Dock 4 reader", Z(C<TextBox>(h, "textDeviceName").Text));
+                Assert.Equal("UHF-4G", Z(C<TextBox>(h, "textDeviceModel").Text));
+                Assert.Equal("MB-V2.0", Z(C<TextBox>(h, "textMianBoard").Text));
+                Assert.Equal("860000000000001", Z(C<TextBox>(h, "textDeviceIMEI").Text));
+                Assert.Equal("89860000000000000002", Z(C<TextBox>(h, "textDeviceICCID").Text));
+                Assert.Equal("A1B2C3D4E5F6", Z(C<TextBox>(h, "textDeviceNetMac").Text));
+                Assert.Equal(new DateTime(2023, 5, 6, 7, 8, 9), C<DateTimePicker>(h, "DtpDeviceBirthTime").Value);
+                Assert.Equal("12", C<TextBox>(h, "htxtLoraAddress0").Text);
+                Assert.Equal("AB", C<TextBox>(h, "htxtLoraAddress1").Text);
+                // a "4G" model opens the DTU group and closes the network group
+                Assert.True(C<GroupBox>(h, "gbDeviceDTUParameter").Enabled);
+                Assert.False(C<GroupBox>(h, "gbNetParameter").Enabled);
+            }
+        }
+
+        [Fact]
+        public void Job20_DtuTextCommandsFillTheirBoxesAndTheSocketAndHttpConfigComeBack()
+        {
+            using (StandInReader reader = Start())
+            using (FormHarness h = new FormHarness())
+            {
+                h.Connect(reader);
+                Open(h, "Menu_DeviceOtherParameter");
+                h.Click("btnGetDeviceIMEI");
+                Assert.True(FormHarness.Wait(() => C<TextBox>(h, "txtDeviceIMEI").Text == "861234567890123"), h.Log);
+                h.Click("btnGetDeviceICCID");
+                Assert.True(FormHarness.Wait(() => C<TextBox>(h, "txtDeviceICCID").Text == "89860012345678901234"), h.Log);
+                h.Click("btnGetDeviceCsq");
+                Assert.True(FormHarness.Wait(() => C<TextBox>(h, "txtDeviceCsq").Text == "23"), h.Log);
+                h.Click("btnGetDeviceNetstatus");
+                Assert.True(FormHarness.Wait(() => C<TextBox>(h, "txtDeviceNetstatus").Text == "连接成功!"), h.Log);
+                h.Click("btnGetDeviceVer");
+                Assert.True(FormHarness.Wait(() => C<TextBox>(h, "txtDeviceVer").Text == "DTU-4G V1.0.0"), h.Log);
+                Press(h, "btnRestDtuDevice", "Set 4G network parameters -> success");
+                Assert.Contains("\"rrpc,reboot\"", reader.Output);
+                C<TextBox>(h, "txtDeviceCsq").Text = "";
+                C<TextBox>(h, "txtDeviceDebugData").Text = "rrpc,getcsq";
+                h.Click("btnDeviceDebug");
+                Assert.True(FormHarness.Wait(() => C<TextBox>(h, "txtDeviceCsq").Text == "23"), h.Log);
+
+                // socket: set, change the page, get shows the config held (in the log) and its layout
+                C<ComboBox>(h, "cbChannelType").SelectedIndex = 0;
+                C<ComboBox>(h, "cbProtocolType").SelectedIndex = 1;
+                C<NumericUpDown>(h, "nukeepAlive").Value = 30;
+                C<TextBox>(h, "txt4GSocketServerAddr").Text = "127.0.0.1";
+                C<NumericUpDown>(h, "nu4GSocketServerPort").Value = 6000;
+                Press(h, "btnSetDtuSocketParameter", "Set 4G network parameters -> success");
+                C<TextBox>(h, "txt4GSocketServerAddr").Text = "";
+                Press(h, "btnGetDtuSocketParameter", "udp,ping,30,127.0.0.1,6000,1");
+                Assert.True(C<Panel>(h, "plSocketType").Visible);
+
+                // HTTP: set, back to the socket layout, get brings the HTTP layout back
+                C<ComboBox>(h, "cbChannelType").SelectedIndex = 1;
+                Assert.True(C<Panel>(h, "plHttpType").Visible);
+                C<TextBox>(h, "txtUrlAddress").Text = "http://127.0.0.1/tags";
+                C<TextBox>(h, "txtMegHead").Text = "X-Reader";
+                Press(h, "btnSetDtuHttpParameter", "Set 4G network parameters -> success");
+                C<ComboBox>(h, "cbChannelType").SelectedIndex = 0;
+                Assert.False(C<Panel>(h, "plHttpType").Visible);
+                Press(h, "btnGetDtuSocketParameter", "http,1,");
+                Assert.Contains("http://127.0.0.1/tags", h.Log);
+                Assert.True(C<Panel>(h, "plHttpType").Visible);
+                Assert.False(C<Panel>(h, "plSocketType").Visible);
+            }
+        }
+
+        // ---- job 21: auto-read time slots -----------------------------------------------------
+
+        static DateTimePicker Slot(FormHarness h, int n)
+        {
+            return (DateTimePicker)h.Form.Controls.Find("AutoReadDateTimePicker" + n, true)[0];
+        }
+
+        static string Hm(DateTimePicker p) { return p.Value.ToString("HH:mm"); }
+
+        [Fact]
+        public void Job21_TimeSlotsSetThenWeekdayShortcutThenGetShowsTheSetValues()
+        {
+            using (StandInReader reader = Start())
+            using (FormHarness h = new FormHarness())
+            {
+                h.Connect(reader);
+                Open(h, "Menu_DeviceAutoReadTimeSlot");
+                h.Click("butWeek1");                         // Monday all day
+                Assert.Equal("00:00", Hm(Slot(h, 1)));
+                Assert.Equal("23:59", Hm(Slot(h, 2)));
+                h.Click("butWeek2");
+                Slot(h, 11).Value = DateTime.Today.AddHours(8).AddMinutes(15);
+                Slot(h, 12).Value = DateTime.Today.AddHours(17).AddMinutes(45);
+                Slot(h, 56).Value = DateTime.Today.AddHours(22).AddMinutes(5);
+                Press(h, "butSetDeviceAutoReadTimeSlot", "Set Device Auto ReadCard TimeSlot -> Success");
+
+                h.Click("butWeek2");                         // Tuesday all day again: 11-16 back to 00:00
+                Assert.Equal("00:00", Hm(Slot(h, 11)));
+                Assert.Equal("00:00", Hm(Slot(h, 12)));
+                Slot(h, 2).Value = DateTime.Today;
+                Slot(h, 56).Value = DateTime.Today;
+
+                Press(h, "butGetDeviceAutoReadTimeSlot", "Get Device Auto ReadCard TimeSlot-> success");
+                Assert.Equal("23:59", Hm(Slot(h, 2)));
+                Assert.Equal("23:59", Hm(Slot(h, 10)));
+                Assert.Equal("08:15", Hm(Slot(h, 11)));
+                Assert.Equal("17:45", Hm(Slot(h, 12)));
+                Assert.Equal("22:05", Hm(Slot(h, 56)));
+            }
+        }
+
+        // ---- job 22: EPC timing delays --------------------------------------------------------
+
+        [Fact]
+        public void Job22_EpcDelaysAreSentInTheirOrder()
+        {
+            using (StandInReader reader = Start())
+            using (FormHarness h = new FormHarness())
+            {
+                h.Connect(reader);
+                Open(h, "Menu_DeviceRfAntParameter");
+                Assert.True(C<Panel>(h, "pl_B05_2").Enabled);      // an R5 reader
+                string[] boxes = { "nuDelay_3_1us", "nuDelay_6_2us", "nuDelay_9_3us", "nuDelay_12_5us", "nuDelay_15_5us", "nuDelay_46_5us", "nuDelay_1_90us" };
+                for (int i = 0; i < 7; i++) C<NumericUpDown>(h, boxes[i]).Value = i + 1;
+                Press(h, "button7", "Start Read tags...");
+                Assert.Contains("RX 29 SetEpcDelays seq=00 addr=FF [7] 01 02 03 04 05 06 07", reader.Output);
+            }
+        }
+
+        // ---- job 23: active-device RF parameters ----------------------------------------------
+
+        [Fact]
+        public void Job23_ActiveDeviceRfSetThenChangeThenGetShowsTheSetValues()
+        {
+            using (StandInReader reader = Start(null, "--version", "V2.1-A16"))
+            using (FormHarness h = new FormHarness())
+            {
+                h.Connect(reader);
+                h.Get<RichTextBox>("lrtxtLog").Clear();
+                Open(h, "Menu_ActiveDeviceInventoryTag");     // showing the page asks the reader
+                Assert.True(h.LogShows("Get active device RF antenna parameters -> success"), h.Log);
+                Assert.Equal(3, C<ComboBox>(h, "cbu8Ant01AirRate").SelectedIndex);
+
+                C<ComboBox>(h, "cbu8Ant01AirRate").SelectedIndex = 5;
+                C<NumericUpDown>(h, "nuRfAnt1PowerDbm").Value = 12;
+                C<NumericUpDown>(h, "nudAntChannelNumber01").Value = 40;
+                C<ComboBox>(h, "cbAntAttenuator").SelectedIndex = 7;
+                Press(h, "btnSetWbAntParameter", "Set active device RF antenna parameters -> success");
+                Assert.Contains("RX 25 SetWbAnt seq=00 addr=FF [16] 01 05 0C 28 07", reader.Output);
+
+                C<ComboBox>(h, "cbu8Ant01AirRate").SelectedIndex = 0;
+                C<NumericUpDown>(h, "nuRfAnt1PowerDbm").Value = 1;
+                C<NumericUpDown>(h, "nudAntChannelNumber01").Value = 1;
+                C<ComboBox>(h, "cbAntAttenuator").SelectedIndex = 0;
+                Press(h, "btnGetWbAntParameter", "Get active device RF antenna parameters -> success");
+                Assert.Equal(5, C<ComboBox>(h, "cbu8Ant01AirRate").SelectedIndex);
+                Assert.Equal(12, C<NumericUpDown>(h, "nuRfAnt1PowerDbm").Value);
+                Assert.Equal("40", C<NumericUpDown>(h, "nudAntChannelNumber01").Text);
+                Assert.Equal(7, C<ComboBox>(h, "cbAntAttenuator").SelectedIndex);
             }
         }
     }

@@ -117,7 +117,8 @@ namespace UHFDemo
                             // example, `U04` = 0x10 and `U05` = 0x02 give 16 + 2 × 256 = 528.
                             // `Convert.ToUInt16` throws if the sum exceeds 65535, and the catch
                             // then skips the rest of this case.
-                            nuSaveTime.Text = Convert.ToString(Convert.ToUInt16(m_curUserParameter.U04_RecordInterval0 + m_curUserParameter.U05_RecordInterval1 * 256));
+                            // Through Value, which the set button reads (Mono does not carry a Text write into Value).
+                            nuSaveTime.Value = Convert.ToUInt16(m_curUserParameter.U04_RecordInterval0 + m_curUserParameter.U05_RecordInterval1 * 256);
                             nuReadTagInterval.Text = Convert.ToString(m_curUserParameter.U06_u8ReadTagInterval);
                             // `SelectedIndex` throws when the byte is past the end of the combo's
                             // list. The same holds for the other `SelectedIndex` assignments in

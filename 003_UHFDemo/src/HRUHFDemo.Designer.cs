@@ -2127,7 +2127,7 @@ namespace UHFDemo
             this.nuSaveTime.Location = new Point(182, 47);
             this.nuSaveTime.Name = "nuSaveTime";
             this.nuSaveTime.Size = new Size(80, 21);
-            this.nuSaveTime.Maximum = new decimal(new int[] {255, 0, 0, 0});
+            this.nuSaveTime.Maximum = new decimal(new int[] {65535, 0, 0, 0});
             this.labSavex1S.Location = new Point(268, 47);
             this.labSavex1S.Name = "labSavex1S";
             this.labSavex1S.Size = new Size(170, 20);

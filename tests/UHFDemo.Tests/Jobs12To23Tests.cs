@@ -545,5 +545,80 @@ namespace UHFDemo.Tests
                 Assert.Equal(7, C<ComboBox>(h, "cbAntAttenuator").SelectedIndex);
             }
         }
+
+        // ---- rules the jobs rest on -----------------------------------------------------------
+
+        /// <summary>The payload bytes of the last frame of a command the stand-in printed (its first 48).</summary>
+        static string Sent(StandInReader r, string cmdAndName)
+        {
+            string line = null;
+            foreach (string l in r.Output.Split('\n')) if (l.Contains("RX " + cmdAndName + " ")) line = l.TrimEnd('\r');
+            Assert.True(line != null, cmdAndName + " not sent:\n" + r.Output);
+            return line.Substring(line.IndexOf("] ") + 2);
+        }
+
+        static byte At(string hex, int i)
+        {
+            return Convert.ToByte(hex.Split(' ')[i], 16);
+        }
+
+        [Fact]
+        public void UserParameterBytesSitWhereTheReaderReadsThemAndAGetThenSetSendsThemBack()
+        {
+            using (StandInReader reader = Start())
+            {
+                string first;
+                using (FormHarness h = new FormHarness())
+                {
+                    h.Connect(reader);
+                    Open(h, "Menu_DeviceUserParameter");
+                    Assert.True(h.LogShows("Get device user parameters->success"), h.Log);
+                    C<NumericUpDown>(h, "nuGpo2NotPassTime").Value = 3;
+                    C<NumericUpDown>(h, "nuSaveTime").Value = 200;
+                    C<ComboBox>(h, "cbTagDataType").SelectedIndex = 4;
+                    C<RadioButton>(h, "rdbExternalTriggerMode").Checked = true;
+                    C<ComboBox>(h, "cbDataOutPort").SelectedIndex = 7;
+                    C<ComboBox>(h, "cbWgType").SelectedIndex = 4;
+                    C<NumericUpDown>(h, "nuWgBitStartPos").Value = 5;
+                    C<ComboBox>(h, "cbDataOutFormat").SelectedIndex = 1;
+                    C<ComboBox>(h, "cbUsbDataFormat").SelectedIndex = 8;
+                    C<TextBox>(h, "htxtReaderGiveCode2").Text = "7E";
+                    C<NumericUpDown>(h, "nuTriggerWorkTime").Value = 9;
+                    C<NumericUpDown>(h, "nuAlivePackage").Value = 60;
+                    C<TextBox>(h, "hexInvAccesspwd").Text = "DE AD BE EF";
+                    C<CheckBox>(h, "ckFDeviceDINStatusDataEn").Checked = true;
+                    C<NumericUpDown>(h, "nuModbusAutoOutWordStartAddr").Value = 17;
+                    Press(h, "btnSetUserConfig", "Set device user parameters->success");
+                    first = Sent(reader, "1A SetUserPar");
+                }
+                Assert.Equal(3, At(first, 3));
+                Assert.Equal(200, At(first, 4));
+                Assert.Equal(0, At(first, 5));
+                Assert.Equal(4, At(first, 7));
+                Assert.Equal(2, At(first, 8));          // external trigger
+                Assert.Equal(7, At(first, 10));
+                Assert.Equal(4, At(first, 19));
+                Assert.Equal(5, At(first, 21));         // bit start kept for Wiegand type 4 only
+                Assert.Equal(1, At(first, 23));
+                Assert.Equal(8, At(first, 27));
+                Assert.Equal(0x7E, At(first, 29));
+                Assert.Equal(9, At(first, 31));
+                Assert.Equal(60, At(first, 34));
+                Assert.Equal(1, At(first, 35));         // a format other than 0 forces the antenna packet on
+                Assert.Equal("DE AD BE EF", string.Join(" ", first.Split(' '), 36, 4));
+                Assert.Equal(1, At(first, 45));
+                Assert.Equal(17, At(first, 41));
+
+                // a new session: get, then set at once, sends the same bytes back
+                using (FormHarness h = new FormHarness())
+                {
+                    h.Connect(reader);
+                    Open(h, "Menu_DeviceUserParameter");
+                    Assert.True(h.LogShows("Get device user parameters->success"), h.Log);
+                    Press(h, "btnSetUserConfig", "Set device user parameters->success");
+                }
+                Assert.Equal(first, Sent(reader, "1A SetUserPar"));
+            }
+        }
     }
 }

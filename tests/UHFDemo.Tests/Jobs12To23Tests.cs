@@ -620,5 +620,132 @@ namespace UHFDemo.Tests
                 Assert.Equal(first, Sent(reader, "1A SetUserPar"));
             }
         }
+
+        static void DoubleClick(Control c)
+        {
+            typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(c, new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void AntennaShortcutsCopyTheFirstBoxOfTheirGroupAndCheckTheirGroupAfterAGet()
+        {
+            using (StandInReader reader = Start(null, "--ants", "64"))
+            using (FormHarness h = new FormHarness())
+            {
+                h.Connect(reader);
+                OpenRfPage(h);                                   // the stand-in holds power 30, dwell 10
+                int[] firsts = { 1, 17, 33, 49 };
+                foreach (int f in firsts)
+                {
+                    DoubleClick(C<NumericUpDown>(h, "nudAntPower" + f.ToString("D2")));
+                    DoubleClick(C<NumericUpDown>(h, "nudAntWorkTimer" + f.ToString("D2")));
+                    Assert.Equal("30", C<NumericUpDown>(h, "nudAntPower" + (f + 15).ToString("D2")).Text);
+                    Assert.Equal("10", C<NumericUpDown>(h, "nudAntWorkTimer" + (f + 15).ToString("D2")).Text);
+                }
+                C<NumericUpDown>(h, "nudAntPower17").Value = 21;
+                DoubleClick(C<NumericUpDown>(h, "nudAntPower17"));
+                Assert.Equal(21, C<NumericUpDown>(h, "nudAntPower32").Value);
+                Assert.Equal("30", C<NumericUpDown>(h, "nudAntPower16").Text);   // other groups stay
+
+                string[] all = { "check0116All", "check1732All", "check3348All", "check4964All" };
+                for (int g = 0; g < 4; g++)
+                {
+                    C<CheckBox>(h, all[g]).Checked = true;
+                    for (int a = g * 16 + 1; a <= g * 16 + 16; a++) Assert.True(C<CheckBox>(h, "cbRealWorkant" + a.ToString("D2")).Checked, "antenna " + a);
+                    C<CheckBox>(h, all[g]).Checked = false;
+                    Assert.False(C<CheckBox>(h, "cbRealWorkant" + (g * 16 + 2).ToString("D2")).Checked);
+                }
+            }
+        }
+
+        [Fact]
+        public void RegionRefillsTheFrequencyListsAndAGetPicksTheHeldRange()
+        {
+            using (StandInReader reader = Start())
+            using (FormHarness h = new FormHarness())
+            {
+                h.Connect(reader);
+                OpenRfPage(h);                                   // the stand-in holds region 1, 0..49
+                ComboBox region = C<ComboBox>(h, "cbRegion"), start = C<ComboBox>(h, "cmbFrequencyStart"), end = C<ComboBox>(h, "cmbFrequencyEnd");
+                Assert.Equal(1, region.SelectedIndex);
+                Assert.Equal("902.75", start.Text);
+                Assert.Equal("927.25", end.Text);
+                int[] counts = { 51, 51, 6, 9 };
+                string[] first = { "902.75", "902.75", "865.25", "920.75" };
+                string[] last = { "927.75", "927.75", "867.75", "924.75" };
+                int[] defaultEnd = { 49, 49, 5, 8 };
+                for (int r = 3; r >= 0; r--)
+                {
+                    region.SelectedIndex = r;
+                    Assert.Equal(counts[r], start.Items.Count);
+                    Assert.Equal(counts[r], end.Items.Count);
+                    Assert.Equal(first[r], start.Items[0]);
+                    Assert.Equal(last[r], end.Items[counts[r] - 1]);
+                    Assert.Equal(0, start.SelectedIndex);
+                    Assert.Equal(defaultEnd[r], end.SelectedIndex);
+                }
+                // a range whose end lies below its start is refused before anything is sent
+                region.SelectedIndex = 2;
+                start.SelectedIndex = 4;
+                end.SelectedIndex = 1;
+                Assert.Equal("Spectrum range does not meet specifications!", FormHarness.MessageBoxText(() => h.Click("btnSetAntParameter")));
+                Assert.DoesNotContain("SetAntPar", reader.Output);
+                // region NULL (0) is sent as 0 and a get leaves region and lists as they are
+                region.SelectedIndex = 0;
+                Press(h, "btnSetAntParameter", "Set device RfAntenna parameters->success");
+                region.SelectedIndex = 3;
+                Press(h, "btnGetAntParameter", "Get device RfAntenna parameters->success");
+                Assert.Equal(3, region.SelectedIndex);
+                Assert.Equal(9, start.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void TheAntennaFrameFollowsTheAntennaCountOfTheVersion()
+        {
+            foreach (string ants in new[] { "16", "64" })
+                using (StandInReader reader = Start(null, "--ants", ants))
+                using (FormHarness h = new FormHarness())
+                {
+                    h.Connect(reader);
+                    OpenRfPage(h);
+                    C<CheckBox>(h, "cbRealWorkant16").Checked = true;
+                    C<NumericUpDown>(h, "nudAntPower16").Value = 17;
+                    C<NumericUpDown>(h, "nudAntWorkTimer16").Value = 18;
+                    C<NumericUpDown>(h, "nudAntPower17").Value = 19;
+                    C<ComboBox>(h, "cbRegion").SelectedIndex = 3;
+                    C<ComboBox>(h, "cmbFrequencyStart").SelectedIndex = 2;
+                    C<RadioButton>(h, "raAntWorkTimerX10ms").Checked = true;
+                    Press(h, "btnSetAntParameter", "Set device RfAntenna parameters->success");
+                    string line = reader.Output.Substring(reader.Output.LastIndexOf("RX 33 SetAntPar"));
+                    Assert.Contains(ants == "16" ? "[64]" : "[200]", line.Substring(0, line.IndexOf('\n')));
+                    string sent = Sent(reader, "33 SetAntPar");
+                    Assert.Equal(1, At(sent, 45));                // antenna 16 at 3*(16-1)
+                    Assert.Equal(17, At(sent, 46));
+                    Assert.Equal(18, At(sent, 47));
+                    if (ants == "16")
+                    {
+                        // the shared settings follow antenna 16 in the short frame
+                        Assert.False(C<Panel>(h, "pl1732").Enabled);
+                        C<ComboBox>(h, "cbRegion").SelectedIndex = 1;
+                        Press(h, "btnGetAntParameter", "Get device RfAntenna parameters->success");
+                        Assert.Equal(3, C<ComboBox>(h, "cbRegion").SelectedIndex);
+                        Assert.Equal("921.75", C<ComboBox>(h, "cmbFrequencyStart").Text);
+                    }
+                    else
+                    {
+                        // and antenna 64 in the long one; antenna 17 follows antenna 16
+                        Assert.True(C<Panel>(h, "pl1732").Enabled);
+                        C<NumericUpDown>(h, "nudAntPower17").Value = 1;
+                        C<ComboBox>(h, "cbRegion").SelectedIndex = 1;
+                        Press(h, "btnGetAntParameter", "Get device RfAntenna parameters->success");
+                        Assert.Equal("19", C<NumericUpDown>(h, "nudAntPower17").Text);
+                        Assert.Equal(3, C<ComboBox>(h, "cbRegion").SelectedIndex);
+                        Assert.Equal("921.75", C<ComboBox>(h, "cmbFrequencyStart").Text);
+                    }
+                    Assert.True(C<RadioButton>(h, "raAntWorkTimerX10ms").Checked);
+                }
+        }
     }
 }

@@ -827,7 +827,7 @@ namespace UHFDemo
             this.btnGetReaderMacAddress = new Button();
             this.btnSetReaderMacAddress = new Button();
             this.labDeviceSystemParameterPas = new Label();
-            this.htbDeviceSystemParameterPas = new CustomControl.HexTextBox();
+            this.htbDeviceSystemParameterPas = new TextBox();        // the daily password holds letters: no hex box
             this.but_Land_SN = new Button();
             this.plDeviceSystemParameter = new Panel();
             this.DtpDeviceBirthTime = new DateTimePicker();
@@ -6496,7 +6496,7 @@ namespace UHFDemo
         private Button btnGetReaderMacAddress;
         private Button btnSetReaderMacAddress;
         private Label labDeviceSystemParameterPas;
-        private CustomControl.HexTextBox htbDeviceSystemParameterPas;
+        private TextBox htbDeviceSystemParameterPas;
         private Button but_Land_SN;
         private Panel plDeviceSystemParameter;
         private DateTimePicker DtpDeviceBirthTime;

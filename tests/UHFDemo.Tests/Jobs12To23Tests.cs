@@ -747,5 +747,42 @@ namespace UHFDemo.Tests
                     Assert.True(C<RadioButton>(h, "raAntWorkTimerX10ms").Checked);
                 }
         }
+
+        /// <summary>Types the text key by key: the box's own key filter runs first, as for a user.</summary>
+        static void Type(TextBox box, string text)
+        {
+            box.Text = "";
+            foreach (char ch in text)
+            {
+                KeyPressEventArgs e = new KeyPressEventArgs(ch);
+                typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(box, new object[] { e });
+                if (e.Handled) continue;
+                int at = box.SelectionStart;
+                box.Text = box.Text.Insert(at, ch.ToString());
+                box.SelectionStart = at + 1;
+            }
+        }
+
+        [Fact]
+        public void TheDailyPasswordCanBeTypedAndOnlyTodaysOpensTheFactoryPanel()
+        {
+            using (StandInReader reader = Start())
+            using (FormHarness h = new FormHarness())
+            {
+                h.Connect(reader);
+                Open(h, "Menu_DeviceOtherParameter");
+                TextBox pas = C<TextBox>(h, "htbDeviceSystemParameterPas");
+                Panel gate = C<Panel>(h, "plDeviceSystemParameter");
+                Type(pas, DateTime.Now.AddDays(-1).ToString("yyyyMMdd") + "jfrd");
+                Assert.Equal("密码错误!", FormHarness.MessageBoxText(() => h.Click("but_Land_SN")));
+                Assert.False(gate.Enabled);
+                Type(pas, DateTime.Now.ToString("yyyyMMdd") + "jfrd");
+                Assert.Null(FormHarness.MessageBoxText(() => h.Click("but_Land_SN"), 500));
+                Assert.True(gate.Enabled);
+                Type(pas, "x");
+                Assert.Equal("密码错误!", FormHarness.MessageBoxText(() => h.Click("but_Land_SN")));
+                Assert.False(gate.Enabled);                       // a wrong try closes it again
+            }
+        }
     }
 }

@@ -784,5 +784,83 @@ namespace UHFDemo.Tests
                 Assert.False(gate.Enabled);                       // a wrong try closes it again
             }
         }
+
+        // ---- one harmless mistake a job: a message, and nothing reaches the reader ------------
+
+        static void Refused(FormHarness h, StandInReader r, string button, string message, string notSent)
+        {
+            string shown = FormHarness.MessageBoxText(() => h.Click(button));
+            Assert.True(shown != null, button + ": no message");
+            if (message != null) Assert.Equal(message, shown);
+            FormHarness.Pump(200);
+            Assert.DoesNotContain(notSent, r.Output);
+        }
+
+        [Fact]
+        public void MistakesOnTheUserAndRfPagesAreRefused()
+        {
+            using (StandInReader reader = Start())
+            using (FormHarness h = new FormHarness())
+            {
+                h.Connect(reader);
+                Open(h, "Menu_DeviceUserParameter");
+                Assert.True(h.LogShows("Get device user parameters->success"), h.Log);
+                C<TextBox>(h, "hexInvAccesspwd").Text = "11 22 33";                           // job 12
+                Refused(h, reader, "btnSetUserConfig", "Access password length is incorrect", "SetUserPar");
+
+                OpenRfPage(h);
+                C<ComboBox>(h, "cbLinkProfile").SelectedIndex = -1;                           // job 14
+                Refused(h, reader, "butSetLinkProfile", null, "SetLinkProfile");
+                C<ComboBox>(h, "cbQuery").SelectedIndex = -1;                                 // job 15
+                Refused(h, reader, "butSetRfAlgorithm", null, "SetAlgorithm");
+                C<Panel>(h, "panel22").Enabled = true;                                        // job 16, behind the gate
+                C<TextBox>(h, "htbRegisterAddressR").Text = "";
+                Refused(h, reader, "butRead", "AddressInvalid data", "GetRfReg");
+                C<TextBox>(h, "htbRegisterAddressW").Text = "01 00";
+                C<TextBox>(h, "htbRegisterValueW").Text = "12 34 56 78 9A";
+                Refused(h, reader, "butWrite", "RegisterValueInvalid data", "SetRfReg");
+            }
+        }
+
+        [Fact]
+        public void MistakesOnTheOtherParametersPageAreRefused()
+        {
+            using (StandInReader reader = Start())
+            using (FormHarness h = new FormHarness())
+            {
+                h.Connect(reader);
+                Open(h, "Menu_DeviceOtherParameter");
+                C<HControl.IpAddressControl>(h, "SipAddress").IpAddressStr = "10.1.2";          // job 17
+                Refused(h, reader, "btnSetNetParameter", null, "SetNet");
+                while (!C<TabControl>(h, "tabCtrMain").Enabled) Tick(h, "timer3_Tick");
+                C<TextBox>(h, "htxtMacAddress2").Text = "G1";                                 // job 18
+                Refused(h, reader, "btnSetReaderMacAddress", null, "SetMac");
+                C<Panel>(h, "plDeviceSystemParameter").Enabled = true;                        // job 19, behind the gate
+                C<TextBox>(h, "htxtLoraAddress0").Text = "1FF";
+                Refused(h, reader, "btnSetLoraMacParameter", null, "SetMac");
+                C<ComboBox>(h, "cbChannelType").SelectedIndex = 0;                            // job 20
+                C<TextBox>(h, "txt4GSocketServerAddr").Text = "";
+                Refused(h, reader, "btnSetDtuSocketParameter", "服务器地址不能为空", "DtuText");
+                C<ComboBox>(h, "cbChannelType").SelectedIndex = 1;
+                C<TextBox>(h, "txtUrlAddress").Text = "";
+                Refused(h, reader, "btnSetDtuHttpParameter", "URL地址不能为空", "DtuText");
+            }
+        }
+
+        [Fact]
+        public void EpcDelaysNeedAnR5ReaderAndActiveRfNeedsAnAirRate()
+        {
+            using (StandInReader reader = Start(null, "--version", "HRU16-A1 V1.0"))
+            using (FormHarness h = new FormHarness())
+            {
+                h.Connect(reader);
+                Open(h, "Menu_DeviceRfAntParameter");                                         // job 22
+                Assert.False(C<Button>(h, "button7").Enabled);
+                Open(h, "Menu_ActiveDeviceInventoryTag");                                     // job 23
+                Assert.True(h.LogShows("Get active device RF antenna parameters -> success"), h.Log);
+                C<ComboBox>(h, "cbu8Ant01AirRate").SelectedIndex = -1;
+                Refused(h, reader, "btnSetWbAntParameter", null, "SetWbAnt");
+            }
+        }
     }
 }

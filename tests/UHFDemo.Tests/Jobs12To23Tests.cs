@@ -862,5 +862,89 @@ namespace UHFDemo.Tests
                 Refused(h, reader, "btnSetWbAntParameter", null, "SetWbAnt");
             }
         }
+
+        [Fact]
+        public void UserPageHelpersEnableWhatTheirChoiceNeeds()
+        {
+            using (StandInReader reader = Start())
+            using (FormHarness h = new FormHarness())
+            {
+                h.Connect(reader);
+                Open(h, "Menu_DeviceUserParameter");
+                Assert.True(h.LogShows("Get device user parameters->success"), h.Log);
+                Func<string, bool> on = n => ((Control)typeof(HRUHFDemo).GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(h.Form)).Enabled;
+                Func<string, bool> shown = n => ((Control)typeof(HRUHFDemo).GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(h.Form)).Visible;
+
+                // work mode: only the trigger modes take a trigger delay
+                C<RadioButton>(h, "rdbMasterAndSlaveMode").Checked = true;
+                Assert.False(on("nuTriggerWorkTime"));
+                C<RadioButton>(h, "rdbExternalTriggerMode").Checked = true;
+                Assert.True(on("nuTriggerWorkTime"));
+                C<RadioButton>(h, "rdbTimingMode").Checked = true;
+                Assert.False(on("nuTriggerWorkTime"));
+                Assert.False(on("labDelayxS"));
+
+                // data-out port: 0-3 format, 4 Wiegand, 5 USB keyboard, 6-7 Modbus
+                ComboBox port = C<ComboBox>(h, "cbDataOutPort");
+                for (int i = 0; i < 8; i++)
+                {
+                    port.SelectedIndex = i;
+                    Assert.Equal(i <= 3, on("panel44"));
+                    Assert.Equal(i == 4, on("gbWgFormatConfig"));
+                    Assert.Equal(i == 5, on("gbUsbDataFormat"));
+                    Assert.Equal(i >= 6, on("gbModbusTcpRtu"));
+                }
+                // data format: 2 (custom) takes the Modbus group's place
+                port.SelectedIndex = 1;
+                C<ComboBox>(h, "cbDataOutFormat").SelectedIndex = 2;
+                Assert.True(shown("gbTagDataCustomFormat"));
+                Assert.False(shown("gbModbusTcpRtu"));
+                C<ComboBox>(h, "cbDataOutFormat").SelectedIndex = 0;
+                Assert.False(shown("gbTagDataCustomFormat"));
+                Assert.True(shown("gbModbusTcpRtu"));
+
+                // custom head and end bytes follow their boxes
+                C<ComboBox>(h, "cbDataOutFormat").SelectedIndex = 2;
+                foreach (string k in new[] { "Head01", "Head02", "End01", "End02" })
+                {
+                    C<CheckBox>(h, "ck" + k).Checked = true;
+                    Assert.True(on("htb" + k));
+                    C<CheckBox>(h, "ck" + k).Checked = false;
+                    Assert.False(on("htb" + k));
+                }
+
+                // USB keyboard: the 12-byte EPC/TID formats show their address and length
+                port.SelectedIndex = 5;
+                for (int i = 0; i < C<ComboBox>(h, "cbUsbDataFormat").Items.Count; i++)
+                {
+                    C<ComboBox>(h, "cbUsbDataFormat").SelectedIndex = i;
+                    Assert.Equal(i == 3 || i == 4 || i == 7 || i == 8, shown("plEpcTid12"));
+                }
+
+                // tag control, access password (USER and RESERVED data only), Modbus auto output
+                C<CheckBox>(h, "ckTagCtlEn").Checked = false;
+                Assert.False(on("plTagCtlEn"));
+                C<CheckBox>(h, "ckTagCtlEn").Checked = true;
+                Assert.True(on("plTagCtlEn"));
+                for (int i = 0; i < 5; i++)
+                {
+                    C<ComboBox>(h, "cbTagDataType").SelectedIndex = i;
+                    Assert.Equal(i > 2, on("gbInvAccesspwd"));
+                }
+                port.SelectedIndex = 7;
+                C<CheckBox>(h, "ckModbusAutoOutEn").Checked = true;
+                Assert.True(on("plModbusAddr"));
+                C<CheckBox>(h, "ckModbusAutoOutEn").Checked = false;
+                Assert.False(on("plModbusAddr"));
+
+                // Wiegand: the bit start is sent only for type 4 (TW Wiegand 34)
+                port.SelectedIndex = 4;
+                C<ComboBox>(h, "cbWgType").SelectedIndex = 1;
+                C<NumericUpDown>(h, "nuWgBitStartPos").Value = 6;
+                Press(h, "btnSetUserConfig", "Set device user parameters->success");
+                Assert.Equal(0, At(Sent(reader, "1A SetUserPar"), 21));
+                Assert.Equal("0", C<NumericUpDown>(h, "nuWgBitStartPos").Text);
+            }
+        }
     }
 }

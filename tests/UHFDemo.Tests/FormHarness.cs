@@ -1,4 +1,3 @@
-// DEVELOPERS OF ISSUES 6-9: READ /work/BRIEF.md FIRST (the common brief your prompt ended without: harness API, test rules, code-change rules, password gates). Do not commit this line or BRIEF.md.
 using System;
 using System.Diagnostics;
 using System.IO;

@@ -1,4 +1,3 @@
-// DEVELOPERS OF ISSUES 6-9: READ /work/BRIEF.md FIRST (the common brief your prompt ended without). Do not commit this line.
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;

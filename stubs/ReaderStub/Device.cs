@@ -317,6 +317,7 @@ namespace ReaderStub
                     if (mode == 2) Thread.Sleep(1000);
                     for (int r = 0; rounds < 0 || r < rounds; r++)
                     {
+                        if (c.InvGen != gen) return;        // stopped: store no records for this round
                         List<byte[]> frames;
                         lock (Lk) frames = Round(mode, ant);
                         foreach (byte[] fr in frames)

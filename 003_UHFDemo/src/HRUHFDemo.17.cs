@@ -528,8 +528,7 @@ namespace UHFDemo
                 data[0] = Convert.ToByte(nuMwDeviceAddr.Value);
                 data[1] = 6; //Write Hold Register
                 // Register numbers start at 40001 in the UI and are sent as a zero-based address,
-                // high byte first. For example, 40010 becomes 9, which is sent as 00 09. A value
-                // below 40001 makes Convert.ToByte throw.
+                // high byte first. For example, 40010 becomes 9, which is sent as 00 09.
                 data[2] = Convert.ToByte((nuMwAddr.Value - 40001) / 256);
                 data[3] = Convert.ToByte((nuMwAddr.Value - 40001) % 256);
                 data[4] = Convert.ToByte(nuMwData.Value / 256);

@@ -5370,6 +5370,7 @@ namespace UHFDemo
             this.nuMRAddr.Name = "nuMRAddr";
             this.nuMRAddr.Size = new Size(80, 21);
             this.nuMRAddr.Maximum = new decimal(new int[] {65535, 0, 0, 0});
+            this.nuMRAddr.Minimum = new decimal(new int[] {40001, 0, 0, 0});
             this.labMRConut.Location = new Point(530, 6);
             this.labMRConut.Name = "labMRConut";
             this.labMRConut.Size = new Size(170, 20);
@@ -5450,6 +5451,7 @@ namespace UHFDemo
             this.nuMwAddr.Name = "nuMwAddr";
             this.nuMwAddr.Size = new Size(80, 21);
             this.nuMwAddr.Maximum = new decimal(new int[] {65535, 0, 0, 0});
+            this.nuMwAddr.Minimum = new decimal(new int[] {40001, 0, 0, 0});
             this.labMwData.Location = new Point(530, 20);
             this.labMwData.Name = "labMwData";
             this.labMwData.Size = new Size(170, 20);
@@ -5499,6 +5501,7 @@ namespace UHFDemo
             this.nuWMultiRegRegAddr.Name = "nuWMultiRegRegAddr";
             this.nuWMultiRegRegAddr.Size = new Size(80, 21);
             this.nuWMultiRegRegAddr.Maximum = new decimal(new int[] {65535, 0, 0, 0});
+            this.nuWMultiRegRegAddr.Minimum = new decimal(new int[] {40001, 0, 0, 0});
             this.labWMultiRegCount.Location = new Point(530, 20);
             this.labWMultiRegCount.Name = "labWMultiRegCount";
             this.labWMultiRegCount.Size = new Size(170, 20);

@@ -676,13 +676,13 @@ namespace PridaBex
             {
                 // Logs go to a Log folder under the current directory, not under the executable's
                 // folder. The folder is created the first time it is needed.
-                if (!Directory.Exists(Directory.GetCurrentDirectory() + "\\Log"))
+                if (!Directory.Exists(Path.Combine(Directory.GetCurrentDirectory(), "Log")))
                 {
-                    Directory.CreateDirectory(Directory.GetCurrentDirectory() + "\\Log");
+                    Directory.CreateDirectory(Path.Combine(Directory.GetCurrentDirectory(), "Log"));
                 }
                 // A new file starts each calendar day and is named by date, for example
                 // 2000-01-31.txt.
-                return Directory.GetCurrentDirectory() + "\\Log\\" + DateTime.Today.ToString("yyyy-MM-dd") + ".txt";
+                return Path.Combine(Directory.GetCurrentDirectory(), "Log", DateTime.Today.ToString("yyyy-MM-dd") + ".txt");
             }
         }
         /// <summary>

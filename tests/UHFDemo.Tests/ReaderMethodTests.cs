@@ -9,6 +9,7 @@ using Xunit;
 
 namespace UHFDemo.Tests
 {
+    [Collection("Form")]
     public class ReaderMethodTests
     {
         static bool WaitFor(Func<bool> done, int ms = 5000)

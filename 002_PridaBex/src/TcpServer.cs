@@ -178,6 +178,21 @@ namespace PridaBex
                 //----由用户指定端口号
                 Port = intPort;
 
+                // Bind and Listen run here, so a port already in use comes back as false with
+                // its message instead of an exception on the listen thread, which ends the program.
+                newsock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                try
+                {
+                    newsock.Bind(new IPEndPoint(IPAddress.Any, Port));
+                    newsock.Listen(10);
+                }
+                catch
+                {
+                    newsock.Close();
+                    newsock = null;
+                    throw;
+                }
+
                 //----初始化线程,启动TCP监听函数 StartListening  不会阻塞主线程
                 listenThread = new Thread(new ThreadStart(this.StartListening));
                 // As a background thread, it does not keep the process alive after the foreground
@@ -185,7 +200,6 @@ namespace PridaBex
                 listenThread.IsBackground = true;
                 listenThread.Start();
 
-                // True only means the thread was started, not that the port was bound.
                 return true;
             }
             catch (Exception ex)
@@ -199,21 +213,8 @@ namespace PridaBex
         //开始监听
         private void StartListening()
         {
-            //----本机host 可接受任何IP主机远程链接
-            IPEndPoint host = new IPEndPoint(IPAddress.Any, Port);
-            //----创建一个套接字
-
-            newsock = new Socket(AddressFamily.InterNetwork,
-                  SocketType.Stream, ProtocolType.Tcp);
-
-            //----绑定IP端口
-            newsock.Bind(host);
-
-            //----侦听链接 设置最大连接数目为10
-            newsock.Listen(10);
-
-            // Bind and Listen run outside the try. If the port is in use, the exception is raised
-            // on this thread, and StartTcpServer has already returned true.
+            //----本机host 可接受任何IP主机远程链接, 侦听链接 设置最大连接数目为10
+            // newsock was bound and put to listen by StartTcpServer.
             while (true)
             {
                 try

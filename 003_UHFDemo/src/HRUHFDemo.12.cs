@@ -28,20 +28,10 @@ namespace UHFDemo
                 // into a toggle.
                 if (butStartServer_flag)
                 {
-                    if (m_FontIdx == 0)
-                        butStartServer.Text = "停止TCP服务器 ";
-                    else if (m_FontIdx == 1)
-                        butStartServer.Text = "停止TCP服務器 ";
-                    else
-                        butStartServer.Text = "<Stop Server>";
-                    butStartServer.ForeColor = Color.Red;
-                    butStartServer_flag = false;
                     int nPort = Convert.ToInt32(txtServerPort.Text);
                     string sErr = string.Empty;
                     // Any non-zero return means the server did not start, and sErr holds the
-                    // reason. By this point the button text and butStartServer_flag have already
-                    // been switched to the "stop" state, and the early return leaves them that
-                    // way, so the next click runs the stop branch.
+                    // reason; the button stays a start button.
                     int nStartServerERR = MyReader.StartTcpServer(nPort, out sErr);
                     if (nStartServerERR != 0)
                     {
@@ -53,6 +43,14 @@ namespace UHFDemo
                             WriteLog(lrtxtLog, "Failed to start the server, failure reason: " + sErr, 1);
                         return;
                     }
+                    if (m_FontIdx == 0)
+                        butStartServer.Text = "停止TCP服务器 ";
+                    else if (m_FontIdx == 1)
+                        butStartServer.Text = "停止TCP服務器 ";
+                    else
+                        butStartServer.Text = "<Stop Server>";
+                    butStartServer.ForeColor = Color.Red;
+                    butStartServer_flag = false;
                     if (m_FontIdx == 0)
                         WriteLog(lrtxtLog, "启动服务器成功 服务器IP:" + txtDns.Text + " 端口号:" + nPort.ToString(), 0);
                     else if (m_FontIdx == 1)
@@ -237,8 +235,8 @@ namespace UHFDemo
                 return;
             }
             // The work is deferred with BeginInvoke so that it runs after the ListView has
-            // finished its own check change. Setting Checked inside the loop below raises
-            // ItemChecked again, and those re-raised calls queue further deferred passes.
+            // finished its own check change. The Checked changes made below are flagged as the
+            // program's, so they do not queue further passes.
             this.BeginInvoke(new ItemCheckedEventHandler(delegate(object sender1, ItemCheckedEventArgs e1)
             {
                 // When an item is checked, only one item stays checked: every item is unchecked
@@ -246,6 +244,7 @@ namespace UHFDemo
                 // green.
                 if (e1.Item.Checked)
                 {
+                    _isRaiseCheckedByProgram = true;
                     for (int i = 0; i < listView_DeviceInfo.Items.Count; i++)
                     {
                         listView_DeviceInfo.Items[i].Checked = false;
@@ -253,6 +252,7 @@ namespace UHFDemo
                         listView_DeviceInfo.Items[i].BackColor = Color.White;
                     }
                     e1.Item.Checked = true;
+                    _isRaiseCheckedByProgram = false;
                     e1.Item.ForeColor = Color.White;
                     e1.Item.BackColor = Color.Green;
                 }

@@ -141,11 +141,11 @@ namespace UHFDemo
                     }
                     else if (m_FontIdx == 1)
                     {
-                        MessageBox.Show("搜索在線設備失敗,請確認根目錄下是否有");
+                        MessageBox.Show("搜索在線設備失敗,請確認根目錄下是否有SearchIP.exe");
                     }
                     else
                     {
-                        MessageBox.Show("Failed to search online devices, please confirm whether there is...");
+                        MessageBox.Show("Failed to search online devices, please confirm whether there is SearchIP.exe in the program folder");
                     }
                 }
            

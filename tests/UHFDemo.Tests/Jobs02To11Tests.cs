@@ -359,6 +359,8 @@ namespace UHFDemo.Tests
             using (StandInReader reader = new StandInReader())
             using (FormHarness h = new FormHarness())
             {
+                // Mistake: no reader connected, the clock buttons cannot be pressed.
+                Assert.False(h.Get<Button>("btnGetReaderTime").Enabled);
                 h.Connect(reader);
                 TextBox clock = h.Get<TextBox>("txtReaderTime");
                 h.Click("btnSetReaderTime");

@@ -295,7 +295,7 @@ namespace UHFDemo
                     int nRSSI_Exp = nRSSI_AP & 0x07;
                     int nRSSI_Mantissa = nRSSI_AP & 0xF8;
                     double nRssi = -(110 - (20 * Math.Log10(Math.Pow(2, nRSSI_Mantissa >> 3) * (1 + (nRSSI_Exp / 8.0)))));
-                    string strRSSI = (Convert.ToString(nRssi).Substring(0, 3)) + "dBm";
+                    string strRSSI = Convert.ToInt32(nRssi) + "dBm";
 
                     //显示信号强度
                     SetMaxMinRSSI(Convert.ToInt32(nRssi));
@@ -395,7 +395,8 @@ namespace UHFDemo
                     ListInvEpcCrossThreadOperateControl cul = new ListInvEpcCrossThreadOperateControl(delegate
                     {
                         ListInvEpc.Add(strEPC);
-                        dataGridViewMultiAntInv.Rows.Add(dataGridViewMultiAntInv.RowCount + 1, strEPC, strPC, strDataType, 1, strRSSI, strAntId, StrTime, StrWG55, strEPCAscii);
+                        dataGridViewMultiAntInv.Rows.Add(dataGridViewMultiAntInv.RowCount + 1, strEPC, strEPCAscii, strPC, 1, strRSSI, strAntId, StrTime, StrWG55, strDataType);
+                        m_curInventoryBuffer.nTagCount++;
                     });
                     dataGridViewMultiAntInv.Invoke(cul);
                 }

@@ -510,9 +510,8 @@ namespace UHFDemo
                 e = m & 0xF8;
                 RSSIDbm = -(110 - 20 * Math.Log10((double)(Math.Pow(2, e >> 3) * (1 + (iPoint / 8.0)))));
 
-                // The first three characters are kept, so a value such as -63.2 shows as "-63".
-                // Substring throws if the formatted number has fewer than three characters.
-                TagDataOperateInfo.strRSSI = Convert.ToString(RSSIDbm).Substring(0, 3) + "dBm";
+                // Rounded to whole dBm, so -63.6 shows as "-64" and -110 as "-110".
+                TagDataOperateInfo.strRSSI = Convert.ToInt32(RSSIDbm) + "dBm";
                 // The reader reports antennas from 0, so adding 1 gives the same 1-based number
                 // the user typed, which the senders reduce by 1.
                 TagDataOperateInfo.strAntId = (msgTran.AryData[iAryCnt + 4] + 1).ToString();

@@ -173,10 +173,8 @@ namespace UHFDemo
                     int nRSSI_e = (nRSSI_Temp & 0xF8);
                     // The high 5 bits are a power of two and the low 3 bits eighths: a negative dBm value.
                     double nRssi2 = -(110 - 20 * Math.Log10(Math.Pow(2, nRSSI_e >> 3) * (1 + (nRSSI_i / 8.0))));
-                    // Takes the first three characters of the number's text, for example "-87"
-                    // from "-87.3...". If the text is shorter than three characters, Substring
-                    // throws and the catch logs it.
-                    strRSSI = Convert.ToString(nRssi2).Substring(0, 3) + "dBm";
+                    // Rounded to whole dBm, as the max/min boxes show it: -87.6 gives "-88dBm", -110 "-110dBm".
+                    strRSSI = Convert.ToInt32(nRssi2) + "dBm";
                     // Convert.ToInt32 rounds the double to the nearest integer before the min/max
                     // check.
                     SetMaxMinRSSI(Convert.ToInt32(nRssi2));

@@ -132,9 +132,9 @@ using System.Windows.Forms;
         private void ProcessLockTag(PridaBex.MessageTran msgTran)
         {
             string resultMsg = string.Empty;
-            // A 1-byte reply is a bare status code; only status 0x00 is logged, and every other
-            // single-byte code returns without writing a log line.
-            if (msgTran.AryData.Length == 0x01)
+            // A 1-byte reply is a bare status code; 0x00 is logged as done, any other code (a
+            // refused password) as a failure below.
+            if (msgTran.AryData.Length == 0x01 && msgTran.AryData[0] == 0x00)
             {
                 if (msgTran.AryData[0] == 0x00)
                 {
@@ -280,8 +280,8 @@ using System.Windows.Forms;
         private void ProcessKillTag(PridaBex.MessageTran msgTran)
         {
             string resultMsg = string.Empty;
-            // Same reply layout as the lock command: 1 byte is a status, and only 0x00 is logged.
-            if (msgTran.AryData.Length == 0x01)
+            // Same reply layout as the lock command: 1 byte is a status, non-zero is a failure.
+            if (msgTran.AryData.Length == 0x01 && msgTran.AryData[0] == 0x00)
             {
                 if (msgTran.AryData[0] == 0x00)
                 {

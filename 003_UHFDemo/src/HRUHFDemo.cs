@@ -594,8 +594,9 @@ namespace UHFDemo
                 case CMD.CMD_SET_EPC_PARAMETER:
                     try
                     {
-                        nTotalIndex = m_nTotal;
-                        lxLedControl4.Text = nTotalIndex.ToString();
+                        // Active page: reads so far by "Cumulative", tags seen by "Qty".
+                        lxLedControl1.Text = m_nTotal.ToString();
+                        lxLedControl4.Text = dataGridViewWbActiveInv.RowCount.ToString();
                     }
                     catch (System.Exception ex)
                     {

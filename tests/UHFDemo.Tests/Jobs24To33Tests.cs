@@ -50,6 +50,11 @@ namespace UHFDemo.Tests
             FormHarness.Pump(200);
         }
 
+        static string Temp(string extension)
+        {
+            return Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
+        }
+
         static object Field(object o, string name)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
@@ -111,7 +116,7 @@ namespace UHFDemo.Tests
             return rw;
         }
 
-        /// <summary>Types the password and presses the button; returns the log lines it added.</summary>
+        /// <summary>Presses the button and waits until the log shows until; returns what it added to the log.</summary>
         static string Press(FormHarness h, string button, string until)
         {
             int start = h.Log.Length;
@@ -152,6 +157,7 @@ namespace UHFDemo.Tests
                 Inventory(h, 2);
                 Assert.Equal("2", Cell(g, Ascii, 4));
                 Assert.Equal("3", h.Get<Control>("ledReal1").Text);
+                // Three commands for the three rounds before, one for the two cycles.
                 Assert.Equal(3 + 1, reader.Output.Split('\n').Count(l => l.Contains("RX 39")));
 
                 // A count of 0 is raised to one round.
@@ -252,7 +258,7 @@ namespace UHFDemo.Tests
         [Fact]
         public void Job26ExportInventoryWritesTheTableAndTheWg55List()
         {
-            string xls = Path.GetTempFileName() + ".xls", txt = Path.GetTempFileName() + ".txt";
+            string xls = Temp(".xls"), txt = Temp(".txt");
             try
             {
                 using (StandInReader reader = new StandInReader(Tags))
@@ -284,7 +290,7 @@ namespace UHFDemo.Tests
         [Fact]
         public void Job27ActiveDeviceInventoryExportAndClear()
         {
-            string xls = Path.GetTempFileName() + ".xls";
+            string xls = Temp(".xls");
             try
             {
                 using (StandInReader reader = new StandInReader(Tags, "--version", "V2.1-A16"))
@@ -354,7 +360,7 @@ namespace UHFDemo.Tests
         [Fact]
         public void Job29ReadTagMemoryIntoTheGridExportAndClear()
         {
-            string xls = Path.GetTempFileName() + ".xls";
+            string xls = Temp(".xls");
             try
             {
                 using (StandInReader reader = new StandInReader(Tags))

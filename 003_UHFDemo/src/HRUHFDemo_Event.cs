@@ -355,11 +355,9 @@ namespace UHFDemo
                                 tempPa = msgTran.AryData[2 + j];
                                 int rssifrac = tempPa & 7;
                                 int rssiint = tempPa & 248;
-                                // The result is cut to its first three characters
-                                // before "dBm" is appended, so a small change to this formula can
-                                // change the text shown.
+                                // Rounded to whole dBm, as the inventory rows show it.
                                 rssi = -(110 - 20 * Math.Log10(Math.Pow(2, rssiint >> 3) * (1 + (rssifrac / 8.0))));
-                                RSSI = Convert.ToString(rssi).Substring(0, 3) + "dBm";
+                                RSSI = Convert.ToInt32(rssi) + "dBm";
                             }
                             else
                             {

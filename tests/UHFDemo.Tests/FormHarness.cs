@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -148,7 +149,7 @@ namespace UHFDemo.Tests
                     foreach (Form f in Application.OpenForms)
                     {
                         if (f.GetType().Name != "MessageBoxForm") continue;
-                        text = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                        text = (string)Field(f, "msgbox_text");
                         f.Close();
                         timer.Stop();
                         return;
@@ -160,6 +161,95 @@ namespace UHFDemo.Tests
                 Wait(() => text != null || !timer.Enabled, ms);
             }
             return text;
+        }
+
+        /// <summary>A field of any object, looked up through its base types (the dialogs' inner parts).</summary>
+        public static object Field(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (f != null) return f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        /// <summary>
+        /// Runs act, which may open a modal Open/Save file dialog, and answers it as a user does:
+        /// a WinForms timer finds Mono's dialog form (whose owner is the FileDialog), types the
+        /// path into its file-name box and presses Open/Save (a null path: Cancel). A message box
+        /// the dialog itself shows is answered Yes (create/overwrite); if the dialog is still open
+        /// after one, Cancel is pressed. said is that box's text, or null. False when no dialog came.
+        /// </summary>
+        public static bool FileDialog(string path, Action act, out string said)
+        {
+            string text = null;
+            int pressed = 0;
+            DateTime end = DateTime.Now.AddSeconds(10);
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += (s, e) =>
+                {
+                    Form[] open = Application.OpenForms.Cast<Form>().ToArray();
+                    Form dlg = open.FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                    if (dlg == null)
+                    {
+                        if (pressed > 0 || DateTime.Now > end) timer.Stop();
+                        return;
+                    }
+                    Form ask = open.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (ask != null)
+                    {
+                        text = (string)Field(ask, "msgbox_text");
+                        ask.DialogResult = DialogResult.Yes;
+                        return;
+                    }
+                    if (pressed > 1 || (pressed == 1 && text == null)) return;
+                    object d = Field(dlg, "owner");
+                    bool ok = pressed == 0 && path != null;
+                    if (ok) ((ComboBox)Field(d, "fileNameComboBox")).Text = path;
+                    Button b = (Button)Field(d, ok ? "openSaveButton" : "cancelButton");
+                    pressed = ok ? 1 : 2;
+                    dlg.BeginInvoke(new Action(b.PerformClick));
+                };
+                timer.Start();
+                act();
+                Pump(100);
+            }
+            said = text;
+            return pressed > 0;
+        }
+
+        /// <summary>FileDialog that must open; returns the text of the box it raised, or null.</summary>
+        public static string FileDialog(string path, Action act)
+        {
+            string said;
+            Assert.True(FileDialog(path, act, out said), "no file dialog opened");
+            return said;
+        }
+
+        /// <summary>Runs act and answers Yes to the question box it shows.</summary>
+        public static void AnswerYes(Action act)
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                        if (f.GetType().Name == "MessageBoxForm") { f.DialogResult = DialogResult.Yes; timer.Stop(); }
+                };
+                timer.Start();
+                act();
+            }
+        }
+
+        /// <summary>Opens a function page with its menu item, as a user does.</summary>
+        public void Open(string menu)
+        {
+            Get<ToolStripMenuItem>(menu).PerformClick();
+            Pump(50);
         }
 
         public string Log { get { return Get<RichTextBox>("lrtxtLog").Text; } }

@@ -13,13 +13,6 @@ namespace UHFDemo.Tests
     {
         // ---- helpers -------------------------------------------------------------------------
 
-        /// <summary>Opens a function page from its right-click menu item, as a user does.</summary>
-        static void Open(FormHarness h, string menu)
-        {
-            h.Get<ToolStripMenuItem>(menu).PerformClick();
-            FormHarness.Pump(50);
-        }
-
         /// <summary>Clears the log, presses the button and waits for the log line.</summary>
         static void Press(FormHarness h, string button, string logLine)
         {
@@ -48,7 +41,7 @@ namespace UHFDemo.Tests
             {
                 h.Connect(reader);
                 h.Get<RichTextBox>("lrtxtLog").Clear();
-                Open(h, "Menu_DeviceUserParameter");     // showing the page asks the reader
+                h.Open("Menu_DeviceUserParameter");     // showing the page asks the reader
                 Assert.True(h.LogShows("Get device user parameters->success"), h.Log);
                 Assert.Equal("2", C<NumericUpDown>(h, "nuReadTagInterval").Text);
 
@@ -111,7 +104,7 @@ namespace UHFDemo.Tests
         static void OpenRfPage(FormHarness h)
         {
             h.Get<RichTextBox>("lrtxtLog").Clear();
-            Open(h, "Menu_DeviceRfAntParameter");      // asks antennas, link profile and algorithm
+            h.Open("Menu_DeviceRfAntParameter");      // asks antennas, link profile and algorithm
             Assert.True(h.LogShows("Get device RfAntenna parameters->success"), h.Log);
             Assert.True(h.LogShows("Get Rf Algorithm -> success"), h.Log);
         }
@@ -288,7 +281,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "Menu_DeviceOtherParameter");
+                h.Open("Menu_DeviceOtherParameter");
                 Press(h, "btnGetNetParameter", "Get network parameters -> success");
                 Assert.Equal("192.168.1.200", C<HControl.IpAddressControl>(h, "SipAddress").IpAddressStr);
                 Assert.Equal("StubWiFi", Z(C<TextBox>(h, "txtRouterSSID").Text));
@@ -343,7 +336,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "Menu_DeviceOtherParameter");
+                h.Open("Menu_DeviceOtherParameter");
                 string[] sn = { "A1", "B2", "C3", "D4", "E5", "F6" };
                 for (int i = 0; i < 6; i++) C<TextBox>(h, "htxtMacAddress" + i).Text = sn[i];
                 Press(h, "btnSetReaderMacAddress", "Set Device Parameter->Success");
@@ -361,7 +354,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "Menu_DeviceOtherParameter");
+                h.Open("Menu_DeviceOtherParameter");
                 Panel gate = C<Panel>(h, "plDeviceSystemParameter");
                 Assert.False(gate.Enabled);
                 C<TextBox>(h, "htbDeviceSystemParameterPas").Text = "wrong";
@@ -410,7 +403,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "Menu_DeviceOtherParameter");
+                h.Open("Menu_DeviceOtherParameter");
                 h.Click("btnGetDeviceIMEI");
                 Assert.True(FormHarness.Wait(() => C<TextBox>(h, "txtDeviceIMEI").Text == "861234567890123"), h.Log);
                 h.Click("btnGetDeviceICCID");
@@ -470,7 +463,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "Menu_DeviceAutoReadTimeSlot");
+                h.Open("Menu_DeviceAutoReadTimeSlot");
                 h.Click("butWeek1");                         // Monday all day
                 Assert.Equal("00:00", Hm(Slot(h, 1)));
                 Assert.Equal("23:59", Hm(Slot(h, 2)));
@@ -504,7 +497,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "Menu_DeviceRfAntParameter");
+                h.Open("Menu_DeviceRfAntParameter");
                 Assert.True(C<Panel>(h, "pl_B05_2").Enabled);      // an R5 reader
                 string[] boxes = { "nuDelay_3_1us", "nuDelay_6_2us", "nuDelay_9_3us", "nuDelay_12_5us", "nuDelay_15_5us", "nuDelay_46_5us", "nuDelay_1_90us" };
                 for (int i = 0; i < 7; i++) C<NumericUpDown>(h, boxes[i]).Value = i + 1;
@@ -523,7 +516,7 @@ namespace UHFDemo.Tests
             {
                 h.Connect(reader);
                 h.Get<RichTextBox>("lrtxtLog").Clear();
-                Open(h, "Menu_ActiveDeviceInventoryTag");     // showing the page asks the reader
+                h.Open("Menu_ActiveDeviceInventoryTag");     // showing the page asks the reader
                 Assert.True(h.LogShows("Get active device RF antenna parameters -> success"), h.Log);
                 Assert.Equal(3, C<ComboBox>(h, "cbu8Ant01AirRate").SelectedIndex);
 
@@ -571,7 +564,7 @@ namespace UHFDemo.Tests
                 using (FormHarness h = new FormHarness())
                 {
                     h.Connect(reader);
-                    Open(h, "Menu_DeviceUserParameter");
+                    h.Open("Menu_DeviceUserParameter");
                     Assert.True(h.LogShows("Get device user parameters->success"), h.Log);
                     C<NumericUpDown>(h, "nuGpo2NotPassTime").Value = 3;
                     C<NumericUpDown>(h, "nuSaveTime").Value = 200;
@@ -613,7 +606,7 @@ namespace UHFDemo.Tests
                 using (FormHarness h = new FormHarness())
                 {
                     h.Connect(reader);
-                    Open(h, "Menu_DeviceUserParameter");
+                    h.Open("Menu_DeviceUserParameter");
                     Assert.True(h.LogShows("Get device user parameters->success"), h.Log);
                     Press(h, "btnSetUserConfig", "Set device user parameters->success");
                 }
@@ -770,7 +763,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "Menu_DeviceOtherParameter");
+                h.Open("Menu_DeviceOtherParameter");
                 TextBox pas = C<TextBox>(h, "htbDeviceSystemParameterPas");
                 Panel gate = C<Panel>(h, "plDeviceSystemParameter");
                 Type(pas, DateTime.Now.AddDays(-1).ToString("yyyyMMdd") + "jfrd");
@@ -803,7 +796,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "Menu_DeviceUserParameter");
+                h.Open("Menu_DeviceUserParameter");
                 Assert.True(h.LogShows("Get device user parameters->success"), h.Log);
                 C<TextBox>(h, "hexInvAccesspwd").Text = "11 22 33";                           // job 12
                 Refused(h, reader, "btnSetUserConfig", "Access password length is incorrect", "SetUserPar");
@@ -829,7 +822,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "Menu_DeviceOtherParameter");
+                h.Open("Menu_DeviceOtherParameter");
                 C<HControl.IpAddressControl>(h, "SipAddress").IpAddressStr = "10.1.2";          // job 17
                 Refused(h, reader, "btnSetNetParameter", null, "SetNet");
                 while (!C<TabControl>(h, "tabCtrMain").Enabled) Tick(h, "timer3_Tick");
@@ -854,9 +847,9 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "Menu_DeviceRfAntParameter");                                         // job 22
+                h.Open("Menu_DeviceRfAntParameter");                                         // job 22
                 Assert.False(C<Button>(h, "button7").Enabled);
-                Open(h, "Menu_ActiveDeviceInventoryTag");                                     // job 23
+                h.Open("Menu_ActiveDeviceInventoryTag");                                     // job 23
                 Assert.True(h.LogShows("Get active device RF antenna parameters -> success"), h.Log);
                 C<ComboBox>(h, "cbu8Ant01AirRate").SelectedIndex = -1;
                 Refused(h, reader, "btnSetWbAntParameter", null, "SetWbAnt");
@@ -870,10 +863,10 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "Menu_DeviceUserParameter");
+                h.Open("Menu_DeviceUserParameter");
                 Assert.True(h.LogShows("Get device user parameters->success"), h.Log);
-                Func<string, bool> on = n => ((Control)typeof(HRUHFDemo).GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(h.Form)).Enabled;
-                Func<string, bool> shown = n => ((Control)typeof(HRUHFDemo).GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(h.Form)).Visible;
+                Func<string, bool> on = n => h.Get<Control>(n).Enabled;
+                Func<string, bool> shown = n => h.Get<Control>(n).Visible;
 
                 // work mode: only the trigger modes take a trigger delay
                 C<RadioButton>(h, "rdbMasterAndSlaveMode").Checked = true;

@@ -28,8 +28,7 @@ namespace UHFDemo.Tests
         {
             FormHarness h = new FormHarness();
             h.Connect(reader);
-            h.Get<ToolStripMenuItem>(menu).PerformClick();
-            FormHarness.Pump(50);
+            h.Open(menu);
             return h;
         }
 
@@ -53,51 +52,6 @@ namespace UHFDemo.Tests
         static string Temp(string extension)
         {
             return Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
-        }
-
-        static object Field(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
-                if (f != null) return f.GetValue(o);
-            }
-            return null;
-        }
-
-        /// <summary>
-        /// Runs act and answers the save dialog it opens, as a user would: types the path and presses
-        /// Save (Cancel when path is null), and says yes to a create or overwrite question. False if
-        /// no dialog came.
-        /// </summary>
-        static bool SaveAs(string path, Action act)
-        {
-            bool answered = false;
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 50;
-                // The buttons are pressed after the tick returns: the question they may raise is modal.
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        Button press = null;
-                        if (f.GetType().Name == "MessageBoxForm") press = ((Button[])Field(f, "buttons"))[0];
-                        FileDialog d = Field(f, "owner") as FileDialog;
-                        if (d != null && !answered)
-                        {
-                            answered = true;
-                            if (path != null) ((ComboBox)Field(d, "fileNameComboBox")).Text = path;
-                            press = (Button)Field(d, path == null ? "cancelButton" : "openSaveButton");
-                        }
-                        if (press != null) f.BeginInvoke((Action)press.PerformClick);
-                    }
-                };
-                timer.Start();
-                act();
-                FormHarness.Pump(100);
-            }
-            return answered;
         }
 
         /// <summary>Reads words of a bank (0 reserved .. 3 user) on the antenna through the tag access page; returns the read grid.</summary>
@@ -265,18 +219,19 @@ namespace UHFDemo.Tests
                 using (FormHarness h = Open(reader, "Menu_InventoryTag"))
                 {
                     // Nothing to export yet: the WG55 export asks for no file.
-                    Assert.False(SaveAs(txt, () => h.Click("butExportInvDataWg55")));
+                    string said;
+                    Assert.False(FormHarness.FileDialog(txt, () => h.Click("butExportInvDataWg55"), out said));
                     Inventory(h, 1);
 
                     h.Get<CheckBox>("cbWg55").Checked = true;
-                    Assert.True(SaveAs(xls, () => h.Click("butExportInvData")));
+                    FormHarness.FileDialog(xls, () => h.Click("butExportInvData"));
                     string[] lines = File.ReadAllLines(xls);
                     Assert.Equal(4, lines.Length);
                     Assert.Equal("No.\tTag Data\tASCII\tPcValue\tTotal\tRssiValue\tAntNo\tTime\tWG55\tDeviceAddress/Remarks", lines[0]);
                     string[] row = lines.Single(l => l.Contains(E3)).Split('\t');
                     Assert.Equal(new[] { E3, "30 00", "1", "-56dBm", "2", "56793:00320" }, new[] { row[1], row[3], row[4], row[5], row[6], row[8] });
 
-                    Assert.True(SaveAs(txt, () => h.Click("butExportInvDataWg55")));
+                    FormHarness.FileDialog(txt, () => h.Click("butExportInvDataWg55"));
                     Assert.Equal(new[] { "17734:18248", "21845:26214", "56793:00320" }, File.ReadAllLines(txt).OrderBy(l => l));
                 }
             }
@@ -314,9 +269,9 @@ namespace UHFDemo.Tests
                     Assert.Equal("3", h.Get<Control>("lxLedControl4").Text);
 
                     // No file chosen: nothing written.
-                    Assert.True(SaveAs(null, () => h.Click("butExportWbInvData")));
+                    FormHarness.FileDialog(null, () => h.Click("butExportWbInvData"));
                     Assert.False(File.Exists(xls));
-                    Assert.True(SaveAs(xls, () => h.Click("butExportWbInvData")));
+                    FormHarness.FileDialog(xls, () => h.Click("butExportWbInvData"));
                     string[] lines = File.ReadAllLines(xls);
                     Assert.Equal(4, lines.Length);
                     Assert.Contains(lines, l => l.Contains("\t" + E3 + "\t30 00\t" + Cell(g, E3, 3) + "\t72\t1\t"));
@@ -376,7 +331,7 @@ namespace UHFDemo.Tests
                     Read(h, 3, 1, 1, 2);
                     Assert.Equal("22 33", Cell(rw, E3, 3, 2));
 
-                    Assert.True(SaveAs(xls, () => h.Click("butExportReadData")));
+                    FormHarness.FileDialog(xls, () => h.Click("butExportReadData"));
                     Assert.Equal(2, File.ReadAllLines(xls).Length);
                     Assert.Contains(E3 + "\t22 33", File.ReadAllLines(xls)[1]);
                     h.Click("butClearReadData");

@@ -20,78 +20,6 @@ namespace UHFDemo.Tests
     {
         // ---- helpers -------------------------------------------------------------------------
 
-        static object Field(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
-        }
-
-        /// <summary>
-        /// Runs act, which opens a modal Open/Save file dialog, and answers the dialog as a user does:
-        /// a WinForms timer finds Mono's dialog form (CommonDialog+DialogForm, whose owner is the
-        /// FileDialog), types the path into its file-name box and presses Open/Save (a null path:
-        /// Cancel). A message box the dialog itself shows is answered Yes (create/overwrite); if the
-        /// dialog is still open after one, Cancel is pressed. Returns that box's text, or null.
-        /// </summary>
-        static string FileDialog(string path, Action act)
-        {
-            string said = null;
-            int pressed = 0;
-            DateTime end = DateTime.Now.AddSeconds(10);
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 50;
-                timer.Tick += (s, e) =>
-                {
-                    Form[] open = Application.OpenForms.Cast<Form>().ToArray();
-                    Form dlg = open.FirstOrDefault(f => f.GetType().Name == "DialogForm");
-                    if (dlg == null)
-                    {
-                        if (pressed > 0 || DateTime.Now > end) timer.Stop();
-                        return;
-                    }
-                    Form ask = open.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                    if (ask != null)
-                    {
-                        said = (string)Field(ask, "msgbox_text");
-                        ask.DialogResult = DialogResult.Yes;
-                        return;
-                    }
-                    if (pressed > 1 || (pressed == 1 && said == null)) return;
-                    object d = Field(dlg, "owner");
-                    bool ok = pressed == 0 && path != null;
-                    if (ok) ((ComboBox)Field(d, "fileNameComboBox")).Text = path;
-                    Button b = (Button)Field(d, ok ? "openSaveButton" : "cancelButton");
-                    pressed = ok ? 1 : 2;
-                    dlg.BeginInvoke(new Action(b.PerformClick));
-                };
-                timer.Start();
-                act();
-                Assert.True(pressed > 0, "no file dialog opened");
-            }
-            return said;
-        }
-
-        /// <summary>Runs act and answers Yes to the question box it shows.</summary>
-        static void AnswerYes(Action act)
-        {
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 50;
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                        if (f.GetType().Name == "MessageBoxForm") { f.DialogResult = DialogResult.Yes; timer.Stop(); }
-                };
-                timer.Start();
-                act();
-            }
-        }
-
         static readonly string Scratch = Path.Combine(Path.GetTempPath(), "UHFDemo.Tests.Jobs34To40");
 
         /// <summary>Each test starts by removing the files the one before it wrote.</summary>
@@ -105,13 +33,6 @@ namespace UHFDemo.Tests
             string d = Path.Combine(Scratch, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(d);
             return d;
-        }
-
-        /// <summary>Opens the page PagX with its menu item Menu_X, as a user does.</summary>
-        static void Open(FormHarness h, string page)
-        {
-            h.Get<ToolStripMenuItem>("Menu_" + page).PerformClick();
-            FormHarness.Pump(100);
         }
 
         static void DoubleClickCell(DataGridView g, int col, int row)
@@ -146,12 +67,12 @@ namespace UHFDemo.Tests
         /// <summary>Loads a 12-byte list file through btOpenVipListFile; returns the closing message.</summary>
         static string Load12(FormHarness h, string file)
         {
-            return FormHarness.MessageBoxText(() => FileDialog(file, () => h.Click("btOpenVipListFile")));
+            return FormHarness.MessageBoxText(() => FormHarness.FileDialog(file, () => h.Click("btOpenVipListFile")));
         }
 
         static string Load4(FormHarness h, string file, string button)
         {
-            return FormHarness.MessageBoxText(() => FileDialog(file, () => h.Click(button)));
+            return FormHarness.MessageBoxText(() => FormHarness.FileDialog(file, () => h.Click(button)));
         }
 
         // ---- job 34: 12-byte VIP list --------------------------------------------------------
@@ -166,7 +87,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "DeviceVipTagManage");
+                h.Open("Menu_DeviceVipTagManage");
                 DataGridView grid = h.Get<DataGridView>("dgvTidSn");
                 Assert.Contains("found 3", Load12(h, list));
                 Assert.Equal(3, grid.RowCount);
@@ -177,7 +98,7 @@ namespace UHFDemo.Tests
                 h.Click("butAdd12ByteVipData");
                 Assert.Equal(new[] { "Y", "Y", "N", "Y" }, Column(grid, 2));
 
-                FileDialog(xls, () => h.Click("butExportDeviceVipList"));
+                FormHarness.FileDialog(xls, () => h.Click("butExportDeviceVipList"));
                 string[] lines = File.ReadAllLines(xls);
                 Assert.Equal(5, lines.Length);
                 Assert.Equal("4\t" + Card12(9) + "\tY", lines[4]);
@@ -207,7 +128,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "DeviceVipTagManage");
+                h.Open("Menu_DeviceVipTagManage");
                 string msg = Load12(h, list);
                 Assert.Contains("found 2", msg);
                 Assert.Contains("Non-compliant card 1", msg);
@@ -227,7 +148,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "DeviceVipTagManage4Byte");
+                h.Open("Menu_DeviceVipTagManage4Byte");
                 DataGridView grid = h.Get<DataGridView>("dgv4ByteVip");
                 Assert.Contains("found 3", Load4(h, list, "btOpenWg55VipListFile"));
                 Assert.Equal(new[] { "01020304", "12345678", "FFFF0001" }, Column(grid, 1));
@@ -239,7 +160,7 @@ namespace UHFDemo.Tests
                 h.Click("butAddVipData");
                 Assert.Equal(new[] { "Y", "N", "Y", "Y" }, Column(grid, 3));
 
-                FileDialog(xls, () => h.Click("butExportDeviceW55VipList"));
+                FormHarness.FileDialog(xls, () => h.Click("butExportDeviceW55VipList"));
                 Assert.Equal("4\t3039D431\t12345:54321\tY", File.ReadAllLines(xls)[4]);
 
                 h.Click("btSend4ByteVipListToDevice");
@@ -251,7 +172,7 @@ namespace UHFDemo.Tests
                 Assert.Equal(new[] { "01020304", "FFFF0001", "3039D431" }, Column(back, 1));
                 Assert.Equal(new[] { "00258:00772", "65535:00001", "12345:54321" }, Column(back, 2));
 
-                Open(h, "DeviceVipTagManage");              // the delete button for this list sits there
+                h.Open("Menu_DeviceVipTagManage");              // the delete button for this list sits there
                 h.Click("btDeleteDeviceWG55VipList");
                 Assert.True(h.LogShows("Delete VIP list in the device -> success"), h.Log);
                 h.Click("btGetDeviceWG55VipList");
@@ -267,7 +188,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "DeviceVipTagManage4Byte");
+                h.Open("Menu_DeviceVipTagManage4Byte");
                 h.Get<TextBox>("hexTextBoxEpc").Text = "01 02 03 04";
                 h.Get<TextBox>("hexTextBoxWg55").Text = "00258:00773";
                 Assert.Equal("The card number is abnormal!", FormHarness.MessageBoxText(() => h.Click("butAddVipData")));
@@ -280,7 +201,7 @@ namespace UHFDemo.Tests
         /// <summary>One inventory round on the inventory page, so the stand-in stores its records.</summary>
         static void InventoryOnce(FormHarness h, StandInReader reader)
         {
-            Open(h, "InventoryTag");
+            h.Open("Menu_InventoryTag");
             h.Get<NumericUpDown>("numericUpDown1").Value = 1;
             h.Click("btRealTimeInventory");
             Assert.True(FormHarness.Wait(() => reader.Output.Contains("TX 39 [3] FF FF 00")), reader.Output);
@@ -297,7 +218,7 @@ namespace UHFDemo.Tests
             {
                 h.Connect(reader);
                 InventoryOnce(h, reader);
-                Open(h, "DeviceBuffDataManage");
+                h.Open("Menu_DeviceBuffDataManage");
                 h.Click("butGetDeviceRecords");
                 Assert.True(h.LogShows("Get Device Flash Record->Success,Data: 3 Pen"), h.Log);
                 DataGridView grid = h.Get<DataGridView>("dataGridViewBuf");
@@ -305,12 +226,12 @@ namespace UHFDemo.Tests
                 Assert.Equal(new[] { "1", "1", "2" }, Column(grid, 5));
                 Assert.All(Column(grid, 8), w => Assert.Matches(@"^\d{5}:\d{5}$", w));
 
-                FileDialog(xls, () => h.Click("butExportDeviceRecords"));
+                FormHarness.FileDialog(xls, () => h.Click("butExportDeviceRecords"));
                 Assert.Equal(4, File.ReadAllLines(xls).Length);
-                FileDialog(txt, () => h.Click("butExportDeviceRecordsWG55"));
+                FormHarness.FileDialog(txt, () => h.Click("butExportDeviceRecordsWG55"));
                 Assert.Equal(Column(grid, 8), File.ReadAllLines(txt).ToList());
 
-                AnswerYes(() => h.Click("butClearDeviceRecords"));
+                FormHarness.AnswerYes(() => h.Click("butClearDeviceRecords"));
                 Assert.Equal(0, grid.RowCount);
             }
         }
@@ -322,7 +243,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "DeviceBuffDataManage");
+                h.Open("Menu_DeviceBuffDataManage");
                 h.Click("butGetDeviceRecords");
                 Assert.True(h.LogShows("data is empty"), h.Log);
                 Assert.Equal(0, h.Get<DataGridView>("dataGridViewBuf").RowCount);
@@ -340,8 +261,8 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "DeviceVerUpData");
-                FileDialog(bin, () => h.Click("btOpenDeviceVerFile"));
+                h.Open("Menu_DeviceVerUpData");
+                FormHarness.FileDialog(bin, () => h.Click("btOpenDeviceVerFile"));
                 Assert.Equal(bin, h.Get<TextBox>("edtDeviceVerFilePath").Text);
                 h.Click("btUpDeviceVerFile");
                 Assert.True(FormHarness.Wait(() => h.Get<RichTextBox>("lrtxtLogFileStr").Text.Contains("File sent successfully!")), h.Get<RichTextBox>("lrtxtLogFileStr").Text);
@@ -357,8 +278,8 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "DeviceVerUpData");
-                string said = FileDialog(missing, () => h.Click("btOpenDeviceVerFile"));
+                h.Open("Menu_DeviceVerUpData");
+                string said = FormHarness.FileDialog(missing, () => h.Click("btOpenDeviceVerFile"));
                 Assert.True(said != null && said.Contains("nofw.bin"), said);
                 Assert.Equal("", h.Get<TextBox>("edtDeviceVerFilePath").Text);
                 Assert.Empty(Received(reader, 0xF4));
@@ -435,7 +356,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "ModBusRtuTcpTest");
+                h.Open("Menu_ModBusRtuTcpTest");
                 RichTextBox log = h.Get<RichTextBox>("ModbusLrtxtLog");
                 Func<string, bool> shows = re => FormHarness.Wait(() => Regex.IsMatch(log.Text, re));
 
@@ -479,7 +400,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "ModBusRtuTcpTest");
+                h.Open("Menu_ModBusRtuTcpTest");
                 h.Get<ComboBox>("cbWMultiRegTagBank").SelectedIndex = 3;
                 h.Get<TextBox>("htbWMultiRegTagHexData").Text = "";
                 Assert.Equal("Invalid input characters", FormHarness.MessageBoxText(() => h.Click("butWMultiRegTagData")));
@@ -505,7 +426,7 @@ namespace UHFDemo.Tests
                     f.BeginInvoke(new Action(() => { ran = true; act(f); }));
                 };
                 timer.Start();
-                Open(h, "DeviceGpioTest");
+                h.Open("Menu_DeviceGpioTest");
                 h.Click("button1");
             }
             Assert.True(ran, "the subtitle dialog did not open");
@@ -513,7 +434,7 @@ namespace UHFDemo.Tests
 
         static void Press(Form f, string button)
         {
-            ((Button)Field(f, button)).PerformClick();
+            ((Button)FormHarness.Field(f, button)).PerformClick();
         }
 
         [Fact]
@@ -525,13 +446,13 @@ namespace UHFDemo.Tests
                 h.Connect(reader);
                 InSubtitleDialog(h, f =>
                 {
-                    ((TextBox)Field(f, "FSubtitle_txRow01Text")).Text = "ROW ONE 1";
+                    ((TextBox)FormHarness.Field(f, "FSubtitle_txRow01Text")).Text = "ROW ONE 1";
                     Press(f, "FSubtitle_butRow01Up");
-                    ((TextBox)Field(f, "FSubtitle_txRow02Text")).Text = "ROW TWO 22";
+                    ((TextBox)FormHarness.Field(f, "FSubtitle_txRow02Text")).Text = "ROW TWO 22";
                     Press(f, "FSubtitle_butRow02Up");
-                    ((ComboBox)Field(f, "cbTxetTestVoice1")).SelectedIndex = 4;
+                    ((ComboBox)FormHarness.Field(f, "cbTxetTestVoice1")).SelectedIndex = 4;
                     Press(f, "butPlayVoice");
-                    ((ComboBox)Field(f, "cbVol")).SelectedIndex = 4;
+                    ((ComboBox)FormHarness.Field(f, "cbVol")).SelectedIndex = 4;
                     Press(f, "butNo");
                 });
                 Assert.True(FormHarness.Wait(() => reader.Output.Contains("LED frame accepted: 05 01 00")), reader.Output);
@@ -555,8 +476,8 @@ namespace UHFDemo.Tests
                 h.Connect(reader);
                 InSubtitleDialog(h, f =>
                 {
-                    ((ComboBox)Field(f, "cbTxetTestVoice1")).SelectedIndex = 1;
-                    ((ComboBox)Field(f, "cbTxetTestVoice3")).SelectedIndex = 4;
+                    ((ComboBox)FormHarness.Field(f, "cbTxetTestVoice1")).SelectedIndex = 1;
+                    ((ComboBox)FormHarness.Field(f, "cbTxetTestVoice3")).SelectedIndex = 4;
                     Press(f, "butPlayVoice");
                     Press(f, "butNo");
                 });
@@ -581,7 +502,7 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, twelve ? "DeviceVipTagManage" : "DeviceVipTagManage4Byte");
+                h.Open(twelve ? "Menu_DeviceVipTagManage" : "Menu_DeviceVipTagManage4Byte");
                 if (twelve) Load12(h, file); else Load4(h, file, "btOpenWg55VipListFile");
                 h.Click(twelve ? "btSendVipListToDevice" : "btSend4ByteVipListToDevice");
                 Assert.True(h.LogShows("Current device VIP card number " + expectOnReader + " Pcs"), h.Log);
@@ -614,8 +535,8 @@ namespace UHFDemo.Tests
             using (FormHarness h = new FormHarness())
             {
                 h.Connect(reader);
-                Open(h, "DeviceVerUpData");
-                FileDialog(bin, () => h.Click("btOpenDeviceVerFile"));
+                h.Open("Menu_DeviceVerUpData");
+                FormHarness.FileDialog(bin, () => h.Click("btOpenDeviceVerFile"));
                 h.Click("btUpDeviceVerFile");
                 Assert.True(FormHarness.Wait(() => reader.Output.Contains("firmware: received " + size + " of " + size + " bytes announced -> OK")), reader.Output);
                 List<Tuple<int, int, string>> rx = Received(reader, 0xF4);
@@ -652,7 +573,7 @@ namespace UHFDemo.Tests
             {
                 h.Connect(reader);
                 InventoryOnce(h, reader);
-                Open(h, "DeviceBuffDataManage");
+                h.Open("Menu_DeviceBuffDataManage");
                 h.Click("butGetDeviceRecords");
                 Assert.True(h.LogShows("Success,Data: 1 Pen"), h.Log);
                 DataGridViewRow row = h.Get<DataGridView>("dataGridViewBuf").Rows[0];

@@ -430,7 +430,7 @@ namespace UHFDemo.Tests
                 Press(h, "btnSetDtuSocketParameter", "Set 4G network parameters -> success");
                 C<TextBox>(h, "txt4GSocketServerAddr").Text = "";
                 Press(h, "btnGetDtuSocketParameter", "udp,ping,30,127.0.0.1,6000,1");
-                Assert.True(C<Panel>(h, "plSocketType").Visible);
+                Assert.True(FormHarness.Wait(() => C<Panel>(h, "plSocketType").Visible && h.Log.Contains("Reg:1")), h.Log);
 
                 // HTTP: set, back to the socket layout, get brings the HTTP layout back
                 C<ComboBox>(h, "cbChannelType").SelectedIndex = 1;
@@ -442,7 +442,7 @@ namespace UHFDemo.Tests
                 Assert.False(C<Panel>(h, "plHttpType").Visible);
                 Press(h, "btnGetDtuSocketParameter", "http,1,");
                 Assert.Contains("http://127.0.0.1/tags", h.Log);
-                Assert.True(C<Panel>(h, "plHttpType").Visible);
+                Assert.True(FormHarness.Wait(() => C<Panel>(h, "plHttpType").Visible && h.Log.Contains("Reg:1")), h.Log);
                 Assert.False(C<Panel>(h, "plSocketType").Visible);
             }
         }

@@ -28,22 +28,31 @@ namespace UHFDemo.Tests
         private readonly Process process;
         private readonly StringBuilder output = new StringBuilder();
 
+        /// <summary>
+        /// Listens on a free loopback port; with "--dial", "host:port" among args it dials the
+        /// program's server instead.
+        /// </summary>
         public StandInReader(string tags = null, params string[] args)
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            bool dial = Array.IndexOf(args, "--dial") >= 0;
+            if (!dial)
+            {
+                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
             TagFile = Path.GetTempFileName();
             File.WriteAllText(TagFile, tags ?? File.ReadAllText(Path.Combine(FormHarness.Root, "stubs", "tags.txt")));
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReaderStub.exe");
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" --port " + Port + " --tags \"" + TagFile + "\" " + string.Join(" ", args));
+            string listen = dial ? "" : " --port " + Port;
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\"" + listen + " --tags \"" + TagFile + "\" " + string.Join(" ", args));
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             process = Process.Start(psi);
             process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
             process.BeginOutputReadLine();
-            Assert.True(FormHarness.Wait(() =>
+            Assert.True(dial || FormHarness.Wait(() =>
             {
                 try { new TcpClient("127.0.0.1", Port).Close(); return true; } catch (SocketException) { return false; }
             }, 10000), "the stand-in reader did not start");

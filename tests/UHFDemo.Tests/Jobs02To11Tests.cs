@@ -144,33 +144,6 @@ namespace UHFDemo.Tests
             }
         }
 
-        /// <summary>The stand-in reader dialling the program's server; no wait for a listener.</summary>
-        sealed class DialingReader : IDisposable
-        {
-            readonly Process process;
-            readonly StringBuilder output = new StringBuilder();
-
-            public DialingReader(int port)
-            {
-                string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReaderStub.exe");
-                string tags = Path.Combine(FormHarness.Root, "stubs", "tags.txt");
-                ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" --dial 127.0.0.1:" + port + " --tags \"" + tags + "\"");
-                psi.UseShellExecute = false;
-                psi.RedirectStandardOutput = true;
-                process = Process.Start(psi);
-                process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-                process.BeginOutputReadLine();
-            }
-
-            public string Output { get { lock (output) return output.ToString(); } }
-
-            public void Dispose()
-            {
-                try { process.Kill(); } catch (InvalidOperationException) { }
-                process.WaitForExit(2000);
-            }
-        }
-
         [Fact]
         public void Job05_ServerModeListsDialingReadersAndDropsSilentOnes()
         {
@@ -197,7 +170,7 @@ namespace UHFDemo.Tests
                 Assert.True(h.LogShows("Start the server successfully"), h.Log);
                 Assert.Equal("<Stop Server>", start.Text);
                 ListView list = h.Get<ListView>("listView_DeviceInfo");
-                using (DialingReader reader = new DialingReader(port))
+                using (StandInReader reader = new StandInReader(null, "--dial", "127.0.0.1:" + port))
                 {
                     Assert.True(FormHarness.Wait(() => list.Items.Count == 1, 10000), reader.Output);
                     ListViewItem row = list.Items[0];

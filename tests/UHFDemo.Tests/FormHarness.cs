@@ -188,13 +188,16 @@ namespace UHFDemo.Tests
         /// a WinForms timer finds Mono's dialog form (whose owner is the FileDialog), types the
         /// path into its file-name box and presses Open/Save (a null path: Cancel). A message box
         /// the dialog itself shows is answered Yes (create/overwrite); if the dialog is still open
-        /// after one, Cancel is pressed. said is that box's text, or null. False when no dialog came.
+        /// a second after one, Cancel is pressed. said is that box's text, or null. False when no dialog came.
         /// </summary>
         public static bool FileDialog(string path, Action act, out string said)
         {
             string text = null;
             int pressed = 0;
-            DateTime end = DateTime.Now.AddSeconds(10);
+            DateTime end = DateTime.Now.AddSeconds(10), answered = DateTime.MinValue;
+            // Mono keeps the dialog's last folder and file history in ~/.mono/mwf_config; a folder
+            // left there by an earlier run can keep Open from closing the dialog. Start from defaults.
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("RemoveClass").Invoke(null, new object[] { "FileDialog" });
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
             {
                 timer.Interval = 50;
@@ -212,9 +215,11 @@ namespace UHFDemo.Tests
                     {
                         text = (string)Field(ask, "msgbox_text");
                         ask.DialogResult = DialogResult.Yes;
+                        answered = DateTime.Now;
                         return;
                     }
-                    if (pressed > 1 || (pressed == 1 && text == null)) return;
+                    // After a Yes the dialog needs a moment to close; only one that stays open is cancelled.
+                    if (pressed > 1 || (pressed == 1 && (text == null || DateTime.Now < answered.AddSeconds(1)))) return;
                     object d = Field(dlg, "owner");
                     bool ok = pressed == 0 && path != null;
                     if (ok) ((ComboBox)Field(d, "fileNameComboBox")).Text = path;

@@ -431,6 +431,7 @@ namespace UHFDemo.Tests
                 C<TextBox>(h, "txt4GSocketServerAddr").Text = "";
                 Press(h, "btnGetDtuSocketParameter", "udp,ping,30,127.0.0.1,6000,1");
                 Assert.True(FormHarness.Wait(() => C<Panel>(h, "plSocketType").Visible && h.Log.Contains("Reg:1")), h.Log);
+                FormHarness.Pump(300);      // the reply still sets the panels through Invoke after "Reg:1"
 
                 // HTTP: set, back to the socket layout, get brings the HTTP layout back
                 C<ComboBox>(h, "cbChannelType").SelectedIndex = 1;

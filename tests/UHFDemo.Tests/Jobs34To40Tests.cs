@@ -460,7 +460,8 @@ namespace UHFDemo.Tests
                 // 01 show text: row, mode, speed 1, delay 3, colour (4), times 0, length, text
                 Assert.Contains("LED frame accepted: 01 00 01 01 03 00 FF 00 00 00 09 " + Hex("ROW ONE 1"), o);
                 Assert.Contains("LED frame accepted: 01 01 03 01 03 FF 00 00 00 00 0A " + Hex("ROW TWO 22"), o);
-                Assert.Contains("LED frame accepted: 03 01 0C " + BitConverter.ToString(Encoding.Default.GetBytes("注意安全")).Replace("-", " "), o);
+                byte[] voice = Encoding.Default.GetBytes("注意安全");
+                Assert.Contains("LED frame accepted: 03 01 " + voice.Length.ToString("X2") + " " + BitConverter.ToString(voice).Replace("-", " "), o);
                 Assert.Contains("LED frame accepted: 04 28", o);                 // 50 %
                 Assert.Contains("LED frame accepted: 05 00 00", o);              // close: both rows back to their stored text
                 Assert.False(Application.OpenForms.Cast<Form>().Any(x => x is F_SubtitleTest));

@@ -840,8 +840,7 @@ namespace UHFDemo
                             if (cto == null)
                                 cto = new ListInvEpcCrossThreadOperateControl(() =>
                                 {
-                                    // The row number is taken from dataGridViewMultiAntInv, not
-                                    // from the grid the row is added to.
+                                    // The row number is this grid's row count plus one.
                                     this.dataGridViewWbActiveInv.Rows.Add(dataGridViewWbActiveInv.RowCount + 1, strEPC, strPC, "1", strBatVol, strAntId, strTime, strDataType);
                                     ListInvEpc.Add(strEPC);
                                 });

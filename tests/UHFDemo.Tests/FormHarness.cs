@@ -35,13 +35,7 @@ namespace UHFDemo.Tests
         public StandInReader(string tags = null, params string[] args)
         {
             bool dial = Array.IndexOf(args, "--dial") >= 0;
-            if (!dial)
-            {
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-            }
+            if (!dial) Port = FormHarness.FreePort();
             TagFile = Path.GetTempFileName();
             File.WriteAllText(TagFile, tags ?? File.ReadAllText(Path.Combine(FormHarness.Root, "stubs", "tags.txt")));
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReaderStub.exe");
@@ -88,6 +82,16 @@ namespace UHFDemo.Tests
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "UHFDemo.slnx"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             return dir;
+        }
+
+        /// <summary>A loopback port that nothing listens on.</summary>
+        public static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
         }
 
         /// <summary>Waits while pumping messages, until done() or the time runs out.</summary>

@@ -19,15 +19,6 @@ namespace UHFDemo.Tests
     [Collection("Form")]
     public class Jobs02To11Tests
     {
-        static int FreePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
         static bool HasCjk(string s)
         {
             return s != null && s.Any(ch => ch >= 0x4E00 && ch <= 0x9FFF);
@@ -68,7 +59,7 @@ namespace UHFDemo.Tests
                 lang.SelectedIndex = 1;
                 h.Get<RadioButton>("rdbTcpIp").Checked = true;
                 h.Get<HControl.IpAddressControl>("ipIpServer").IpAddressStr = "127.0.0.1";
-                h.Get<TextBox>("txtClientPort").Text = FreePort().ToString();
+                h.Get<TextBox>("txtClientPort").Text = FormHarness.FreePort().ToString();
                 h.Click("btnConnectTcp");
                 Assert.True(h.LogShows("連接設備失敗,失敗原因"), h.Log);
 
@@ -164,7 +155,7 @@ namespace UHFDemo.Tests
                 taken.Stop();
                 Assert.Equal("StartTCPServer", start.Text);
 
-                int port = FreePort();
+                int port = FormHarness.FreePort();
                 portBox.Text = port.ToString();
                 h.Click("butStartServer");
                 Assert.True(h.LogShows("Start the server successfully"), h.Log);

@@ -110,10 +110,7 @@ namespace UHFDemo.Tests
             ReaderMethod reader = new ReaderMethod();
             reader.AnalyCallback = m => { lock (frames) frames.Add(m); };
             reader.ReceiveClientIpPortStateCallback = (state, ipPort) => { lock (states) states.Add(state + " " + ipPort); };
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = FormHarness.FreePort();
             string err;
             Assert.Equal(0, reader.StartTcpServer(port, out err));
             try

@@ -540,14 +540,15 @@ namespace PridaBex
                         {
                             this._Del_ClientIP_Port(ip.ToString() + ":" + port.ToString());
                         }
-                        // The key is rebuilt from the endpoint, not taken from ParObject. Closing
-                        // the socket also makes the receive thread's Receive fail, and that thread
-                        // then finds no slot.
+                        // The key is rebuilt from the endpoint, not taken from ParObject. The slot
+                        // is cleared before the socket is closed: closing makes the receive thread's
+                        // Receive fail, and that thread then finds no slot.
                         MyHashtable.Remove(ip.ToString() + ":" + port.ToString());
-                        tcplist.tempSocket[j].Close();
+                        Socket closing = tcplist.tempSocket[j];
                         tcplist.ip[j] = null;
                         tcplist.port[j] = 0;
                         tcplist.tempSocket[j] = null;
+                        closing.Close();
                         Result = true;
                         break;
                     }

@@ -613,9 +613,9 @@ namespace UHFDemo
             btAryBuffer[1] = 0x03;
             // The register number uses 4xxxx notation, so subtracting 40001 gives the zero-based
             // protocol address. For example, 40010 becomes 0x0009.
-            btAryBuffer[2] = Convert.ToByte((nuMRAddr.Value - 40001) / 256);
+            btAryBuffer[2] = (byte)((nuMRAddr.Value - 40001) / 256);
             btAryBuffer[3] = Convert.ToByte((nuMRAddr.Value - 40001) % 256);
-            btAryBuffer[4] = Convert.ToByte(nuMRConut.Value / 256);
+            btAryBuffer[4] = (byte)(nuMRConut.Value / 256);
             btAryBuffer[5] = Convert.ToByte(nuMRConut.Value % 256);
 
             UInt16 CRC16 = MODBUS_CRC16_Check(btAryBuffer, 6);
@@ -636,9 +636,9 @@ namespace UHFDemo
                 Byte[] btAryBuffer = new Byte[8];
                 btAryBuffer[0] = Convert.ToByte(nuMDeviceAddr.Value);
                 btAryBuffer[1] = 0x03;
-                btAryBuffer[2] = Convert.ToByte((nuMRAddr.Value - 40001) / 256);
+                btAryBuffer[2] = (byte)((nuMRAddr.Value - 40001) / 256);
                 btAryBuffer[3] = Convert.ToByte((nuMRAddr.Value - 40001) % 256);
-                btAryBuffer[4] = Convert.ToByte(nuMRConut.Value / 256);
+                btAryBuffer[4] = (byte)(nuMRConut.Value / 256);
                 btAryBuffer[5] = Convert.ToByte(nuMRConut.Value % 256);
 
                 UInt16 CRC16 = MODBUS_CRC16_Check(btAryBuffer, 6);
@@ -673,9 +673,9 @@ namespace UHFDemo
 
                 btAryBuffer[6] = Convert.ToByte(nuMDeviceAddr.Value);
                 btAryBuffer[7] = 0x03;
-                btAryBuffer[8] = Convert.ToByte((nuMRAddr.Value - 40001) / 256);
+                btAryBuffer[8] = (byte)((nuMRAddr.Value - 40001) / 256);
                 btAryBuffer[9] = Convert.ToByte((nuMRAddr.Value - 40001) % 256);
-                btAryBuffer[10] = Convert.ToByte(nuMRConut.Value / 256);
+                btAryBuffer[10] = (byte)(nuMRConut.Value / 256);
                 btAryBuffer[11] = Convert.ToByte(nuMRConut.Value % 256);
 
                 WriteLog(ModbusLrtxtLog, "读取寄存器:" + nuMRAddr.Value + "->" + (nuMRAddr.Value + nuMRConut.Value - 1), 0);

@@ -529,9 +529,9 @@ namespace UHFDemo
                 data[1] = 6; //Write Hold Register
                 // Register numbers start at 40001 in the UI and are sent as a zero-based address,
                 // high byte first. For example, 40010 becomes 9, which is sent as 00 09.
-                data[2] = Convert.ToByte((nuMwAddr.Value - 40001) / 256);
+                data[2] = (byte)((nuMwAddr.Value - 40001) / 256);
                 data[3] = Convert.ToByte((nuMwAddr.Value - 40001) % 256);
-                data[4] = Convert.ToByte(nuMwData.Value / 256);
+                data[4] = (byte)(nuMwData.Value / 256);
                 data[5] = Convert.ToByte(nuMwData.Value % 256);
                 ushort CRC16_Value = MODBUS_CRC16_Check(data, 6);
                 // The RTU CRC is appended low byte first, after the six bytes it covers.
@@ -561,9 +561,9 @@ namespace UHFDemo
                 data[5] = 6;
                 data[6] = Convert.ToByte(nuMwDeviceAddr.Value);
                 data[7] = 6; //Write Hold Register
-                data[8] = Convert.ToByte((nuMwAddr.Value - 40001) / 256);
+                data[8] = (byte)((nuMwAddr.Value - 40001) / 256);
                 data[9] = Convert.ToByte((nuMwAddr.Value - 40001) % 256);
-                data[10] = Convert.ToByte(nuMwData.Value / 256);
+                data[10] = (byte)(nuMwData.Value / 256);
                 data[11] = Convert.ToByte(nuMwData.Value % 256);
                 WriteLog(ModbusLrtxtLog, "写寄存器:" + nuMwAddr.Value + "-> 数据:" + nuMwData.Value, 0);
                 ModbusLrtxtLog_Flag = true;
@@ -591,10 +591,8 @@ namespace UHFDemo
                     byte[] data = new byte[200];
                     data[0] = Convert.ToByte(nuWMultiRegDeviceAddr.Value);
                     data[1] = 16; //Write Hold Register
-                    data[2] = Convert.ToByte((nuWMultiRegRegAddr.Value - 40001) / 256);
+                    data[2] = (byte)((nuWMultiRegRegAddr.Value - 40001) / 256);
                     data[3] = Convert.ToByte((nuWMultiRegRegAddr.Value - 40001) % 256);
-                    data[4] = Convert.ToByte(nuWMultiRegCount.Value / 256);
-                    data[5] = Convert.ToByte(nuWMultiRegCount.Value % 256);
                     // The antenna field is one-based in the UI and zero-based on the wire. A value
                     // of 0 is sent as 0.
                     if (nuWMultiRegDeviceAnt.Value != 0)
@@ -714,6 +712,11 @@ namespace UHFDemo
                     // bytes gives count 6, and the padding byte stays 0 because the buffer is new.
                     // The count has to fit in a byte and inside the 200-byte buffer.
                     byte count = Convert.ToByte((sTmpStrings.Length / 2 + sTmpStrings.Length % 2) * 2);
+                    // Sets the register count to two header registers plus one per data register.
+                    // For example, count 6 gives 5.
+                    nuWMultiRegCount.Value = (decimal)(2 + count / 2);
+                    data[4] = (byte)(nuWMultiRegCount.Value / 256);
+                    data[5] = Convert.ToByte(nuWMultiRegCount.Value % 256);
                     // The byte count adds the 4 sub-header bytes: antenna, bank and the two tag
                     // address bytes.
                     data[6] = Convert.ToByte(count + 4);
@@ -724,9 +727,6 @@ namespace UHFDemo
                     data[11 + count] = Convert.ToByte(CRC16_Value % 256);
                     data[12 + count] = Convert.ToByte(CRC16_Value / 256);
 
-                    // Sets the register count to two header registers plus one per data register.
-                    // For example, count 6 gives 5.
-                    nuWMultiRegCount.Value = (decimal)(2 + count / 2);
                     WriteLog(ModbusLrtxtLog, str + "->标签内存区域开始地址:" + nuWMultiRegTagAddr.Value + " -> 标签数据:" + htbWMultiRegTagHexData.Text.ToUpper(), 0);
                     ModbusLrtxtLog_Flag = true;
                     if (ckDisplayLog.Checked)
@@ -760,10 +760,8 @@ namespace UHFDemo
                     data[5] = 6;
                     data[6] = Convert.ToByte(nuWMultiRegDeviceAddr.Value);
                     data[7] = 16; //Write Hold Register
-                    data[8] = Convert.ToByte((nuWMultiRegRegAddr.Value - 40001) / 256);
+                    data[8] = (byte)((nuWMultiRegRegAddr.Value - 40001) / 256);
                     data[9] = Convert.ToByte((nuWMultiRegRegAddr.Value - 40001) % 256);
-                    data[10] = Convert.ToByte(nuWMultiRegCount.Value / 256);
-                    data[11] = Convert.ToByte(nuWMultiRegCount.Value % 256);
                     if (nuWMultiRegDeviceAnt.Value != 0)
                         data[13] = Convert.ToByte(nuWMultiRegDeviceAnt.Value - 1);
                     else
@@ -880,6 +878,8 @@ namespace UHFDemo
                     sByte.CopyTo(data, 17);
 
                     nuWMultiRegCount.Value = (decimal)(2 + count / 2);
+                    data[10] = (byte)(nuWMultiRegCount.Value / 256);
+                    data[11] = Convert.ToByte(nuWMultiRegCount.Value % 256);
                     WriteLog(ModbusLrtxtLog, str + "->标签内存区域开始地址:" + nuWMultiRegTagAddr.Value + " -> 标签数据:" + htbWMultiRegTagHexData.Text.ToUpper(), 0);
                     ModbusLrtxtLog_Flag = true;
                     if (ckDisplayLog.Checked)

@@ -514,8 +514,8 @@ namespace UHFDemo
                             // Invoke is synchronous, so it runs before j moves on.
                             void ControlValueForInterface()
                             {
-                                dataGridViewBuf.Rows.Add((dataGridViewBuf.RowCount + 1).ToString(), PC, EPC, "", RSSI,
-                                      AntId, strReadTagTime, sDataType, StrWG55);
+                                dataGridViewBuf.Rows.Add((dataGridViewBuf.RowCount + 1).ToString(), EPC, PC, "", RSSI,
+                                      AntId, strReadTagTime, StrWG55, sDataType);
                             }
 
                         }
@@ -670,9 +670,9 @@ namespace UHFDemo
                     {
                         for (int i = 0; i < dataGridViewBuf.RowCount; i++)
                         {
-                            // Column 8 is the Wiegand-55 column that is filled when the records
+                            // Column 7 is the Wiegand-55 column that is filled when the records
                             // are downloaded.
-                            EPCI = dataGridViewBuf.Rows[i].Cells[8].Value.ToString().Replace(" ", "");
+                            EPCI = dataGridViewBuf.Rows[i].Cells[7].Value.ToString().Replace(" ", "");
                             if (EPCI.Length == 11)
                             {
                                 MyMYSW.WriteLine(EPCI);

@@ -31,9 +31,9 @@ namespace ReaderStub
                 Regs[start] = (ushort)val;
                 return new byte[] { 6, p[1], p[2], p[3], p[4] };
             }
-            // FC16: the registers written are taken from the byte count (the program may send a stale quantity).
+            // FC16: the byte count must be twice the quantity, as the Modbus spec asks.
             int bc = p.Length > 5 ? p[5] : 0;
-            if (bc < 2 || p.Length < 6 + bc) return new byte[] { 0x90, 3 };
+            if (bc < 2 || bc != val * 2 || p.Length < 6 + bc) return new byte[] { 0x90, 3 };
             if (start + bc / 2 > 65536) return new byte[] { 0x90, 2 };
             for (int i = 0; i < bc / 2; i++) Regs[start + i] = (ushort)(p[6 + i * 2] << 8 | p[7 + i * 2]);
             return new byte[] { 16, p[1], p[2], p[3], p[4] };

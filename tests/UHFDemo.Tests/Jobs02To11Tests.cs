@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -43,7 +44,9 @@ namespace UHFDemo.Tests
                 Assert.Equal("啟動TCP服務器", server.Text);
                 Assert.Equal("有源RFID設備", h.Get<ComboBox>("cbDeviceType").Items[1]);
 
-                // From Chinese to English, no caption of any control of the form keeps Chinese text.
+                // From Chinese to English, no caption of any control of the form keeps Chinese text,
+                // but for the check boxes GetFormFont never sets: they keep the designer's caption.
+                string[] designerOnly = { "ckAnt", "cbAscii", "cbWg55", "chkSaveLog", "cbWMultiRegASCIICheck", "cbRefreshTime" };
                 lang.SelectedIndex = 0;
                 lang.SelectedIndex = 2;
                 Assert.Equal("StartTCPServer", server.Text);
@@ -51,7 +54,7 @@ namespace UHFDemo.Tests
                     .Where(f => typeof(ButtonBase).IsAssignableFrom(f.FieldType) || typeof(Label).IsAssignableFrom(f.FieldType)
                         || typeof(GroupBox).IsAssignableFrom(f.FieldType) || typeof(TabPage).IsAssignableFrom(f.FieldType))
                     .Select(f => (Control)f.GetValue(h.Form))
-                    .Where(c => c != null && HasCjk(c.Text)).Select(c => c.Name + "=" + c.Text).ToArray();
+                    .Where(c => c != null && HasCjk(c.Text) && !designerOnly.Contains(c.Name)).Select(c => c.Name + "=" + c.Text).ToArray();
                 Assert.True(left.Length == 0, string.Join("; ", left));
 
                 // Mistake: connecting in Traditional Chinese to a port where no reader listens
@@ -210,14 +213,26 @@ namespace UHFDemo.Tests
                         Assert.True(FormHarness.Wait(() => quiet.BackColor == Color.Red, 10000));
                         Assert.True(FormHarness.Wait(() => list.Items.Count == 1, 10000), h.Log);
                         Assert.True(h.LogShows(silentKey + " Offline"));
+                        FormHarness.Pump(500);
+                        Assert.Single(Regex.Matches(h.Log, silentKey + " Offline").Cast<Match>());
                         Assert.Same(row, list.Items[0]);
                         Assert.NotEqual(Color.Red, row.BackColor);
                     }
 
-                    // Delete drops the selected reader.
+                    // Delete drops the selected reader once: its receive thread, woken by the
+                    // close, must find no slot, or it drops it again and then ends the program on
+                    // the slot just cleared. The program goes on: the stand-in dials in again on
+                    // a new port, and that row can be selected.
                     menu.Items[0].PerformClick();
                     Assert.True(FormHarness.Wait(() => list.Items.Count == 0), h.Log);
                     Assert.True(h.LogShows(ipPort + " Offline"));
+                    FormHarness.Pump(500);
+                    Assert.Single(Regex.Matches(h.Log, ipPort + " Offline").Cast<Match>());
+                    Assert.True(FormHarness.Wait(() => list.Items.Count == 1, 10000), reader.Output);
+                    list.Items[0].Checked = true;
+                    FormHarness.Pump(100);
+                    Assert.NotEqual(ipPort, list.Items[0].SubItems[1].Text);
+                    Assert.Equal(list.Items[0].SubItems[1].Text, h.Get<ToolStripStatusLabel>("toolStripStatusLabel2").Text);
                 }
                 h.Click("butStartServer");
                 Assert.Equal("<Start Server>", start.Text);

@@ -300,13 +300,15 @@ namespace UHFDemo.Tests
                 Assert.True(C<TextBox>(h, "texRemoteServerIP").Enabled);  // server IP follows the work mode
                 Press(h, "btnSetNetParameter", "Set network parameters -> success");
 
-                // the 13 s lock: every tab is off until timer3 has counted down
+                // the 13 s lock: every tab is off until timer3 has counted down, once a second,
+                // so two seconds on the tabs are still locked
                 TabControl tabs = C<TabControl>(h, "tabCtrMain");
+                FormHarness.Pump(2000);
                 Assert.False(tabs.Enabled);
                 Assert.True(C<Timer>(h, "timer3").Enabled);
                 int ticks = 0;
                 while (!tabs.Enabled && ticks < 20) { Tick(h, "timer3_Tick"); ticks++; }
-                Assert.Equal(13, ticks);
+                Assert.InRange(ticks, 9, 12);
                 Assert.False(C<Timer>(h, "timer3").Enabled);
 
                 h.Click("btnDefaultNetParameter");

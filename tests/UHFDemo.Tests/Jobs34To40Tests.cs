@@ -222,14 +222,19 @@ namespace UHFDemo.Tests
                 h.Click("butGetDeviceRecords");
                 Assert.True(h.LogShows("Get Device Flash Record->Success,Data: 3 Pen"), h.Log);
                 DataGridView grid = h.Get<DataGridView>("dataGridViewBuf");
-                Assert.Equal(new[] { "E2 00 00 00 11 11 22 22 33 33 44 44", "E2 00 00 00 55 55 66 66 77 77 88 88", "30 08 33 B2 DD D9 01 40 00 00 00 01" }, Column(grid, 2));
+                // each value under its header: EPC, PC, antenna, WG55
+                Assert.Equal(new[] { "E2 00 00 00 11 11 22 22 33 33 44 44", "E2 00 00 00 55 55 66 66 77 77 88 88", "30 08 33 B2 DD D9 01 40 00 00 00 01" }, Column(grid, 1));
+                Assert.All(Column(grid, 2), pc => Assert.Equal("30 00", pc));
                 Assert.Equal(new[] { "1", "1", "2" }, Column(grid, 5));
-                Assert.All(Column(grid, 8), w => Assert.Matches(@"^\d{5}:\d{5}$", w));
+                Assert.All(Column(grid, 7), w => Assert.Matches(@"^\d{5}:\d{5}$", w));
 
                 FormHarness.FileDialog(xls, () => h.Click("butExportDeviceRecords"));
-                Assert.Equal(4, File.ReadAllLines(xls).Length);
+                string[] lines = File.ReadAllLines(xls);
+                Assert.Equal(4, lines.Length);
+                Assert.Equal(grid.Columns[1].HeaderText, lines[0].Split('\t')[1]);
+                Assert.Equal("E2 00 00 00 11 11 22 22 33 33 44 44", lines[1].Split('\t')[1]);
                 FormHarness.FileDialog(txt, () => h.Click("butExportDeviceRecordsWG55"));
-                Assert.Equal(Column(grid, 8), File.ReadAllLines(txt).ToList());
+                Assert.Equal(Column(grid, 7), File.ReadAllLines(txt).ToList());
 
                 FormHarness.AnswerYes(() => h.Click("butClearDeviceRecords"));
                 Assert.Equal(0, grid.RowCount);
@@ -361,18 +366,18 @@ namespace UHFDemo.Tests
                 Func<string, bool> shows = re => FormHarness.Wait(() => Regex.IsMatch(log.Text, re));
 
                 h.Get<NumericUpDown>("nuMwAddr").Value = 40010;
-                h.Get<NumericUpDown>("nuMwData").Value = 0x1234;
+                h.Get<NumericUpDown>("nuMwData").Value = 0xBEEF;
                 h.Click("butSetModbusData");
-                Assert.True(shows(@"Rx:.*01 06 00 09 12 34"), log.Text);
+                Assert.True(shows(@"Rx:.*01 06 00 09 BE EF"), log.Text);
                 h.Get<NumericUpDown>("nuMRAddr").Value = 40010;
                 h.Click("butGetModbusData");
-                Assert.True(shows(@"Rx:.*01 03 02 12 34"), log.Text);
+                Assert.True(shows(@"Rx:.*01 03 02 BE EF"), log.Text);
 
                 h.Get<ComboBox>("cbWMultiRegTagBank").SelectedIndex = 3;
                 h.Get<NumericUpDown>("nuWMultiRegRegAddr").Value = 40020;
                 h.Get<TextBox>("htbWMultiRegTagHexData").Text = "11 22 33 44";
                 h.Click("butWMultiRegTagData");
-                Assert.True(shows(@"Rx:.*01 10 00 13"), log.Text);
+                Assert.True(shows(@"Rx:.*01 10 00 13 00 04"), log.Text);   // 2 header registers and 2 of data
                 h.Get<NumericUpDown>("nuMRAddr").Value = 40022;
                 h.Get<NumericUpDown>("nuMRConut").Value = 2;
                 h.Click("butGetModbusData");
@@ -578,8 +583,8 @@ namespace UHFDemo.Tests
                 h.Click("butGetDeviceRecords");
                 Assert.True(h.LogShows("Success,Data: 1 Pen"), h.Log);
                 DataGridViewRow row = h.Get<DataGridView>("dataGridViewBuf").Rows[0];
-                Assert.Equal(pc.Substring(0, 2) + " " + pc.Substring(2), row.Cells[1].Value);
-                Assert.Equal(Hex2(epc), row.Cells[2].Value);
+                Assert.Equal(Hex2(epc), row.Cells[1].Value);
+                Assert.Equal(pc.Substring(0, 2) + " " + pc.Substring(2), row.Cells[2].Value);
                 Assert.Equal("2", row.Cells[5].Value);
                 Assert.StartsWith(DateTime.Now.ToString("yyyy-MM-dd "), (string)row.Cells[6].Value);
             }

@@ -1265,7 +1265,7 @@ namespace UHFDemo
             this.labDeviceVersion.Location = new Point(6, 647);
             this.labDeviceVersion.Name = "labDeviceVersion";
             this.labDeviceVersion.Size = new Size(170, 20);
-            this.labDeviceVersion.Text = "labDeviceVersion";
+            this.labDeviceVersion.Text = "";
             this.btnGetDeviceVersion.Location = new Point(6, 673);
             this.btnGetDeviceVersion.Name = "btnGetDeviceVersion";
             this.btnGetDeviceVersion.Size = new Size(140, 25);
@@ -1803,7 +1803,7 @@ namespace UHFDemo
             this.ckBorcodeTx.Location = new Point(152, 78);
             this.ckBorcodeTx.Name = "ckBorcodeTx";
             this.ckBorcodeTx.Size = new Size(200, 22);
-            this.ckBorcodeTx.Text = "ckBorcodeTx";
+            this.ckBorcodeTx.Text = "按文本写入";
             this.ckBorcodeTx.CheckedChanged += new System.EventHandler(this.ckBorcodeTx_CheckedChanged);
             this.txtVauleTx.Location = new Point(6, 109);
             this.txtVauleTx.Name = "txtVauleTx";
@@ -2480,7 +2480,7 @@ namespace UHFDemo
             this.ckHead01.Location = new Point(6, 20);
             this.ckHead01.Name = "ckHead01";
             this.ckHead01.Size = new Size(200, 22);
-            this.ckHead01.Text = "ckHead01";
+            this.ckHead01.Text = "包头1";
             this.ckHead01.CheckedChanged += new System.EventHandler(this.ckHead01_CheckedChanged);
             this.htbHead01.Location = new Point(212, 20);
             this.htbHead01.Name = "htbHead01";
@@ -2488,7 +2488,7 @@ namespace UHFDemo
             this.ckHead02.Location = new Point(348, 20);
             this.ckHead02.Name = "ckHead02";
             this.ckHead02.Size = new Size(200, 22);
-            this.ckHead02.Text = "ckHead02";
+            this.ckHead02.Text = "包头2";
             this.ckHead02.CheckedChanged += new System.EventHandler(this.ckHead02_CheckedChanged);
             this.htbHead02.Location = new Point(554, 20);
             this.htbHead02.Name = "htbHead02";
@@ -2496,7 +2496,7 @@ namespace UHFDemo
             this.ckEnd01.Location = new Point(690, 20);
             this.ckEnd01.Name = "ckEnd01";
             this.ckEnd01.Size = new Size(200, 22);
-            this.ckEnd01.Text = "ckEnd01";
+            this.ckEnd01.Text = "包尾1";
             this.ckEnd01.CheckedChanged += new System.EventHandler(this.ckEnd01_CheckedChanged);
             this.htbEnd01.Location = new Point(6, 48);
             this.htbEnd01.Name = "htbEnd01";
@@ -2504,7 +2504,7 @@ namespace UHFDemo
             this.ckEnd02.Location = new Point(142, 48);
             this.ckEnd02.Name = "ckEnd02";
             this.ckEnd02.Size = new Size(200, 22);
-            this.ckEnd02.Text = "ckEnd02";
+            this.ckEnd02.Text = "包尾2";
             this.ckEnd02.CheckedChanged += new System.EventHandler(this.ckEnd02_CheckedChanged);
             this.htbEnd02.Location = new Point(348, 48);
             this.htbEnd02.Name = "htbEnd02";
@@ -3719,7 +3719,7 @@ namespace UHFDemo
             this.button7.Location = new Point(608, 20);
             this.button7.Name = "button7";
             this.button7.Size = new Size(140, 25);
-            this.button7.Text = "button7";
+            this.button7.Text = "Set EPC timing";
             this.button7.Click += new System.EventHandler(this.button7_Click_1);
             this.gbRfRegister.Controls.Add(this.labPassword9);
             this.gbRfRegister.Controls.Add(this.htbRegisterPas);
@@ -4979,7 +4979,7 @@ namespace UHFDemo
             this.cbLoginJSON.Location = new Point(162, 20);
             this.cbLoginJSON.Name = "cbLoginJSON";
             this.cbLoginJSON.Size = new Size(200, 22);
-            this.cbLoginJSON.Text = "cbLoginJSON";
+            this.cbLoginJSON.Text = "Login JSON";
             this.cbLoginJSON.CheckedChanged += new System.EventHandler(this.cbLoginJSON_CheckedChanged);
             this.label38.Location = new Point(368, 20);
             this.label38.Name = "label38";
@@ -5155,7 +5155,7 @@ namespace UHFDemo
             this.radRequestMethodPost.Location = new Point(6, 6);
             this.radRequestMethodPost.Name = "radRequestMethodPost";
             this.radRequestMethodPost.Size = new Size(200, 22);
-            this.radRequestMethodPost.Text = "radRequestMethodPost";
+            this.radRequestMethodPost.Text = "POST";
             this.radRequestMethodPost.Checked = true;
             this.radRequestMethodGet.Location = new Point(6, 34);
             this.radRequestMethodGet.Name = "radRequestMethodGet";
@@ -5169,7 +5169,7 @@ namespace UHFDemo
             this.radRequestTypeBody.Location = new Point(6, 6);
             this.radRequestTypeBody.Name = "radRequestTypeBody";
             this.radRequestTypeBody.Size = new Size(200, 22);
-            this.radRequestTypeBody.Text = "radRequestTypeBody";
+            this.radRequestTypeBody.Text = "Body";
             this.radRequestTypeBody.Checked = true;
             this.radRequestTypeUrl.Location = new Point(6, 34);
             this.radRequestTypeUrl.Name = "radRequestTypeUrl";
@@ -5184,16 +5184,16 @@ namespace UHFDemo
             this.radCoding_1urlencode.Location = new Point(6, 6);
             this.radCoding_1urlencode.Name = "radCoding_1urlencode";
             this.radCoding_1urlencode.Size = new Size(200, 22);
-            this.radCoding_1urlencode.Text = "radCoding_1urlencode";
+            this.radCoding_1urlencode.Text = "urlencode";
             this.radCoding_1urlencode.Checked = true;
             this.radCoding_2json.Location = new Point(212, 6);
             this.radCoding_2json.Name = "radCoding_2json";
             this.radCoding_2json.Size = new Size(200, 22);
-            this.radCoding_2json.Text = "radCoding_2json";
+            this.radCoding_2json.Text = "json";
             this.radCoding_3stream.Location = new Point(6, 34);
             this.radCoding_3stream.Name = "radCoding_3stream";
             this.radCoding_3stream.Size = new Size(200, 22);
-            this.radCoding_3stream.Text = "radCoding_3stream";
+            this.radCoding_3stream.Text = "stream";
             this.labMegHead.Location = new Point(612, 101);
             this.labMegHead.Name = "labMegHead";
             this.labMegHead.Size = new Size(170, 20);
@@ -5204,15 +5204,15 @@ namespace UHFDemo
             this.ckReturnFilter_Code.Location = new Point(312, 169);
             this.ckReturnFilter_Code.Name = "ckReturnFilter_Code";
             this.ckReturnFilter_Code.Size = new Size(200, 22);
-            this.ckReturnFilter_Code.Text = "ckReturnFilter_Code";
+            this.ckReturnFilter_Code.Text = "Filter code";
             this.ckReturnFilter_Head.Location = new Point(518, 169);
             this.ckReturnFilter_Head.Name = "ckReturnFilter_Head";
             this.ckReturnFilter_Head.Size = new Size(200, 22);
-            this.ckReturnFilter_Head.Text = "ckReturnFilter_Head";
+            this.ckReturnFilter_Head.Text = "Filter header";
             this.ckReturnFilter_Body.Location = new Point(6, 197);
             this.ckReturnFilter_Body.Name = "ckReturnFilter_Body";
             this.ckReturnFilter_Body.Size = new Size(200, 22);
-            this.ckReturnFilter_Body.Text = "ckReturnFilter_Body";
+            this.ckReturnFilter_Body.Text = "Filter body";
             this.btnGetDtuHttpParameter.Location = new Point(212, 197);
             this.btnGetDtuHttpParameter.Name = "btnGetDtuHttpParameter";
             this.btnGetDtuHttpParameter.Size = new Size(140, 25);
@@ -5543,6 +5543,7 @@ namespace UHFDemo
             this.tbWMultiRegTagASCII.Location = new Point(6, 75);
             this.tbWMultiRegTagASCII.Name = "tbWMultiRegTagASCII";
             this.tbWMultiRegTagASCII.Size = new Size(300, 21);
+            this.tbWMultiRegTagASCII.Enabled = false;
             this.tbWMultiRegTagASCII.TextChanged += new System.EventHandler(this.tbWMultiRegTagASCII_TextChanged);
             this.htbWMultiRegTagHexData.Location = new Point(312, 75);
             this.htbWMultiRegTagHexData.Name = "htbWMultiRegTagHexData";

@@ -46,7 +46,8 @@ namespace UHFDemo.Tests
 
                 // From Chinese to English, no caption of any control of the form keeps Chinese text,
                 // but for the check boxes GetFormFont never sets: they keep the designer's caption.
-                string[] designerOnly = { "ckAnt", "cbAscii", "cbWg55", "chkSaveLog", "cbWMultiRegASCIICheck", "cbRefreshTime" };
+                string[] designerOnly = { "ckAnt", "cbAscii", "cbWg55", "chkSaveLog", "cbWMultiRegASCIICheck", "cbRefreshTime",
+                    "ckBorcodeTx", "ckHead01", "ckHead02", "ckEnd01", "ckEnd02" };
                 lang.SelectedIndex = 0;
                 lang.SelectedIndex = 2;
                 Assert.Equal("StartTCPServer", server.Text);

@@ -182,9 +182,8 @@ namespace UHFDemo
         {
             LED_Interface objLED_Interface = new LED_Interface();
             LED_Interface.BUF_TEXT_COUNT ReturnBUF;
-            // Sends the index times ten, so index 0 gives 0 and index 9 gives 90. The largest
-            // value, 90, fits in a byte.
-            ReturnBUF = objLED_Interface.Get_LED_SetVolBuf((byte)(cbVol.SelectedIndex * 10 ));
+            // Sends the percent the entry shows: index 0 gives 10 and index 9 gives 100.
+            ReturnBUF = objLED_Interface.Get_LED_SetVolBuf((byte)((cbVol.SelectedIndex + 1) * 10 ));
             byte[] buf = new byte[ReturnBUF.TextBufLen];
             Array.ConstrainedCopy(ReturnBUF.TextBuff, 0, buf, 0, ReturnBUF.TextBufLen);
             HRUHFDemo.MyReader.SendDataToDevice(0xFF, 42, 0, buf);

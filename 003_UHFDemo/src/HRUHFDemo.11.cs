@@ -344,10 +344,9 @@ namespace UHFDemo
                     RefreshReadSetting((int)enumControlEvents.CheckState);
 
                     // Records are 16 bytes apart but only the first 12 bytes of each are read as
-                    // the card number; a 40-byte file gives records at offsets 0, 16 and 32, and
-                    // the last one reads past the end, leaving stale bytes from the previous
-                    // record in the buffer.
-                    for (int i = 0; i < m_GetDeviceVipList.VipFileSize; i = i + 0x10 )
+                    // the card number; a 40-byte file gives records at offsets 0 and 16, and the
+                    // 8 bytes at 32, too short for a card number, are not read.
+                    for (int i = 0; i + 0x0c <= m_GetDeviceVipList.VipFileSize; i = i + 0x10 )
                     {
                         String StrMyVIPSn;
 

@@ -618,12 +618,13 @@ namespace UHFDemo
         /// <summary>
         /// Closes the selected tab when the left button goes down inside the small close mark drawn
         /// at the right of its header. Only the selected tab's rectangle is tested, so a click on
-        /// another tab's header never closes anything here.
+        /// another tab's header never closes anything here. With no tab left nothing is selected,
+        /// and a click does nothing.
         /// </summary>
         private void tabCtrMain_MouseDown(object sender, MouseEventArgs e)
         {
             //判断按下的是否为鼠标左键
-            if (e.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left && this.tabCtrMain.SelectedIndex >= 0)
             {
                 int x = e.X;
                 int y = e.Y;
@@ -741,9 +742,8 @@ namespace UHFDemo
         {
             ToolStripMenuItem item = (ToolStripMenuItem)sender;
 
-            // For "Menu_ActiveDeviceVipTagManage" this gives "PagActiveDeviceVipTagManage". That
-            // is the name the open-tab check looks for, while the page added below is
-            // PagDeviceVipTagManage4Byte.
+            // For "Menu_DeviceVipTagManage4Byte" this gives "PagDeviceVipTagManage4Byte", the
+            // Name of the page added below.
             string tabName = "Pag" + item.Name.Substring(5, item.Name.Length - 5);
 
             if (tabControlCheckHave(tabCtrMain, tabName))

@@ -233,20 +233,24 @@ namespace UHFDemo
                 ConvertNetMask(SipNetMask.IpAddressStr); //获取并转换data
                 ConvertGateWay(SipGateWay.IpAddressStr); //获取并转换data
 
-                // These arrays are replaced by the encoded text, so their length follows the
-                // input. An SSID longer than 24 bytes would overlap the encryption field at 36,
-                // and one that runs past the end of SendData throws and skips the send.
+                // These arrays are replaced by the encoded text, then cut or zero-padded back to
+                // their field widths, so a long text never overlaps the next field and the reply
+                // parsed in ProcessGetNetParameter fills whole fields.
                 m_curDeviceNetWorkParameter.wifista_ssid = System.Text.Encoding.Default.GetBytes(txtRouterSSID.Text);
                 m_curDeviceNetWorkParameter.wifista_encryption = System.Text.Encoding.Default.GetBytes(cbEncryption.Text);
                 m_curDeviceNetWorkParameter.wifista_password = System.Text.Encoding.Default.GetBytes(txtWiFiPassword.Text);
+                Array.Resize(ref m_curDeviceNetWorkParameter.wifista_ssid, 24);
+                Array.Resize(ref m_curDeviceNetWorkParameter.wifista_encryption, 24);
+                Array.Resize(ref m_curDeviceNetWorkParameter.wifista_password, 24);
 
                 m_curDeviceNetWorkParameter.u8NetLinkMode = Convert.ToByte(cbNetLinkMode.SelectedIndex);
                 m_curDeviceNetWorkParameter.u8NetWorkMode = Convert.ToByte(cbNetWorkMode.SelectedIndex);
                 // The server IP and port are sent as text bytes, not as numbers. For example, port
-                // "20058" fills five bytes starting at 122; the block has room for only six bytes
-                // there.
+                // "20058" fills the five bytes of the port field starting at 122.
                 m_curDeviceNetWorkParameter.ClientIP = System.Text.Encoding.Default.GetBytes(texRemoteServerIP.Text);
                 m_curDeviceNetWorkParameter.TcpIpPort = System.Text.Encoding.Default.GetBytes(txtTcpIpPort.Text);
+                Array.Resize(ref m_curDeviceNetWorkParameter.ClientIP, 36);
+                Array.Resize(ref m_curDeviceNetWorkParameter.TcpIpPort, 5);
 
                 // The send block uses the same 128-byte layout and offsets as the reply parsed in
                 // ProcessGetNetParameter, so the two must change together. Bytes not written stay
@@ -557,10 +561,9 @@ namespace UHFDemo
                 m_curDeviceSystemParameterTx.btDeviceNetMac = Encoding.Default.GetBytes(textDeviceNetMac.Text.Trim());
 
                 string _time = DtpDeviceBirthTime.Text;
-                // The substring positions expect the "yyyy-MM-dd HH:mm:ss" text built when
-                // reading, so "2024-05-01 09:03:07" gives 24,5,1,9,3,7. Another date format, such
-                // as the one from DateTime.Now.ToString in timer1_Tick, can throw or give wrong
-                // bytes, and then nothing is sent because the catch is empty.
+                // The substring positions expect the picker's custom format "yyyy-MM-dd HH:mm:ss"
+                // (set at load), which its Text keeps whatever sets the value, so
+                // "2024-05-01 09:03:07" gives 24,5,1,9,3,7.
                 m_curDeviceSystemParameterTx.btDeviceBirthTime[0] = Convert.ToByte((_time.Substring(2, 2)), 10);
                 m_curDeviceSystemParameterTx.btDeviceBirthTime[1] = Convert.ToByte((_time.Substring(5, 2)), 10);
                 m_curDeviceSystemParameterTx.btDeviceBirthTime[2] = Convert.ToByte((_time.Substring(8, 2)), 10);
@@ -586,8 +589,8 @@ namespace UHFDemo
                 // write; the reader is given the payload length.
                 MyReader.SetReaderMacAddress(m_curDevicesActivityParameter.btReaderAddr, SendData);
             }
-            catch
-            { }
+            catch (Exception ex)
+            { MessageBox.Show(ex.Message); }
         }
 
         private void ProcessSetReaderMacAddress(MessageTran msgTran)
@@ -646,8 +649,14 @@ namespace UHFDemo
         {
             int tmpi;
 
-            // An empty or missing path throws here, because this handler has no try block.
-            FileStream fs = new FileStream(edtDeviceVerFilePath.Text, FileMode.Open, FileAccess.Read);
+            // An empty or missing path is reported and nothing is sent.
+            FileStream fs;
+            try
+            {
+                fs = new FileStream(edtDeviceVerFilePath.Text, FileMode.Open, FileAccess.Read);
+            }
+            catch (Exception ex)
+            { MessageBox.Show(ex.Message); return; }
             BinaryReader sr = new BinaryReader(fs);  //将升级文件流导入sr
 
             UpDateFileLength = (int)fs.Length;

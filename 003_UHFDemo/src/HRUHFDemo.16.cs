@@ -280,7 +280,7 @@ namespace UHFDemo
         {
             string sEpc = "";
             // The length must be 11, which means two five-digit fields plus the colon.
-            if (WG55.Length == 11)
+            if (WG55.Length == 11 && WG55.IndexOf(':') == 5)
             {
                 try
                 {
@@ -367,13 +367,13 @@ namespace UHFDemo
         }        
 
         /// <summary>
-        /// A row is added only when the WG55 field and the 4-byte field describe the same card. If
-        /// the conversion failed, its empty result will not match a non-empty EPC field.
+        /// A row is added only when the WG55 field and the 4-byte field describe the same card. A
+        /// failed conversion gives an empty result, which adds nothing, even beside an empty EPC field.
         /// </summary>
         private void butAddVipData_Click(object sender, EventArgs e)
         {
             string sEpc4Byte = StrWG55ToStr4Byte(hexTextBoxWg55.Text).Replace(" ", "");
-            if (sEpc4Byte == hexTextBoxEpc.Text.Replace(" ", ""))
+            if (sEpc4Byte != "" && sEpc4Byte == hexTextBoxEpc.Text.Replace(" ", ""))
             {
                 // Rows are compared on column 1, the compact hex card number, so duplicate entries
                 // are refused.

@@ -33,10 +33,9 @@ namespace UHFDemo
             }
             else
             {
-                // Any exception inside a case ends that case at once and is discarded by the empty
-                // catch at the end. Controls assigned before the failing line keep their new
-                // values, and the ones after it keep their old values. A bad field can therefore
-                // leave a partly refreshed page with no message.
+                // Any exception inside a case ends that case at once and is logged by the catch at
+                // the end. Controls assigned before the failing line keep their new values, and
+                // the ones after it keep their old values.
                 try
                 {
                     // The reader address is copied for every command byte, before the switch. This
@@ -1012,7 +1011,7 @@ namespace UHFDemo
                             break;
                     }
                 }
-                catch { }
+                catch (Exception ex) { WriteLog(lrtxtLog, ex.Message, 1); }
             }
 
         }

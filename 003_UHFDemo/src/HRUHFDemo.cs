@@ -565,7 +565,7 @@ namespace UHFDemo
                         nSeconds = ts.Seconds;
                         nMilSeconds = ts.Milliseconds;
                         //计算相差毫秒数 
-                        nTotalTime = nMinute * 60 * 1000 + nSeconds * 1000 + nMilSeconds;
+                        nTotalTime = (int)Math.Min(ts.TotalMilliseconds, 99999999);
 
                         // The elapsed time is capped at 99999999 ms so the value always fits the
                         // display.

@@ -166,7 +166,8 @@ namespace UHFDemo
             saveFileDialog.RestoreDirectory = true;
             saveFileDialog.CreatePrompt = true;
             saveFileDialog.Title = "Save";
-            saveFileDialog.ShowDialog();
+            if (saveFileDialog.ShowDialog() != DialogResult.OK)
+                return;
 
             System.IO.Stream myStream;
             try

@@ -147,8 +147,8 @@ namespace UHFDemo.Tests
         }
 
         /// <summary>
-        /// Runs act and closes the message box it shows; returns that box's text, or null if none
-        /// came within the time.
+        /// Runs act and closes the message boxes it shows; returns their texts, one a line, or null
+        /// if none came within the time.
         /// </summary>
         public static string MessageBoxText(Action act, int ms = 5000)
         {
@@ -162,9 +162,8 @@ namespace UHFDemo.Tests
                     foreach (Form f in Application.OpenForms)
                     {
                         if (f.GetType().Name != "MessageBoxForm") continue;
-                        text = (string)Field(f, "msgbox_text");
+                        text = text == null ? (string)Field(f, "msgbox_text") : text + "\n" + Field(f, "msgbox_text");
                         f.Close();
-                        timer.Stop();
                         return;
                     }
                     if (DateTime.Now > end) timer.Stop();

@@ -289,7 +289,7 @@ namespace UHFDemo.Tests
                 C<HControl.IpAddressControl>(h, "SipAddress").IpAddressStr = "10.1.2.3";
                 C<HControl.IpAddressControl>(h, "SipNetMask").IpAddressStr = "255.255.0.0";
                 C<HControl.IpAddressControl>(h, "SipGateWay").IpAddressStr = "10.1.0.1";
-                C<TextBox>(h, "txtRouterSSID").Text = "Shop";
+                C<TextBox>(h, "txtRouterSSID").Text = "Shop-Floor-Access-Point-2F";  // cut to its 24-byte field
                 C<ComboBox>(h, "cbEncryption").Text = "auto";
                 C<TextBox>(h, "txtWiFiPassword").Text = "secret99";
                 C<ComboBox>(h, "cbNetLinkMode").SelectedIndex = 1;
@@ -320,7 +320,7 @@ namespace UHFDemo.Tests
                 Assert.Equal("10.1.2.3", C<HControl.IpAddressControl>(h, "SipAddress").IpAddressStr);
                 Assert.Equal("255.255.0.0", C<HControl.IpAddressControl>(h, "SipNetMask").IpAddressStr);
                 Assert.Equal("10.1.0.1", C<HControl.IpAddressControl>(h, "SipGateWay").IpAddressStr);
-                Assert.Equal("Shop", Z(C<TextBox>(h, "txtRouterSSID").Text));
+                Assert.Equal("Shop-Floor-Access-Point-", Z(C<TextBox>(h, "txtRouterSSID").Text));
                 Assert.Equal("auto", Z(C<ComboBox>(h, "cbEncryption").Text));
                 Assert.Equal("secret99", Z(C<TextBox>(h, "txtWiFiPassword").Text));
                 Assert.Equal(1, C<ComboBox>(h, "cbNetLinkMode").SelectedIndex);

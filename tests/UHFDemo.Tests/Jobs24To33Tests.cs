@@ -230,6 +230,9 @@ namespace UHFDemo.Tests
                     Assert.Equal("No.\tTag Data\tASCII\tPcValue\tTotal\tRssiValue\tAntNo\tTime\tWG55\tDeviceAddress/Remarks", lines[0]);
                     string[] row = lines.Single(l => l.Contains(E3)).Split('\t');
                     Assert.Equal(new[] { E3, "30 00", "1", "-56dBm", "2", "56793:00320" }, new[] { row[1], row[3], row[4], row[5], row[6], row[8] });
+                    // A cancelled dialog writes no file, not even under the name it offered.
+                    FormHarness.FileDialog(null, () => h.Click("butExportInvData"));
+                    Assert.Empty(Directory.GetFiles(Environment.CurrentDirectory, "ExportData*"));
 
                     FormHarness.FileDialog(txt, () => h.Click("butExportInvDataWg55"));
                     Assert.Equal(new[] { "17734:18248", "21845:26214", "56793:00320" }, File.ReadAllLines(txt).OrderBy(l => l));

@@ -192,6 +192,10 @@ namespace UHFDemo.Tests
                 h.Get<TextBox>("hexTextBoxEpc").Text = "01 02 03 04";
                 h.Get<TextBox>("hexTextBoxWg55").Text = "00258:00773";
                 Assert.Equal("The card number is abnormal!", FormHarness.MessageBoxText(() => h.Click("butAddVipData")));
+                // a WG55 text without its colon beside an empty card box adds no blank card
+                h.Get<TextBox>("hexTextBoxEpc").Text = "";
+                h.Get<TextBox>("hexTextBoxWg55").Text = "12345678901";
+                Assert.Equal("WG55 number format is abnormal!\nThe card number is abnormal!", FormHarness.MessageBoxText(() => h.Click("butAddVipData")));
                 Assert.Equal(0, h.Get<DataGridView>("dgv4ByteVip").RowCount);
             }
         }
@@ -287,6 +291,8 @@ namespace UHFDemo.Tests
                 string said = FormHarness.FileDialog(missing, () => h.Click("btOpenDeviceVerFile"));
                 Assert.True(said != null && said.Contains("nofw.bin"), said);
                 Assert.Equal("", h.Get<TextBox>("edtDeviceVerFilePath").Text);
+                // upgrading with no file chosen says why
+                Assert.NotNull(FormHarness.MessageBoxText(() => h.Click("btUpDeviceVerFile")));
                 Assert.Empty(Received(reader, 0xF4));
             }
         }
@@ -467,7 +473,7 @@ namespace UHFDemo.Tests
                 Assert.Contains("LED frame accepted: 01 01 03 01 03 FF 00 00 00 00 0A " + Hex("ROW TWO 22"), o);
                 byte[] voice = Encoding.Default.GetBytes("注意安全");
                 Assert.Contains("LED frame accepted: 03 01 " + voice.Length.ToString("X2") + " " + BitConverter.ToString(voice).Replace("-", " "), o);
-                Assert.Contains("LED frame accepted: 04 28", o);                 // 50 %
+                Assert.Contains("LED frame accepted: 04 32", o);                 // 50 %
                 Assert.Contains("LED frame accepted: 05 00 00", o);              // close: both rows back to their stored text
                 Assert.False(Application.OpenForms.Cast<Form>().Any(x => x is F_SubtitleTest));
             }

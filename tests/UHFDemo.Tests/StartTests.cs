@@ -1,4 +1,6 @@
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,6 +23,14 @@ namespace UHFDemo.Tests
                 h.Get<ToolStripMenuItem>("Menu_DeviceVipTagManage").PerformClick();
                 Assert.Same(h.Get<TabPage>("PagDeviceVipTagManage"), tabs.SelectedTab);
 
+                // The [X] on each tab closes it; a click on the control with no tab left does nothing.
+                MethodInfo down = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                for (int i = tabs.TabCount; i >= 0; i--)
+                {
+                    Rectangle r = i > 0 ? tabs.GetTabRect(tabs.SelectedIndex) : Rectangle.Empty;
+                    down.Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.Right - 10, r.Y + 9, 0) });
+                }
+                Assert.Equal(0, tabs.TabCount);
             }
         }
     }

@@ -105,8 +105,8 @@ namespace PridaBex
             for (int i = 0; i < TcpClientList; i++)
             {
                 // The client takes the first empty slot. A slot freed by a disconnect is reused
-                // here, and its old carry-over length is not reset here.
-                if (TcpClientData_List.strIpPort[i] == null) { TcpClientData_List.strIpPort[i] = ip_port; return; }
+                // here, so its old carry-over length is reset before the new client is named.
+                if (TcpClientData_List.strIpPort[i] == null) { TcpClientData_List.m_List_nLenth[i] = 0; TcpClientData_List.strIpPort[i] = ip_port; return; }
             }
         }
 
@@ -178,6 +178,8 @@ namespace PridaBex
                 // The read timeout is 500 ms. ReceivedComData reads only what BytesToRead reports,
                 // so it normally does not wait for this timeout.
                 iSerialPort.ReadTimeout = 500;//超时
+                // Bytes left over from an earlier link do not belong to this one.
+                m_nLenth_Com = 0;
                 iSerialPort.Open();
                 strComPort = strPort;
             }
@@ -234,6 +236,8 @@ namespace PridaBex
         {
             strException = string.Empty;
 
+            // Bytes left over from an earlier link do not belong to this one.
+            m_nLenth_Net = 0;
             if (!italker.Connect(ipAddress, nPort, out strException))
             {
                 return -1;
@@ -253,7 +257,7 @@ namespace PridaBex
         public void SignOut()
         {
             // Only the client mode is reset here. The carry-over bytes in m_btAryBuffer_Net are
-            // kept and will be put in front of the first packet after a reconnect.
+            // kept until ConnectServer drops them before the next link opens.
             italker.SignOut();
             m_nType = -1;
         }
@@ -437,9 +441,13 @@ namespace PridaBex
             {
                 WriteTxtLog(e.ToString(), strIpPort_Rx);
                 // After any failure the slot's pending bytes are dropped, so one bad packet cannot
-                // corrupt the parsing of later ones.
-                Array.Clear(TcpClientData_List.m_List_btAryBuffer[i], 0, 1024 * 4);
-                TcpClientData_List.m_List_nLenth[i] = 0;
+                // corrupt the parsing of later ones. A failure before the search leaves i at a slot
+                // that may belong to another client, so only this client's slot is cleared.
+                if (TcpClientData_List.strIpPort[i] == ip_port)
+                {
+                    Array.Clear(TcpClientData_List.m_List_btAryBuffer[i], 0, 1024 * 4);
+                    TcpClientData_List.m_List_nLenth[i] = 0;
+                }
             }
         }
         /// <summary>

@@ -217,10 +217,11 @@ namespace PridaBex
             // newsock was bound and put to listen by StartTcpServer.
             while (true)
             {
+                Socket accepted = null;
                 try
                 {
                     //accepted  接受的客户端套接字
-                    Socket accepted = newsock.Accept();
+                    accepted = newsock.Accept();
                     int j = 0; //初始化tcplist队列下标
                     for (j = 0; j < TcpClientList; j++)
                     {
@@ -232,6 +233,11 @@ namespace PridaBex
                             int port = ((System.Net.IPEndPoint)accepted.RemoteEndPoint).Port;
                             IPAddress test = ((System.Net.IPEndPoint)accepted.RemoteEndPoint).Address;
 
+                            // The key is "ip:port", the same string passed to the events.
+                            // MyServerSendMessage and RemoveClientSocket look clients up by this
+                            // key, so it is in the table before a handler hears of the client.
+                            // Hashtable.Add throws on a duplicate key, before the slot is taken.
+                            MyHashtable.Add(test.ToString() + ":" + port.ToString(), accepted);
                             //----存储服务端client信息
                             tcplist.tempSocket[j] = accepted;
                             tcplist.ip[j] = test.ToString();
@@ -243,11 +249,6 @@ namespace PridaBex
                             {
                                 this._Add_ClientIP_Port(test.ToString() + ":" + port.ToString());
                             }
-                            // The key is "ip:port", the same string passed to the events.
-                            // MyServerSendMessage and RemoveClientSocket look clients up by this
-                            // key. Hashtable.Add throws on a duplicate key, which would end the
-                            // accept loop.
-                            MyHashtable.Add(test.ToString() + ":" + port.ToString(), accepted);
                             break;
                         }
                     }
@@ -265,9 +266,11 @@ namespace PridaBex
                 }
                 catch (Exception)
                 {
-                    // Any exception ends the loop, including the one Accept throws after
-                    // StopTcpServer closes newsock. This is how listening stops.
-                    break;
+                    // Only a failed Accept ends the loop, as it does after StopTcpServer closes
+                    // newsock. This is how listening stops. A failure while taking in one client
+                    // closes that client's socket, and listening goes on.
+                    if (accepted == null) break;
+                    accepted.Close();
                 }
             }
 
@@ -322,13 +325,13 @@ namespace PridaBex
                     else
                     {
                         // Clean-up order matters: first the event, then the key is removed, then
-                        // the socket is closed, then the slot is cleared. A slot is only free
-                        // again once ip is null.
+                        // the slot is cleared, then this thread's own socket is closed. A slot is
+                        // only free again once ip is null, so ip is cleared last.
                         int j = 0;
                         for (j = 0; j < TcpClientList; j++)
                         {
                             // The slot is matched by address and port, not by socket. A client not
-                            // stored in any slot is closed by no one here.
+                            // stored in any slot is still closed after the loop.
                             if (tcplist.ip[j] == ip.ToString() && tcplist.port[j] == port)
                             {
                                 if (_Del_ClientIP_Port != null)
@@ -336,14 +339,14 @@ namespace PridaBex
                                     this._Del_ClientIP_Port(ip.ToString() + ":" + port.ToString());
                                 }
                                 MyHashtable.Remove(ip.ToString() + ":" + port.ToString());
-                                tcplist.tempSocket[j].Close();
-                                tcplist.ip[j] = null;
                                 tcplist.port[j] = 0;
                                 tcplist.tempSocket[j] = null;
+                                tcplist.ip[j] = null;
                                 break;
                             }
 
                         }
+                        TempSocket.Close();
                         break; //如果解析到空串就是退出
                     }
                 }
@@ -361,14 +364,14 @@ namespace PridaBex
                                 this._Del_ClientIP_Port(ip.ToString() + ":" + port.ToString());
                             }
                             MyHashtable.Remove(ip.ToString() + ":" + port.ToString());
-                            tcplist.tempSocket[j].Close();
-                            tcplist.ip[j] = null;
                             tcplist.port[j] = 0;
                             tcplist.tempSocket[j] = null;
+                            tcplist.ip[j] = null;
                             break;
                         }
 
                     }
+                    TempSocket.Close();
                     break; //检查到异常就退出
                 }
 
@@ -411,9 +414,9 @@ namespace PridaBex
                         {
 
                             // The total starts at 1 for the marker byte. Receive may return fewer
-                            // bytes than asked for, and the length is read from buffer[4] and
-                            // buffer[5] either way.
-                            iByteslength += TempSocket.Receive(buffer, 1, 5, SocketFlags.None);//获取首部长度
+                            // bytes than asked for, so ReceiveAll waits for all 5 header bytes
+                            // before the length is read from buffer[4] and buffer[5].
+                            iByteslength += ReceiveAll(TempSocket, buffer, 1, 5);//获取首部长度
                             // Payload length is bytes 4 and 5 of the header, low byte first: bytes
                             // 0x10, 0x02 give 16 + 2*256 = 528. The read then asks for 528 + 1
                             // more bytes.
@@ -425,10 +428,9 @@ namespace PridaBex
                             {
                                 Array.Resize(ref buffer, iByteslength + PID + 1);
                             }
-                            // The payload read starts right after whatever the header reads
-                            // returned. The extra byte beyond the stated length belongs to the
-                            // frame and is delivered with it.
-                            iByteslength += TempSocket.Receive(buffer, iByteslength, PID + 1, SocketFlags.None);//获取发送的数据
+                            // The payload read starts right after the 6 header bytes. The extra byte
+                            // beyond the stated length belongs to the frame and is delivered with it.
+                            iByteslength += ReceiveAll(TempSocket, buffer, iByteslength, PID + 1);//获取发送的数据
 
                             if (_ServerMessageReceived != null)
                             {
@@ -455,14 +457,14 @@ namespace PridaBex
                                     this._Del_ClientIP_Port(ip.ToString() + ":" + port.ToString());
                                 }
                                 MyHashtable.Remove(ip.ToString() + ":" + port.ToString());
-                                tcplist.tempSocket[j].Close();
-                                tcplist.ip[j] = null;
                                 tcplist.port[j] = 0;
                                 tcplist.tempSocket[j] = null;
+                                tcplist.ip[j] = null;
                                 break;
                             }
 
                         }
+                        TempSocket.Close();
                         break; //如果解析到空串就是退出
                     }
                 }
@@ -480,14 +482,14 @@ namespace PridaBex
                                 this._Del_ClientIP_Port(ip.ToString() + ":" + port.ToString());
                             }
                             MyHashtable.Remove(ip.ToString() + ":" + port.ToString());
-                            tcplist.tempSocket[j].Close();
-                            tcplist.ip[j] = null;
                             tcplist.port[j] = 0;
                             tcplist.tempSocket[j] = null;
+                            tcplist.ip[j] = null;
                             break;
                         }
 
                     }
+                    TempSocket.Close();
                     break; //检查到异常就退出
                 }
 
@@ -495,6 +497,19 @@ namespace PridaBex
             }
         }
 
+
+        // Receives exactly nCount bytes. A peer that closes first throws, like a failed Receive.
+        private static int ReceiveAll(Socket socket, byte[] buffer, int nOffset, int nCount)
+        {
+            int nTotal = 0;
+            while (nTotal < nCount)
+            {
+                int nRead = socket.Receive(buffer, nOffset + nTotal, nCount - nTotal, SocketFlags.None);
+                if (nRead == 0) throw new SocketException((int)SocketError.ConnectionReset);
+                nTotal += nRead;
+            }
+            return nTotal;
+        }
 
         //向客户端发送数据
         public bool MyServerSendMessage(object obj, byte[] btArySenderData, out string strException)
@@ -545,9 +560,9 @@ namespace PridaBex
                         // Receive fail, and that thread then finds no slot.
                         MyHashtable.Remove(ip.ToString() + ":" + port.ToString());
                         Socket closing = tcplist.tempSocket[j];
-                        tcplist.ip[j] = null;
                         tcplist.port[j] = 0;
                         tcplist.tempSocket[j] = null;
+                        tcplist.ip[j] = null;
                         closing.Close();
                         Result = true;
                         break;

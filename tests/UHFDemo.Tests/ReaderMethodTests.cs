@@ -98,6 +98,20 @@ namespace UHFDemo.Tests
             Thread.Sleep(300);
             Assert.Equal(new byte[] { 0x03, 0x05, 0x03, 0x05 }, frames.Select(m => m.Cmd).ToArray());
             Assert.Equal(new byte[] { 0x41, 0x42, 0x43 }, frames[0].AryData);
+
+            // Half a reply left by a dropped link is not put in front of the next link's data.
+            device.Send(a.Take(7).ToArray());
+            Thread.Sleep(200);
+            reader.SignOut();
+            device.Close();
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string err;
+            Assert.Equal(0, reader.ConnectServer(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port, out err));
+            device = listener.AcceptSocket();
+            listener.Stop();
+            device.Send(b);
+            Assert.True(WaitFor(() => frames.Count == 5));
             reader.SignOut();
             device.Close();
         }
@@ -118,22 +132,79 @@ namespace UHFDemo.Tests
                 Socket client = null;
                 Assert.True(WaitFor(() => { try { client = new TcpClient("127.0.0.1", port).Client; return true; } catch (SocketException) { return false; } }));
                 string ipPort = "127.0.0.1:" + ((IPEndPoint)client.LocalEndPoint).Port;
-                Assert.True(WaitFor(() => states.Count == 1));
+                Assert.True(WaitFor(() => { lock (states) return states.Count == 1; }));
                 Assert.Equal("1 " + ipPort, states[0]);
 
                 client.Send(Reply(0x20, 0x00, 0x11, 0x22));
-                Assert.True(WaitFor(() => frames.Count == 1));
+                Assert.True(WaitFor(() => { lock (frames) return frames.Count == 1; }));
                 Assert.Equal(0x20, frames[0].Cmd);
                 Assert.Equal(ipPort, frames[0].SocketIp_Port);
 
+                // Half a frame is left behind; the next client in the freed slot starts clean.
+                client.Send(new byte[] { 0x1B, 0x20, 0x00, 0xFF, 0x03, 0x00, 0x00 });
+                Thread.Sleep(200);
                 client.Close();
-                Assert.True(WaitFor(() => states.Count == 2));
+                Assert.True(WaitFor(() => { lock (states) return states.Count == 2; }));
                 Assert.Equal("0 " + ipPort, states[1]);
+                Socket next = new TcpClient("127.0.0.1", port).Client;
+                Assert.True(WaitFor(() => { lock (states) return states.Count == 3; }));
+                next.Send(Reply(0x20, 0x00, 0x33));
+                Assert.True(WaitFor(() => { lock (frames) return frames.Count == 2; }));
+                Assert.Equal(new byte[] { 0x00, 0x33 }, frames[1].AryData);
+                next.Close();
             }
             finally
             {
                 reader.StopTcpServer();
             }
+        }
+
+        [Fact]
+        public void ServerKeepsListeningWhenAConnectHandlerThrows()
+        {
+            List<string> states = new List<string>();
+            ReaderMethod reader = new ReaderMethod();
+            reader.ReceiveClientIpPortStateCallback = (state, ipPort) => { lock (states) states.Add(state + " " + ipPort); if (states.Count == 1) throw new InvalidOperationException(); };
+            int port = FormHarness.FreePort();
+            string err;
+            Assert.Equal(0, reader.StartTcpServer(port, out err));
+            try
+            {
+                Socket first = null;
+                Assert.True(WaitFor(() => { try { first = new TcpClient("127.0.0.1", port).Client; return true; } catch (SocketException) { return false; } }));
+                Assert.True(WaitFor(() => states.Count == 1));
+                Socket second = new TcpClient("127.0.0.1", port).Client;
+                Assert.True(WaitFor(() => { lock (states) return states.Contains("1 127.0.0.1:" + ((IPEndPoint)second.LocalEndPoint).Port); }));
+                first.Close();
+                second.Close();
+            }
+            finally
+            {
+                reader.StopTcpServer();
+            }
+        }
+
+        [Fact]
+        public void TcpServerReadsASplitFrameWhole()
+        {
+            TcpServer server = new TcpServer();
+            List<byte[]> got = new List<byte[]>();
+            server.ServerMessageReceived += (data, ipPort) => { lock (got) got.Add(data); };
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Socket client = new TcpClient("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port).Client;
+            Socket accepted = listener.AcceptSocket();
+            listener.Stop();
+            new Thread(() => server.ServiceClient1(accepted)) { IsBackground = true }.Start();
+            byte[] f = Reply(0x20, 0x01, 0x02, 0x03);
+            client.Send(f.Take(3).ToArray());
+            Thread.Sleep(200);
+            client.Send(f.Skip(3).Take(4).ToArray());
+            Thread.Sleep(200);
+            client.Send(f.Skip(7).ToArray());
+            Assert.True(WaitFor(() => { lock (got) return got.Count == 1; }));
+            Assert.Equal(f, got[0]);
+            client.Close();
         }
     }
 }

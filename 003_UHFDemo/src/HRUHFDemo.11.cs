@@ -932,6 +932,7 @@ namespace UHFDemo
                 li.SubItems.Add(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 li.SubItems.Add("0");
                 li.SubItems.Add("---");
+                li.BackColor = Color.White;
 
                 // The item is added on the UI thread because connection events may arrive from a
                 // network thread.
@@ -940,7 +941,6 @@ namespace UHFDemo
                     listView_DeviceInfo.Items.Add(li);
                 }));
 
-                li.BackColor = Color.White;
                 if (m_FontIdx == 0)
                 {
                     WriteLog(lrtxtLog, ip_port + " 登录", (int)enumLogStyle.Error);

@@ -687,11 +687,10 @@ namespace UHFDemo
                         string[] oCardData = CMDMethod.StringToStringArray(myCardSN.ToUpper(), 2);
                         if (oCardData != null)
                         {
-                            // A duplicate is counted as non-matching but is still added as a row
-                            // below, so the "matching" total shown at the end (dgvTidSn.RowCount)
-                            // includes duplicates as well. The lookup uses the spaces-removed
-                            // value before ToUpper, so IDs that differ only in letter case are not
-                            // seen as duplicates.
+                            // A duplicate is counted as non-matching and is not added as a row, so
+                            // the "matching" total shown at the end (dgvTidSn.RowCount) holds each
+                            // card once. The lookup uses the spaces-removed value before ToUpper,
+                            // so IDs that differ only in letter case are not seen as duplicates.
                             if (ListTidSn.Contains(myCardSN))// 重复的卡也计入不符合的数量
                             {
                                 nCountNotHave++;
@@ -699,7 +698,7 @@ namespace UHFDemo
                             // Invoke runs the delegate on the UI thread and waits for it. The
                             // InvokeRequired check inside is therefore false when this method is
                             // reached from the dialog on the UI thread, and the row is added.
-                            dgvTidSn.Invoke(new ListdgvTidSnCrossThreadOperateControl(delegate()
+                            else dgvTidSn.Invoke(new ListdgvTidSnCrossThreadOperateControl(delegate()
                             {
                                 if (this.dgvTidSn.InvokeRequired == false)//检查是否为跨线程调用
                                 {

@@ -615,7 +615,7 @@ namespace UHFDemo
                         }
                         catch
                         {
-
+                            nCountFaile++;
                         }
 
                     }
@@ -697,7 +697,7 @@ namespace UHFDemo
                     logline = logline.Replace(" ", "");//去空格
 
                     // A line without ':' leaves ArryWg55 with one element. Reading index 1 then
-                    // throws, so the catch skips that line without counting it.
+                    // throws, so the catch counts that line as not matching.
                     ArryWg55 = logline.Split(':');
                     try
                     {
@@ -754,7 +754,7 @@ namespace UHFDemo
                     }
                     catch
                     {
-
+                        nCountFaile++;
                     }
 
 

@@ -275,11 +275,11 @@ namespace UHFDemo
                 MyReader.SetNetWorkParameter(m_curDevicesActivityParameter.btReaderAddr, SendData);
             }
             catch (Exception ex)
-            { MessageBox.Show(ex.Message); }
+            { MessageBox.Show(ex.Message); return; }
 
 
-            // This runs even when building or sending the block threw, so the tabs are locked and
-            // the countdown shows after a failed attempt as well.
+            // A block that could not be built returns above, so the tabs are locked and the
+            // countdown shows only once the block has been handed to the reader.
             timer3.Enabled = true;
             // The tick handler decrements before it shows the value, so 13 gives a countdown of 12
             // down to 0 before the tabs unlock.
@@ -541,7 +541,8 @@ namespace UHFDemo
                 SendData[4] = Convert.ToByte(htxtMacAddress4.Text, 16);
                 SendData[5] = Convert.ToByte(htxtMacAddress5.Text, 16);
                 // The reader address here is fixed at 0, unlike the other commands, which use the
-                // current reader address.
+                // current reader address. The number is kept for the success line of the reply.
+                SendData.CopyTo(m_ReaderMacAddress, 0);
                 MyReader.SetReaderMacAddress(0, SendData);
             }
             catch (Exception ex)
@@ -574,15 +575,15 @@ namespace UHFDemo
 
 
 
-                // Each field is copied at its full encoded length with no limit, so a field longer
-                // than its slot overwrites the next one. A birth time at 120 fills up to 126, the
-                // size of the buffer.
-                Array.Copy(m_curDeviceSystemParameterTx.btDeviceName, 0, SendData, 0, m_curDeviceSystemParameterTx.btDeviceName.Length);
-                Array.Copy(m_curDeviceSystemParameterTx.btDeviceModel, 0, SendData, 24, m_curDeviceSystemParameterTx.btDeviceModel.Length);
-                Array.Copy(m_curDeviceSystemParameterTx.btMianBoard, 0, SendData, 48, m_curDeviceSystemParameterTx.btMianBoard.Length);
-                Array.Copy(m_curDeviceSystemParameterTx.btDeviceIMEI, 0, SendData, 72, m_curDeviceSystemParameterTx.btDeviceIMEI.Length);
-                Array.Copy(m_curDeviceSystemParameterTx.btDeviceICCID, 0, SendData, 88, m_curDeviceSystemParameterTx.btDeviceICCID.Length);
-                Array.Copy(m_curDeviceSystemParameterTx.btDeviceNetMac, 0, SendData, 108, m_curDeviceSystemParameterTx.btDeviceNetMac.Length);
+                // Each field is copied up to the size of its slot (24, 24, 24, 16, 20 and 12 bytes),
+                // so a longer text is cut and does not overwrite the next field. A birth time at
+                // 120 fills up to 126, the size of the buffer.
+                Array.Copy(m_curDeviceSystemParameterTx.btDeviceName, 0, SendData, 0, Math.Min(m_curDeviceSystemParameterTx.btDeviceName.Length, 24));
+                Array.Copy(m_curDeviceSystemParameterTx.btDeviceModel, 0, SendData, 24, Math.Min(m_curDeviceSystemParameterTx.btDeviceModel.Length, 24));
+                Array.Copy(m_curDeviceSystemParameterTx.btMianBoard, 0, SendData, 48, Math.Min(m_curDeviceSystemParameterTx.btMianBoard.Length, 24));
+                Array.Copy(m_curDeviceSystemParameterTx.btDeviceIMEI, 0, SendData, 72, Math.Min(m_curDeviceSystemParameterTx.btDeviceIMEI.Length, 16));
+                Array.Copy(m_curDeviceSystemParameterTx.btDeviceICCID, 0, SendData, 88, Math.Min(m_curDeviceSystemParameterTx.btDeviceICCID.Length, 20));
+                Array.Copy(m_curDeviceSystemParameterTx.btDeviceNetMac, 0, SendData, 108, Math.Min(m_curDeviceSystemParameterTx.btDeviceNetMac.Length, 12));
                 Array.Copy(m_curDeviceSystemParameterTx.btDeviceBirthTime, 0, SendData, 120, m_curDeviceSystemParameterTx.btDeviceBirthTime.Length);
 
                 // This sends the 126-byte factory block through the same call as the 6-byte MAC

@@ -256,12 +256,11 @@ namespace UHFDemo
         private void S_1_KeyPress(object sender, KeyPressEventArgs e)
         {
 
-             // The outer test only rejects character code 3 (Ctrl+C). Every other character
-             // outside the listed set still gets through, because only that inner case sets
-             // Handled.
-             if (((e.KeyChar < 48 || e.KeyChar > 59)) && e.KeyChar != 8 && e.KeyChar!= 13  && e.KeyChar != '-' && e.KeyChar != ':' && e.KeyChar != 22)
+             // Digits, Backspace, Enter, '-', ':' and Ctrl+V pass the outer test; of the other
+             // characters only code 3 (Ctrl+C) gets through, every other one sets Handled.
+             if (((e.KeyChar < 48 || e.KeyChar > 57)) && e.KeyChar != 8 && e.KeyChar!= 13  && e.KeyChar != '-' && e.KeyChar != ':' && e.KeyChar != 22)
              {
-                if (e.KeyChar == 3)
+                if (e.KeyChar != 3)
                 {
                     e.Handled = true;
                 }           
@@ -297,8 +296,8 @@ namespace UHFDemo
                     btVidSn[2] = (Byte)(WG2 >> 8);
                     btVidSn[3] = (Byte)(WG2);
 
-                    // A field equal to 0 is treated as an error, so an input such as "00000:12345"
-                    // is rejected even though 0 lies within the stated range.
+                    // A field equal to 0 is treated as an error, as the list imports do, so an
+                    // input such as "00000:12345" is rejected and the message gives 1 as the floor.
                     if (WG1 > 0 && WG2 > 0)
                     {
                         sEpc = CMDMethod.ByteArrayToString(btVidSn, 0, 4);
@@ -306,11 +305,11 @@ namespace UHFDemo
                     else
                     {
                         if (m_FontIdx == 0)
-                            MessageBox.Show("WG55号码异常(数值范围必须为0-65535)!");
+                            MessageBox.Show("WG55号码异常(数值范围必须为1-65535)!");
                         else if (m_FontIdx == 1)
-                            MessageBox.Show("WG55號碼異常(數值範圍必須為0-65535)!");
+                            MessageBox.Show("WG55號碼異常(數值範圍必須為1-65535)!");
                         else
-                            MessageBox.Show("WG55 number is abnormal (The value range must be 0-65535)!");
+                            MessageBox.Show("WG55 number is abnormal (The value range must be 1-65535)!");
                     }
                 }
                 catch

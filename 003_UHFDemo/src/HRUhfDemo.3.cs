@@ -876,8 +876,8 @@ namespace UHFDemo
             string strCmd = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
-                // Any single byte other than 0x80 is shown as the GPI value. When the byte is
-                // 0x80, strCmd stays empty, so the failure line ends with no reason.
+                // Any single byte other than 0x80 is shown as the GPI value. The byte 0x80 is
+                // passed to the error code formatter for the failure line.
                 if (msgTran.AryData[0] != 0X80)
                 {
                     if (m_FontIdx == 0)
@@ -893,6 +893,21 @@ namespace UHFDemo
                         WriteLog(lrtxtLog, "Get GPI Value->Success,GPI Value:" + msgTran.AryData[0].ToString(), 0);
                     }
                     return;
+                }
+                else
+                {
+                    if (m_FontIdx == 0)
+                    {
+                        strCmd = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                    }
+                    else if (m_FontIdx == 1)
+                    {
+                        strCmd = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                    }
+                    else
+                    {
+                        strCmd = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                    }
                 }
             }
             else

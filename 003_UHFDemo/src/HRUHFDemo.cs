@@ -540,9 +540,6 @@ namespace UHFDemo
                 return;
             }
 
-            int nMinute;
-            int nSeconds;
-            int nMilSeconds;
             int nTagCount;
             int nTotalIndex;
             int nTotalTime;
@@ -561,18 +558,10 @@ namespace UHFDemo
                         TimeSpan ts = m_curInventoryBuffer.dtEndInventory - m_curInventoryBuffer.dtStartInventory;
 
                        
-                        nMinute = ts.Minutes;
-                        nSeconds = ts.Seconds;
-                        nMilSeconds = ts.Milliseconds;
                         //计算相差毫秒数 
-                        nTotalTime = (int)Math.Min(ts.TotalMilliseconds, 99999999);
-
                         // The elapsed time is capped at 99999999 ms so the value always fits the
                         // display.
-                        if (nTotalTime >= 99999999)
-                        {
-                            nTotalTime = 99999999;
-                        }
+                        nTotalTime = (int)Math.Min(ts.TotalMilliseconds, 99999999);
                           
                         ledReal1.Text = nTagCount.ToString();
 

@@ -174,9 +174,13 @@ namespace UHFDemo.Tests
                 Assert.True(WaitFor(() => { try { first = new TcpClient("127.0.0.1", port).Client; return true; } catch (SocketException) { return false; } }));
                 Assert.True(WaitFor(() => states.Count == 1));
                 Socket second = new TcpClient("127.0.0.1", port).Client;
-                Assert.True(WaitFor(() => { lock (states) return states.Contains("1 127.0.0.1:" + ((IPEndPoint)second.LocalEndPoint).Port); }));
+                int secondPort = ((IPEndPoint)second.LocalEndPoint).Port;
+                Assert.True(WaitFor(() => { lock (states) return states.Contains("1 127.0.0.1:" + secondPort); }));
                 first.Close();
                 second.Close();
+                // The second client's own receive thread frees its slot; stopping before that
+                // would race it.
+                Assert.True(WaitFor(() => { lock (states) return states.Contains("0 127.0.0.1:" + secondPort); }));
             }
             finally
             {

@@ -101,7 +101,7 @@ namespace PridaBex
         {
             // The callback runs before a slot is found, so a client is still reported when all 250
             // slots are taken. In that case it is not tracked, and its data is never parsed.
-            if(ReceiveClientIpPortStateCallback != null) ReceiveClientIpPortStateCallback((int)1, ip_port);
+            if(ReceiveClientIpPortStateCallback != null) ReceiveClientIpPortStateCallback(1, ip_port);
             for (int i = 0; i < TcpClientList; i++)
             {
                 // The client takes the first empty slot. A slot freed by a disconnect is reused
@@ -925,8 +925,8 @@ namespace PridaBex
             // sends the level alone with the same command 0x07.
             Byte[] btAryData = new Byte[3];
             btAryData[0] = btGpioValue;
-            btAryData[1] = (byte)OnTime;
-            btAryData[2] = (byte)ReturnStatus;
+            btAryData[1] = OnTime;
+            btAryData[2] = ReturnStatus;
             int nRet = SendMessage(btReaderAddr, btCmd, btAryData);
             return nRet;
         }
@@ -958,8 +958,8 @@ namespace PridaBex
             byte btCmd = 0x08;
             Byte[] btAryData = new Byte[3];
             btAryData[0] = btGpioValue;
-            btAryData[1] = (byte)OnTime;
-            btAryData[2] = (byte)ReturnStatus;
+            btAryData[1] = OnTime;
+            btAryData[2] = ReturnStatus;
             int nRet = SendMessage(btReaderAddr, btCmd, btAryData);
             return nRet;
         }
@@ -1046,7 +1046,7 @@ namespace PridaBex
             btUserData[2] = 0xFF;
             btUserData[3] = 0xFF;
             btUserData[4] = 0xFF;
-            btUserData[5] = (byte)btNewReadId;
+            btUserData[5] = btNewReadId;
             int nRet = SendMessage(btReadId, btCmd, btUserData);
             return nRet;
         }
@@ -1090,7 +1090,7 @@ namespace PridaBex
             // choose what is returned.
             byte btCmd = 0x0C;
             Byte[] btUserData = new Byte[1];
-            btUserData[0] = (byte)btDataType;
+            btUserData[0] = btDataType;
             int nRet = SendMessage(btReadId, btCmd, btUserData);
             return nRet;
         }

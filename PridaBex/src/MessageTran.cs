@@ -137,7 +137,7 @@ namespace PridaBex
             this.btPacketType = 0x1B;
             // A 300-byte payload gives low 0x2C and high 0x01. Convert.ToByte throws
             // OverflowException once the payload reaches 65536 bytes.
-            this.btLen_Low = Convert.ToByte((byte)nLen);
+            this.btLen_Low = (byte)nLen;
             this.btLen_High = Convert.ToByte(nLen >> 8);
             this.btCmd = btCmd;
             this.btAryData = new byte[nLen];
@@ -167,7 +167,7 @@ namespace PridaBex
         {
             int nLen = btAryData.Length;
             this.btPacketType = 0x1B;
-            this.btLen_Low = Convert.ToByte((byte)nLen);
+            this.btLen_Low = (byte)nLen;
             this.btLen_High = Convert.ToByte(nLen >> 8);
             this.btReaderAddr = btReaderAddr;
             this.btCmd = btCmd;

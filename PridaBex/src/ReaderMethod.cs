@@ -368,7 +368,7 @@ namespace PridaBex
                                     if ((MyAryBuffer[m] == 0x1B) && ((MyAryBuffer[m + 4] + MyAryBuffer[m + 5] * 256) <= 1040))
                                     {
                                         //本数据帧总长度,数据的长度加上帧头一共6个字节
-                                        int nFrameLen = Convert.ToInt32(MyAryBuffer[m + 4] + MyAryBuffer[m + 5] * 256) + 6;
+                                        int nFrameLen = MyAryBuffer[m + 4] + MyAryBuffer[m + 5] * 256 + 6;
                                         // This is true only when the frame's last byte, at m +
                                         // nFrameLen, is already in the array.
                                         if ((m + nFrameLen) < MyAryBuffer.Length)
@@ -483,7 +483,7 @@ namespace PridaBex
                         if ((MyAryBuffer[m] == 0x1B) && ((MyAryBuffer[m + 4] + MyAryBuffer[m + 5] * 256) <= 1040))//防止19666这个数据导致出现死循环问题
                         {
                             //本数据帧总长度,数据的长度加上帧头一共6个字节
-                            int nFrameLen = Convert.ToInt32(MyAryBuffer[m + 4] + MyAryBuffer[m + 5] * 256) + 6;
+                            int nFrameLen = MyAryBuffer[m + 4] + MyAryBuffer[m + 5] * 256 + 6;
                             // This is true only when the byte at m + nFrameLen, the frame's last
                             // byte, has arrived.
                             if ((m + nFrameLen) < MyAryBuffer.Length)
@@ -582,7 +582,7 @@ namespace PridaBex
                         if ((MyAryBuffer[m] == 0x1B) && ((MyAryBuffer[m + 4] + MyAryBuffer[m + 5] * 256) <= 1040))
                         {
                             //本数据帧总长度,数据的长度加上帧头一共6个字节
-                            int nFrameLen = Convert.ToInt32(MyAryBuffer[m + 4] + MyAryBuffer[m + 5] * 256) + 6;
+                            int nFrameLen = MyAryBuffer[m + 4] + MyAryBuffer[m + 5] * 256 + 6;
                             // The full frame covers m through m + nFrameLen, so its last byte must
                             // already be in the array.
                             if ((m + nFrameLen) < MyAryBuffer.Length)

@@ -420,7 +420,7 @@ namespace PridaBex
                             // Payload length is bytes 4 and 5 of the header, low byte first: bytes
                             // 0x10, 0x02 give 16 + 2*256 = 528. The read then asks for 528 + 1
                             // more bytes.
-                            PID = Convert.ToInt32(buffer[4] + buffer[5] * 256);
+                            PID = buffer[4] + buffer[5] * 256;
                             // The buffer only grows and is never shrunk back to 1024. With 6
                             // header bytes and a length of 2000, it becomes 6 + 2000 + 1 = 2007
                             // bytes.

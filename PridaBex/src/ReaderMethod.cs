@@ -64,7 +64,7 @@ namespace PridaBex
         /// The number of client slots in TcpClientData_List. The loops count with a byte, so this
         /// must stay below 256.
         /// </summary>
-        private int TcpClientList = 250; 
+        private int clientSlotCount = 250; 
 
         ///////////////////////////////////////////////////// 
         public ReaderMethod()
@@ -87,7 +87,7 @@ namespace PridaBex
             // Each client slot gets a 4096-byte carry-over buffer. The Array.Clear calls in
             // RunReceivedTcpClientDataCallback clear 1024 * 4 bytes, so these two sizes must stay
             // equal.
-            for (byte i = 0; i < TcpClientList; i++)
+            for (byte i = 0; i < clientSlotCount; i++)
             {
                 TcpClientData_List.m_List_btAryBuffer[i] = new byte[0x1000];
             }
@@ -102,7 +102,7 @@ namespace PridaBex
             // The callback runs before a slot is found, so a client is still reported when all 250
             // slots are taken. In that case it is not tracked, and its data is never parsed.
             if(ReceiveClientIpPortStateCallback != null) ReceiveClientIpPortStateCallback(1, ip_port);
-            for (int i = 0; i < TcpClientList; i++)
+            for (int i = 0; i < clientSlotCount; i++)
             {
                 // The client takes the first empty slot. A slot freed by a disconnect is reused
                 // here, so its old carry-over length is reset before the new client is named.
@@ -119,7 +119,7 @@ namespace PridaBex
             // Only the first slot with this exact "ip:port" is freed. The slot's buffer and length
             // are left as they are.
             if(ReceiveClientIpPortStateCallback != null)ReceiveClientIpPortStateCallback(0, ip_port);
-            for (int i = 0; i < TcpClientList; i++)
+            for (int i = 0; i < clientSlotCount; i++)
             {
                 if (TcpClientData_List.strIpPort[i] == ip_port) { TcpClientData_List.strIpPort[i] = null; return; }
             }
@@ -338,7 +338,7 @@ namespace PridaBex
                     ReceiveCallback(btAryReceiveData, strIpPort_Rx);//接收数据
                 }
                 #region//缓冲池机制处理数据
-                for (i = 0; i < TcpClientList; i++)
+                for (i = 0; i < clientSlotCount; i++)
                 {
                     if (TcpClientData_List.strIpPort[i] != null)
                     {

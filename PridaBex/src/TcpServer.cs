@@ -164,7 +164,7 @@ namespace PridaBex
 
 
         //定义客户端可连接的数量
-        int TcpClientList = 1024;
+        int clientSlotCount = 1024;
 
         //初始化TCP服务器
         public bool StartTcpServer(int intPort, out string strException)
@@ -223,7 +223,7 @@ namespace PridaBex
                     //accepted  接受的客户端套接字
                     accepted = newsock.Accept();
                     int j = 0; //初始化tcplist队列下标
-                    for (j = 0; j < TcpClientList; j++)
+                    for (j = 0; j < clientSlotCount; j++)
                     {
                         // The first slot with a null ip is taken. When all 1024 slots are full,
                         // nothing is stored or reported, but a receive thread still starts for the
@@ -328,7 +328,7 @@ namespace PridaBex
                         // the slot is cleared, then this thread's own socket is closed. A slot is
                         // only free again once ip is null, so ip is cleared last.
                         int j = 0;
-                        for (j = 0; j < TcpClientList; j++)
+                        for (j = 0; j < clientSlotCount; j++)
                         {
                             // The slot is matched by address and port, not by socket. A client not
                             // stored in any slot is still closed after the loop.
@@ -354,7 +354,7 @@ namespace PridaBex
                 {
                     //发生异常要把连接断开
                     int j = 0;
-                    for (j = 0; j < TcpClientList; j++)
+                    for (j = 0; j < clientSlotCount; j++)
                     {
                         //找到断开的客户端,更新客户端链表
                         if (tcplist.ip[j] == ip.ToString() && tcplist.port[j] == port)
@@ -448,7 +448,7 @@ namespace PridaBex
                     else
                     {
                         int j;
-                        for (j = 0; j < TcpClientList; j++)
+                        for (j = 0; j < clientSlotCount; j++)
                         {
                             if (tcplist.ip[j] == ip.ToString() && tcplist.port[j] == port)
                             {
@@ -472,7 +472,7 @@ namespace PridaBex
                 {
                     //发生异常要把连接断开
                     int j;
-                    for (j = 0; j < TcpClientList; j++)
+                    for (j = 0; j < clientSlotCount; j++)
                     {
                         //找到断开的客户端,更新客户端链表
                         if (tcplist.ip[j] == ip.ToString() && tcplist.port[j] == port)
@@ -546,7 +546,7 @@ namespace PridaBex
                 IPAddress ip = ipEndPoint.Address;
                 int port = ipEndPoint.Port;
                 int j;
-                for (j = 0; j < TcpClientList; j++)
+                for (j = 0; j < clientSlotCount; j++)
                 {
                     //找到断开的客户端,更新客户端链表
                     if (tcplist.ip[j] == ip.ToString() && tcplist.port[j] == port)
@@ -584,7 +584,7 @@ namespace PridaBex
         {
             int j;
             // Every occupied slot raises the disconnect event before its socket is closed.
-            for (j = 0; j < TcpClientList; j++)
+            for (j = 0; j < clientSlotCount; j++)
             {
                 if (tcplist.tempSocket[j] != null)
                 {

@@ -231,23 +231,23 @@ namespace PridaBex
                         if (tcplist.ip[j] == null)
                         {
                             int port = ((System.Net.IPEndPoint)accepted.RemoteEndPoint).Port;
-                            IPAddress test = ((System.Net.IPEndPoint)accepted.RemoteEndPoint).Address;
+                            IPAddress clientAddress = ((System.Net.IPEndPoint)accepted.RemoteEndPoint).Address;
 
                             // The key is "ip:port", the same string passed to the events.
                             // MyServerSendMessage and RemoveClientSocket look clients up by this
                             // key, so it is in the table before a handler hears of the client.
                             // Hashtable.Add throws on a duplicate key, before the slot is taken.
-                            MyHashtable.Add(test.ToString() + ":" + port.ToString(), accepted);
+                            MyHashtable.Add(clientAddress.ToString() + ":" + port.ToString(), accepted);
                             //----存储服务端client信息
                             tcplist.tempSocket[j] = accepted;
-                            tcplist.ip[j] = test.ToString();
+                            tcplist.ip[j] = clientAddress.ToString();
                             tcplist.port[j] = port;
 
                             // Handlers run on the listen thread, so a slow handler delays the next
                             // Accept.
                             if (_Add_ClientIP_Port != null)
                             {
-                                this._Add_ClientIP_Port(test.ToString() + ":" + port.ToString());
+                                this._Add_ClientIP_Port(clientAddress.ToString() + ":" + port.ToString());
                             }
                             break;
                         }
@@ -395,7 +395,7 @@ namespace PridaBex
             int port = ipEndPoint.Port;
 
             int iByteslength = 0;
-            int PID = 0;
+            int payloadLength = 0;
 
 
 
@@ -420,17 +420,17 @@ namespace PridaBex
                             // Payload length is bytes 4 and 5 of the header, low byte first: bytes
                             // 0x10, 0x02 give 16 + 2*256 = 528. The read then asks for 528 + 1
                             // more bytes.
-                            PID = buffer[4] + buffer[5] * 256;
+                            payloadLength = buffer[4] + buffer[5] * 256;
                             // The buffer only grows and is never shrunk back to 1024. With 6
                             // header bytes and a length of 2000, it becomes 6 + 2000 + 1 = 2007
                             // bytes.
-                            if (iByteslength + PID + 1 > buffer.Length)
+                            if (iByteslength + payloadLength + 1 > buffer.Length)
                             {
-                                Array.Resize(ref buffer, iByteslength + PID + 1);
+                                Array.Resize(ref buffer, iByteslength + payloadLength + 1);
                             }
                             // The payload read starts right after the 6 header bytes. The extra byte
                             // beyond the stated length belongs to the frame and is delivered with it.
-                            iByteslength += ReceiveAll(TempSocket, buffer, iByteslength, PID + 1);//获取发送的数据
+                            iByteslength += ReceiveAll(TempSocket, buffer, iByteslength, payloadLength + 1);//获取发送的数据
 
                             if (_ServerMessageReceived != null)
                             {

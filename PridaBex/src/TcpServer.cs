@@ -42,13 +42,13 @@ namespace PridaBex
         private Thread listenThread = null;
 
         // 服务器 套接字
-        private Socket newsock = null;
+        private Socket listenSocket = null;
 
         // 端口号,由用户指定
         private int Port = 0;
 
         // 客户端 "IP:端口" 与套接字的对应表
-        private Hashtable MyHashtable;
+        private Hashtable clientSockets;
 
         #endregion
 
@@ -171,7 +171,7 @@ namespace PridaBex
         {
             // The table is replaced on every start, so entries from a previous run are no longer
             // reachable here. The tcplist slots are kept between runs.
-            MyHashtable = new Hashtable(); //创建一个新的实例 Hashtable
+            clientSockets = new Hashtable(); //创建一个新的实例 Hashtable
             strException = string.Empty;
             try
             {
@@ -180,16 +180,16 @@ namespace PridaBex
 
                 // Bind and Listen run here, so a port already in use comes back as false with
                 // its message instead of an exception on the listen thread, which ends the program.
-                newsock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                listenSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 try
                 {
-                    newsock.Bind(new IPEndPoint(IPAddress.Any, Port));
-                    newsock.Listen(10);
+                    listenSocket.Bind(new IPEndPoint(IPAddress.Any, Port));
+                    listenSocket.Listen(10);
                 }
                 catch
                 {
-                    newsock.Close();
-                    newsock = null;
+                    listenSocket.Close();
+                    listenSocket = null;
                     throw;
                 }
 
@@ -214,14 +214,14 @@ namespace PridaBex
         private void StartListening()
         {
             //----本机host 可接受任何IP主机远程链接, 侦听链接 设置最大连接数目为10
-            // newsock was bound and put to listen by StartTcpServer.
+            // listenSocket was bound and put to listen by StartTcpServer.
             while (true)
             {
                 Socket accepted = null;
                 try
                 {
                     //accepted  接受的客户端套接字
-                    accepted = newsock.Accept();
+                    accepted = listenSocket.Accept();
                     int j = 0; //初始化tcplist队列下标
                     for (j = 0; j < clientSlotCount; j++)
                     {
@@ -237,7 +237,7 @@ namespace PridaBex
                             // MyServerSendMessage and RemoveClientSocket look clients up by this
                             // key, so it is in the table before a handler hears of the client.
                             // Hashtable.Add throws on a duplicate key, before the slot is taken.
-                            MyHashtable.Add(clientAddress.ToString() + ":" + port.ToString(), accepted);
+                            clientSockets.Add(clientAddress.ToString() + ":" + port.ToString(), accepted);
                             //----存储服务端client信息
                             tcplist.tempSocket[j] = accepted;
                             tcplist.ip[j] = clientAddress.ToString();
@@ -267,7 +267,7 @@ namespace PridaBex
                 catch (Exception)
                 {
                     // Only a failed Accept ends the loop, as it does after StopTcpServer closes
-                    // newsock. This is how listening stops. A failure while taking in one client
+                    // listenSocket. This is how listening stops. A failure while taking in one client
                     // closes that client's socket, and listening goes on.
                     if (accepted == null) break;
                     accepted.Close();
@@ -338,7 +338,7 @@ namespace PridaBex
                                 {
                                     this._Del_ClientIP_Port(ip.ToString() + ":" + port.ToString());
                                 }
-                                MyHashtable.Remove(ip.ToString() + ":" + port.ToString());
+                                clientSockets.Remove(ip.ToString() + ":" + port.ToString());
                                 tcplist.port[j] = 0;
                                 tcplist.tempSocket[j] = null;
                                 tcplist.ip[j] = null;
@@ -363,7 +363,7 @@ namespace PridaBex
                             {
                                 this._Del_ClientIP_Port(ip.ToString() + ":" + port.ToString());
                             }
-                            MyHashtable.Remove(ip.ToString() + ":" + port.ToString());
+                            clientSockets.Remove(ip.ToString() + ":" + port.ToString());
                             tcplist.port[j] = 0;
                             tcplist.tempSocket[j] = null;
                             tcplist.ip[j] = null;
@@ -456,7 +456,7 @@ namespace PridaBex
                                 {
                                     this._Del_ClientIP_Port(ip.ToString() + ":" + port.ToString());
                                 }
-                                MyHashtable.Remove(ip.ToString() + ":" + port.ToString());
+                                clientSockets.Remove(ip.ToString() + ":" + port.ToString());
                                 tcplist.port[j] = 0;
                                 tcplist.tempSocket[j] = null;
                                 tcplist.ip[j] = null;
@@ -481,7 +481,7 @@ namespace PridaBex
                             {
                                 this._Del_ClientIP_Port(ip.ToString() + ":" + port.ToString());
                             }
-                            MyHashtable.Remove(ip.ToString() + ":" + port.ToString());
+                            clientSockets.Remove(ip.ToString() + ":" + port.ToString());
                             tcplist.port[j] = 0;
                             tcplist.tempSocket[j] = null;
                             tcplist.ip[j] = null;
@@ -520,7 +520,7 @@ namespace PridaBex
 
                 // If the key is unknown, tempSocket is null and Send throws. The method then
                 // returns false with the message in strException.
-                Socket tempSocket = MyHashtable[obj] as Socket;
+                Socket tempSocket = clientSockets[obj] as Socket;
                 tempSocket.Send(btArySenderData);
                 return true;
 
@@ -541,7 +541,7 @@ namespace PridaBex
             bool Result = false;
             try
             {
-                Socket socket = MyHashtable[ParObject] as Socket;
+                Socket socket = clientSockets[ParObject] as Socket;
                 IPEndPoint ipEndPoint = (IPEndPoint)socket.RemoteEndPoint;
                 IPAddress ip = ipEndPoint.Address;
                 int port = ipEndPoint.Port;
@@ -558,7 +558,7 @@ namespace PridaBex
                         // The key is rebuilt from the endpoint, not taken from ParObject. The slot
                         // is cleared before the socket is closed: closing makes the receive thread's
                         // Receive fail, and that thread then finds no slot.
-                        MyHashtable.Remove(ip.ToString() + ":" + port.ToString());
+                        clientSockets.Remove(ip.ToString() + ":" + port.ToString());
                         Socket closing = tcplist.tempSocket[j];
                         tcplist.port[j] = 0;
                         tcplist.tempSocket[j] = null;
@@ -598,16 +598,16 @@ namespace PridaBex
                     tcplist.tempSocket[j] = null;
                 }
             }
-            if (newsock != null) newsock.Close();
+            if (listenSocket != null) listenSocket.Close();
             // On .NET Framework, Abort raises ThreadAbortException on the listen thread. The
             // accept loop may already have left after the Close above.
             if (listenThread != null) listenThread.Abort();
             // The table is only dropped when it is not empty. A later StartTcpServer creates a new
             // one in either case.
-            if (MyHashtable != null && MyHashtable.Count != 0)
+            if (clientSockets != null && clientSockets.Count != 0)
             {
-                MyHashtable.Clear();
-                MyHashtable = null;
+                clientSockets.Clear();
+                clientSockets = null;
             }
 
         }

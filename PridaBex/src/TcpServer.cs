@@ -260,9 +260,8 @@ namespace PridaBex
                     // the process alive.
                     Thread thrd = new Thread(pts);
                     thrd.IsBackground = true;
-                    object obj = accepted;
                     //为线程传递参数
-                    thrd.Start(obj); //开始线程执行委托
+                    thrd.Start(accepted); //开始线程执行委托
                 }
                 catch (Exception)
                 {

@@ -1735,10 +1735,9 @@ namespace PridaBex
         /// </summary>
         public int GetDeviceFlashDataToPc(byte btReaderAddr, byte btMyCmd, byte uSequence, byte btValue)
         {
-            byte btCmd = btMyCmd;
             Byte[] btUserData = new Byte[1];
             btUserData[0] = btValue;
-            int nRet = SendMessage(btReaderAddr, btCmd, uSequence, btUserData);
+            int nRet = SendMessage(btReaderAddr, btMyCmd, uSequence, btUserData);
             return nRet;
         }
 
@@ -1748,10 +1747,9 @@ namespace PridaBex
         /// </summary>
         public int DownloadPcDataToDeviceFlash(byte btReaderAddr, byte btMyCmd, byte btSequence, byte[] btAryData)
         {
-            byte btCmd = btMyCmd;
             Byte[] btUserData = new Byte[btAryData.Length];
             btAryData.CopyTo(btUserData, 0);
-            int nRet = SendMessage(btReaderAddr, btCmd, btSequence, btUserData);
+            int nRet = SendMessage(btReaderAddr, btMyCmd, btSequence, btUserData);
             return nRet;
         }
 

@@ -319,7 +319,7 @@ namespace UHFDemo
                 int port = Convert.ToInt32(this.txtClientPort.Text);
                 m_curDevicesActivityParameter.btReaderAddr = Convert.ToByte(nuReaderAddr.Value);
 
-                Int32 Status = MyReader.ConnectServer((IPAddress)ipAddress, (int)port, out ErrorMsg);
+                Int32 Status = MyReader.ConnectServer(ipAddress, port, out ErrorMsg);
                 if (Status != 0)
                 {
                     if (m_FontIdx == 0)
@@ -366,7 +366,7 @@ namespace UHFDemo
                     this.btnConnectTcp.Enabled = false;
                     this.btnDisconnectTcp.Enabled = true;
                     this.cbNetXyType.Enabled = false;
-                    ((Control)this.ipIpServer).Enabled = false;
+                    this.ipIpServer.Enabled = false;
                     this.txtClientPort.Enabled = false;
                     this.btnConnectTcp.ForeColor = Color.Black;
                     this.btnDisconnectTcp.ForeColor = Color.Indigo;
@@ -392,7 +392,7 @@ namespace UHFDemo
             this.btnConnectTcp.Enabled = true;
             this.btnDisconnectTcp.Enabled = false;
             this.cbNetXyType.Enabled = true;
-            ((Control)this.ipIpServer).Enabled = true;
+            this.ipIpServer.Enabled = true;
             this.txtClientPort.Enabled = true;
             this.btnConnectTcp.ForeColor = Color.Indigo;
             this.btnDisconnectTcp.ForeColor = Color.Black;

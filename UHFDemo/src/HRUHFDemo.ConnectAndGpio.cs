@@ -424,7 +424,7 @@ namespace UHFDemo
                     // Each reply byte is turned into one char, so the version text is treated as
                     // single-byte ASCII; a byte above 0x7F becomes the matching Latin-1 code
                     // point.
-                    hardwareStr += (char)Convert.ToByte(msgTran.AryData[i].ToString());
+                    hardwareStr += (char)msgTran.AryData[i];
                 }
 
                 //* 天线个数
@@ -434,7 +434,7 @@ namespace UHFDemo
                     // count, e.g. bytes '0','4' give "04" and then 4. A reply shorter than five
                     // bytes, or one whose digits do not parse, is swallowed and leaves
                     // MyDeviceAntType unchanged.
-                    strT = ((char)Convert.ToByte(msgTran.AryData[3].ToString())).ToString() + ((char)Convert.ToByte(msgTran.AryData[4].ToString())).ToString();
+                    strT = ((char)msgTran.AryData[3]).ToString() + ((char)msgTran.AryData[4]).ToString();
                     MyDeviceAntType = Convert.ToByte(strT);
                 }
                 catch (Exception)

@@ -413,7 +413,7 @@ namespace UHFDemo
         private void ProcessGetFirmwareVersion(MessageTran msgTran)
         {
             string strCmd = string.Empty;
-            string strT = "";
+            string strAntCount = "";
             // A reply of at least two bytes counts as a version string; a single byte is an error
             // code, and an empty reply is reported as unknown.
             if (msgTran.AryData.Length >= 2)
@@ -434,8 +434,8 @@ namespace UHFDemo
                     // count, e.g. bytes '0','4' give "04" and then 4. A reply shorter than five
                     // bytes, or one whose digits do not parse, is swallowed and leaves
                     // MyDeviceAntType unchanged.
-                    strT = ((char)msgTran.AryData[3]).ToString() + ((char)msgTran.AryData[4]).ToString();
-                    MyDeviceAntType = Convert.ToByte(strT);
+                    strAntCount = ((char)msgTran.AryData[3]).ToString() + ((char)msgTran.AryData[4]).ToString();
+                    MyDeviceAntType = Convert.ToByte(strAntCount);
                 }
                 catch (Exception)
                 {

@@ -810,12 +810,12 @@ namespace UHFDemo
             if (msgTran.AryData.Length == 1)
             {
                 // In this reply 0 and 1 are the input level and anything higher is passed to the
-                // error code formatter. The value is stored before RefreshReadSetting(9), which
+                // error code formatter. The value is stored before RefreshReadSetting, which
                 // reads it.
                 if (msgTran.AryData[0] <= 0x01)
                 {
                     m_curDevicesActivityParameter.btDI1Status = msgTran.AryData[0];
-                    RefreshReadSetting(9);
+                    RefreshReadSetting(CMD.CMD_GET_DI1_STATUS);
 
                     if (m_FontIdx == 0)
                     {
@@ -940,11 +940,11 @@ namespace UHFDemo
             if (msgTran.AryData.Length == 1)
             {
                 // Same rule as GPI1: 0 or 1 is the level, anything higher is an error code. It is
-                // stored before RefreshReadSetting(10) runs.
+                // stored before RefreshReadSetting runs.
                 if (msgTran.AryData[0] <= 0x01)
                 {
                     m_curDevicesActivityParameter.btDI2Status = msgTran.AryData[0];
-                    RefreshReadSetting(10);
+                    RefreshReadSetting(CMD.CMD_GET_DI2_STATUS);
 
                     if (m_FontIdx == 0)
                     {

@@ -457,7 +457,7 @@ namespace UHFDemo
             {
                 // Success is logged at level 0 and returns early, so the failure log below is
                 // written only for non-zero codes or odd lengths.
-                if (msgTran.AryData[0] == 0)
+                if (msgTran.AryData[0] == CMD.RET_SUCCESS)
                 {
                     if (m_FontIdx == 0)
                         WriteLog(lrtxtLog, "设置设备RF天线参数->" + "成功", 0);

@@ -586,7 +586,7 @@ namespace UHFDemo
             string strCmd = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
-                if (msgTran.AryData[0] == 0x00)
+                if (msgTran.AryData[0] == CMD.RET_SUCCESS)
                 {
                     if (m_FontIdx == 0)
                     {
@@ -674,7 +674,7 @@ namespace UHFDemo
             string strCmd = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
-                if (msgTran.AryData[0] == 0x00)
+                if (msgTran.AryData[0] == CMD.RET_SUCCESS)
                 {
                     if (m_FontIdx == 0)
                     {
@@ -878,7 +878,7 @@ namespace UHFDemo
             {
                 // Any single byte other than 0x80 is shown as the GPI value. The byte 0x80 is
                 // passed to the error code formatter for the failure line.
-                if (msgTran.AryData[0] != 0X80)
+                if (msgTran.AryData[0] != CMD.RET_FAILURE)
                 {
                     if (m_FontIdx == 0)
                     {

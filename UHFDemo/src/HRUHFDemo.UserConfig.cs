@@ -40,7 +40,7 @@ namespace UHFDemo
             // an error code. An empty or longer reply falls through to "Unknown Error".
             if (msgTran.AryData.Length == 1)
             {
-                if (msgTran.AryData[0] == 0x00)
+                if (msgTran.AryData[0] == CMD.RET_SUCCESS)
                 {
                     if (m_FontIdx == 0)
                     {
@@ -576,7 +576,7 @@ namespace UHFDemo
 
             if (msgTran.AryData.Length == 1)
             {
-                if (msgTran.AryData[0] == 0x00)
+                if (msgTran.AryData[0] == CMD.RET_SUCCESS)
                 {
                     if (m_FontIdx == 0)
                     {

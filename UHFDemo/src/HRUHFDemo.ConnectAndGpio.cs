@@ -1091,9 +1091,6 @@ namespace UHFDemo
 
         private void ProcessWriteGpo2Value(MessageTran msgTran)
         {
-            // strCmd is not read again; the log lines below use fixed text, and strCode holds the
-            // reason.
-            String strCmd = "设置GPO2状态";
             string strCode = string.Empty;
             if (msgTran.AryData.Length == 1)
             {

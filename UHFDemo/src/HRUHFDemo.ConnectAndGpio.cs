@@ -412,7 +412,7 @@ namespace UHFDemo
         /// </summary>
         private void ProcessGetFirmwareVersion(MessageTran msgTran)
         {
-            string strCmd = string.Empty;
+            string strReason = string.Empty;
             string strAntCount = "";
             // A reply of at least two bytes counts as a version string; a single byte is an error
             // code, and an empty reply is reported as unknown.
@@ -465,33 +465,33 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strCmd = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
                 else
                 {
-                    strCmd = "Unknown Error";
+                    strReason = "Unknown Error";
                 }
 
                 if (m_FontIdx == 0)
                 {
-                    WriteLog(lrtxtLog, "获取设备版本号->失败,失败原因: " + strCmd, 1);
+                    WriteLog(lrtxtLog, "获取设备版本号->失败,失败原因: " + strReason, 1);
                 }
                 else if (m_FontIdx == 1)
                 {
-                    WriteLog(lrtxtLog, "獲取設備版本號->失敗,失敗原因: " + strCmd, 1);
+                    WriteLog(lrtxtLog, "獲取設備版本號->失敗,失敗原因: " + strReason, 1);
                 }
                 else
                 {
-                    WriteLog(lrtxtLog, "Get device version number -> failed, failure reason: " + strCmd, 1);
+                    WriteLog(lrtxtLog, "Get device version number -> failed, failure reason: " + strReason, 1);
                 }
             }
         }
@@ -503,7 +503,7 @@ namespace UHFDemo
 
         private void ProcessGetReadIDName(MessageTran msgTran)
         {
-            string strCmd = string.Empty;
+            string strReason = string.Empty;
             // Only a reply of exactly 16 bytes is taken as the ID name, decoded with the system's
             // ANSI code page; any other length is handled as an error.
             if (msgTran.AryData.Length == 16)
@@ -530,33 +530,33 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strCmd = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
                 else
                 {
-                    strCmd = "Unknown Error";
+                    strReason = "Unknown Error";
                 }
 
                 if (m_FontIdx == 0)
                 {
-                    WriteLog(lrtxtLog, "获取设备ID->失败,失败原因: " + strCmd, 1);
+                    WriteLog(lrtxtLog, "获取设备ID->失败,失败原因: " + strReason, 1);
                 }
                 else if (m_FontIdx == 1)
                 {
-                    WriteLog(lrtxtLog, "獲取設備ID->失敗,失敗原因: " + strCmd, 1);
+                    WriteLog(lrtxtLog, "獲取設備ID->失敗,失敗原因: " + strReason, 1);
                 }
                 else
                 {
-                    WriteLog(lrtxtLog, "Get device ID -> failed, failure reason: " + strCmd, 1);
+                    WriteLog(lrtxtLog, "Get device ID -> failed, failure reason: " + strReason, 1);
                 }
             }
         }
@@ -583,7 +583,7 @@ namespace UHFDemo
 
         private void ProcessSetReadIDName(MessageTran msgTran)
         {
-            string strCmd = string.Empty;
+            string strReason = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
                 if (msgTran.AryData[0] == CMD.RET_SUCCESS)
@@ -606,34 +606,34 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strCmd = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
             }
             else
             {
-                strCmd = "Unknown Error";
+                strReason = "Unknown Error";
             }
 
             if (m_FontIdx == 0)
             {
-                WriteLog(lrtxtLog, "设置设备ID->失败,失败原因: " + strCmd, 1);
+                WriteLog(lrtxtLog, "设置设备ID->失败,失败原因: " + strReason, 1);
             }
             else if (m_FontIdx == 1)
             {
-                WriteLog(lrtxtLog, "設置設備ID->失敗,失敗原因: " + strCmd, 1);
+                WriteLog(lrtxtLog, "設置設備ID->失敗,失敗原因: " + strReason, 1);
             }
             else
             {
-                WriteLog(lrtxtLog, "Set device ID -> failed, failure reason: " + strCmd, 1);
+                WriteLog(lrtxtLog, "Set device ID -> failed, failure reason: " + strReason, 1);
             }
 
         }
@@ -671,7 +671,7 @@ namespace UHFDemo
 
         private void ProcessSetReadTime(MessageTran msgTran)
         {
-            string strCmd = string.Empty;
+            string strReason = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
                 if (msgTran.AryData[0] == CMD.RET_SUCCESS)
@@ -694,34 +694,34 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strCmd = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
             }
             else
             {
-                strCmd = "Unknown Error";
+                strReason = "Unknown Error";
             }
 
             if (m_FontIdx == 0)
             {
-                WriteLog(lrtxtLog, "设置设备时间->失败,失败原因: " + strCmd, 1);
+                WriteLog(lrtxtLog, "设置设备时间->失败,失败原因: " + strReason, 1);
             }
             else if (m_FontIdx == 1)
             {
-                WriteLog(lrtxtLog, "設置設備時間->失敗,失敗原因: " + strCmd, 1);
+                WriteLog(lrtxtLog, "設置設備時間->失敗,失敗原因: " + strReason, 1);
             }
             else
             {
-                WriteLog(lrtxtLog, "Set Device Time -> failed, failure reason: " + strCmd, 1);
+                WriteLog(lrtxtLog, "Set Device Time -> failed, failure reason: " + strReason, 1);
             }
         }
 
@@ -732,7 +732,7 @@ namespace UHFDemo
 
         private void ProcessGetReadTime(MessageTran msgTran)
         {
-            string strCmd = string.Empty;
+            string strReason = string.Empty;
             // A seven-byte reply has the same layout as the one btnSetReadTime_Click sends, e.g.
             // 31,5,9,14,3,7,2 is shown as "2031-05-09 14:03:07 2"; the weekday is printed without
             // padding.
@@ -768,33 +768,33 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strCmd = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
                 else
                 {
-                    strCmd = "Unknown Error";
+                    strReason = "Unknown Error";
                 }
 
                 if (m_FontIdx == 0)
                 {
-                    WriteLog(lrtxtLog, "获取设备时间->失败,失败原因: " + strCmd, 1);
+                    WriteLog(lrtxtLog, "获取设备时间->失败,失败原因: " + strReason, 1);
                 }
                 else if (m_FontIdx == 1)
                 {
-                    WriteLog(lrtxtLog, "獲取設備時間->失敗,失敗原因: " + strCmd, 1);
+                    WriteLog(lrtxtLog, "獲取設備時間->失敗,失敗原因: " + strReason, 1);
                 }
                 else
                 {
-                    WriteLog(lrtxtLog, "Get Device Time -> failed, failure reason: " + strCmd, 1);
+                    WriteLog(lrtxtLog, "Get Device Time -> failed, failure reason: " + strReason, 1);
                 }
             }
         }
@@ -806,7 +806,7 @@ namespace UHFDemo
 
         private void ProcessReadGpi1Value(MessageTran msgTran)
         {
-            string strCmd = string.Empty;
+            string strReason = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
                 // In this reply 0 and 1 are the input level and anything higher is passed to the
@@ -835,34 +835,34 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strCmd = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
             }
             else
             {
-                strCmd = "Unknown Error";
+                strReason = "Unknown Error";
             }
 
             if (m_FontIdx == 0)
             {
-                WriteLog(lrtxtLog, "读取GPI1状态->失败,失败原因: " + strCmd, 1);
+                WriteLog(lrtxtLog, "读取GPI1状态->失败,失败原因: " + strReason, 1);
             }
             else if (m_FontIdx == 1)
             {
-                WriteLog(lrtxtLog, "讀取GPI1狀態->失敗,失敗原因: " + strCmd, 1);
+                WriteLog(lrtxtLog, "讀取GPI1狀態->失敗,失敗原因: " + strReason, 1);
             }
             else
             {
-                WriteLog(lrtxtLog, "Get GPI1 Status -> failed, failure reason: " + strCmd, 1);
+                WriteLog(lrtxtLog, "Get GPI1 Status -> failed, failure reason: " + strReason, 1);
             }
         }
 
@@ -873,7 +873,7 @@ namespace UHFDemo
 
         private void ProcessReadGpiValue(MessageTran msgTran)
         {
-            string strCmd = string.Empty;
+            string strReason = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
                 // Any single byte other than 0x80 is shown as the GPI value. The byte 0x80 is
@@ -898,34 +898,34 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strCmd = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
             }
             else
             {
-                strCmd = "Unknown Error";
+                strReason = "Unknown Error";
             }
 
             if (m_FontIdx == 0)
             {
-                WriteLog(lrtxtLog, "读取GPI值->失败,失败原因:" + strCmd, 1);
+                WriteLog(lrtxtLog, "读取GPI值->失败,失败原因:" + strReason, 1);
             }
             else if (m_FontIdx == 1)
             {
-                WriteLog(lrtxtLog, "讀取GPI值->失敗,失敗原因:" + strCmd, 1);
+                WriteLog(lrtxtLog, "讀取GPI值->失敗,失敗原因:" + strReason, 1);
             }
             else
             {
-                WriteLog(lrtxtLog, "Read GPI value -> failure, failure reason:" + strCmd, 1);
+                WriteLog(lrtxtLog, "Read GPI value -> failure, failure reason:" + strReason, 1);
             }
         }
 
@@ -936,7 +936,7 @@ namespace UHFDemo
 
         private void ProcessReadGpi2Value(MessageTran msgTran)
         {
-            string strCmd = string.Empty;
+            string strReason = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
                 // Same rule as GPI1: 0 or 1 is the level, anything higher is an error code. It is
@@ -964,34 +964,34 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strCmd = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
             }
             else
             {
-                strCmd = "Unknown Error";
+                strReason = "Unknown Error";
             }
 
             if (m_FontIdx == 0)
             {
-                WriteLog(lrtxtLog, "读取GPI2状态->失败,失败原因: " + strCmd, 1);
+                WriteLog(lrtxtLog, "读取GPI2状态->失败,失败原因: " + strReason, 1);
             }
             else if (m_FontIdx == 1)
             {
-                WriteLog(lrtxtLog, "讀取GPI2狀態->失敗,失敗原因: " + strCmd, 1);
+                WriteLog(lrtxtLog, "讀取GPI2狀態->失敗,失敗原因: " + strReason, 1);
             }
             else
             {
-                WriteLog(lrtxtLog, "Get GPI2 Status -> failed, failure reason: " + strCmd, 1);
+                WriteLog(lrtxtLog, "Get GPI2 Status -> failed, failure reason: " + strReason, 1);
             }
         }
 
@@ -1016,7 +1016,7 @@ namespace UHFDemo
 
         private void ProcessWriteGpo1Value(MessageTran msgTran)
         {
-            string strCmd = string.Empty;
+            string strReason = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
                 // A single byte of 0 or 1 counts as success; a higher byte is formatted as an
@@ -1041,33 +1041,33 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strCmd = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strCmd = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
             }
             else
             {
-                strCmd = "Unknown Error";
+                strReason = "Unknown Error";
             }
             if (m_FontIdx == 0)
             {
-                WriteLog(lrtxtLog, "设置GPO1状态->失败,失败原因: " + strCmd, 1);
+                WriteLog(lrtxtLog, "设置GPO1状态->失败,失败原因: " + strReason, 1);
             }
             else if (m_FontIdx == 1)
             {
-                WriteLog(lrtxtLog, "設置GPO1狀態->失敗,失敗原因: " + strCmd, 1);
+                WriteLog(lrtxtLog, "設置GPO1狀態->失敗,失敗原因: " + strReason, 1);
             }
             else
             {
-                WriteLog(lrtxtLog, "Set GPO1 Status -> failed, failure reason: " + strCmd, 1);
+                WriteLog(lrtxtLog, "Set GPO1 Status -> failed, failure reason: " + strReason, 1);
             }
         }
 
@@ -1091,7 +1091,7 @@ namespace UHFDemo
 
         private void ProcessWriteGpo2Value(MessageTran msgTran)
         {
-            string strCode = string.Empty;
+            string strReason = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
                 if (msgTran.AryData[0] <= 0x01)
@@ -1114,34 +1114,34 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
             }
             else
             {
-                strCode = "Unknown Error";
+                strReason = "Unknown Error";
             }
 
             if (m_FontIdx == 0)
             {
-                WriteLog(lrtxtLog, "设置GPO2状态->失败,失败原因: " + strCode, 1);
+                WriteLog(lrtxtLog, "设置GPO2状态->失败,失败原因: " + strReason, 1);
             }
             else if (m_FontIdx == 1)
             {
-                WriteLog(lrtxtLog, "設置GPO2狀態->失敗,失敗原因: " + strCode, 1);
+                WriteLog(lrtxtLog, "設置GPO2狀態->失敗,失敗原因: " + strReason, 1);
             }
             else
             {
-                WriteLog(lrtxtLog, "Set GPO2 Status -> failed, failure reason: " + strCode, 1);
+                WriteLog(lrtxtLog, "Set GPO2 Status -> failed, failure reason: " + strReason, 1);
             }
         }
 

@@ -79,10 +79,6 @@ namespace UHFDemo
                 this.btnDisconnectRs232.Enabled = false;
                 this.btnRefreshComPort.Enabled = true;
 
-                if (this.btnConnectTcp.Font.Bold == true)
-                {
-                }
-
                 gbTcpIpConnect.Enabled = false;
                 // m_ConnectType records the chosen link: 1 for serial, 2 for TCP.
                 m_ConnectType = 1;
@@ -102,9 +98,6 @@ namespace UHFDemo
                 this.gbRS232Connect.Visible = false;
                 this.btnDisconnectTcp.Enabled = false;
                 this.btnConnectTcp.ForeColor = Color.Indigo;
-                if (this.btnConnectRs232.Font.Bold == true)
-                {
-                }
                 this.gbRS232Connect.Enabled = false;
                 m_ConnectType = 2;
             }

@@ -351,8 +351,8 @@ namespace UHFDemo
                             {
                                 if (m_FontIdx == 0)
                                 {
-                                    // Code 0 uses the Simplified Chinese formatter, code 1 the
-                                    // Big5 (Traditional Chinese) formatter, and any other code the
+                                    // m_FontIdx 0 uses the Simplified Chinese formatter, 1 the
+                                    // Big5 (Traditional Chinese) formatter, and any other value the
                                     // English formatter. The choice matches the log languages
                                     // below.
                                     errorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);

@@ -211,9 +211,9 @@ namespace UHFDemo
             string sCMD = "rrpc,getimei\r\n";
             txtDeviceIMEI.Text = "";
 
-            // Every DTU command goes through SendDataToDevice with the same 255, 30, 0 arguments.
-            // Only the ASCII payload changes.
-            MyReader.SendDataToDevice((byte)255, (byte)30, (byte)0, System.Text.Encoding.Default.GetBytes(sCMD));
+            // Every DTU command goes through SendDataToDevice with the same arguments (255,
+            // CMD_SET_4GDTU_PARAMETER, 0). Only the ASCII payload changes.
+            MyReader.SendDataToDevice(255, CMD.CMD_SET_4GDTU_PARAMETER, 0, System.Text.Encoding.Default.GetBytes(sCMD));
 
         }
 
@@ -223,7 +223,7 @@ namespace UHFDemo
             string sCMD = "rrpc,geticcid\r\n";
             txtDeviceICCID.Text = "";
 
-            MyReader.SendDataToDevice((byte)255, (byte)30, (byte)0, System.Text.Encoding.Default.GetBytes(sCMD));
+            MyReader.SendDataToDevice(255, CMD.CMD_SET_4GDTU_PARAMETER, 0, System.Text.Encoding.Default.GetBytes(sCMD));
 
         }
 
@@ -233,7 +233,7 @@ namespace UHFDemo
             string sCMD = "rrpc,getcsq\r\n";
             txtDeviceCsq.Text = "";
 
-            MyReader.SendDataToDevice((byte)255, (byte)30, (byte)0, System.Text.Encoding.Default.GetBytes(sCMD));
+            MyReader.SendDataToDevice(255, CMD.CMD_SET_4GDTU_PARAMETER, 0, System.Text.Encoding.Default.GetBytes(sCMD));
         }
 
         //连接状态查询
@@ -242,14 +242,14 @@ namespace UHFDemo
             string sCMD = "rrpc,netstatus\r\n";
             txtDeviceNetstatus.Text = "";
 
-            MyReader.SendDataToDevice((byte)255, (byte)30, (byte)0, System.Text.Encoding.Default.GetBytes(sCMD));
+            MyReader.SendDataToDevice(255, CMD.CMD_SET_4GDTU_PARAMETER, 0, System.Text.Encoding.Default.GetBytes(sCMD));
         }
 
         private void btnDeviceDebug_Click(object sender, EventArgs e)
         {
             // The text is sent trimmed and exactly as typed. No line ending is added.
             if (txtDeviceDebugData.Text != "")
-                MyReader.SendDataToDevice((byte)255, (byte)30, (byte)0, System.Text.Encoding.Default.GetBytes(txtDeviceDebugData.Text.Trim()));
+                MyReader.SendDataToDevice(255, CMD.CMD_SET_4GDTU_PARAMETER, 0, System.Text.Encoding.Default.GetBytes(txtDeviceDebugData.Text.Trim()));
 
         }
 
@@ -257,7 +257,7 @@ namespace UHFDemo
         private void btnGetDeviceVer_Click(object sender, EventArgs e)
         {
             // This command is sent without the trailing CR LF that the query buttons add.
-            MyReader.SendDataToDevice((byte)255, (byte)30, (byte)0, System.Text.Encoding.Default.GetBytes("rrpc,getver"));
+            MyReader.SendDataToDevice(255, CMD.CMD_SET_4GDTU_PARAMETER, 0, System.Text.Encoding.Default.GetBytes("rrpc,getver"));
 
         }
 
@@ -266,7 +266,7 @@ namespace UHFDemo
             // The fields are fixed apart from the fifth, which carries the login-JSON flag "1" or
             // "0".
             string sCMD = "config,0,1,0,0,"+LoginJSON_Flag+",10,0,0,50,normal,,50,1";
-            MyReader.SendDataToDevice((byte)255, (byte)30, (byte)0, System.Text.Encoding.Default.GetBytes(sCMD));
+            MyReader.SendDataToDevice(255, CMD.CMD_SET_4GDTU_PARAMETER, 0, System.Text.Encoding.Default.GetBytes(sCMD));
 
         }
 
@@ -393,7 +393,7 @@ namespace UHFDemo
             }
 
             WriteLog(lrtxtLog, sCMD, 1);
-            MyReader.SendDataToDevice((byte)255, (byte)30, (byte)0, Encoding.Default.GetBytes(sCMD));
+            MyReader.SendDataToDevice(255, CMD.CMD_SET_4GDTU_PARAMETER, 0, Encoding.Default.GetBytes(sCMD));
 
             // The HTTP config, the general config and the reboot are sent in that order, with a
             // 500 ms pause between each. The reboot always goes last.
@@ -410,7 +410,7 @@ namespace UHFDemo
 
             timeDelayMs(500);
 
-            MyReader.SendDataToDevice((byte)255, (byte)30, (byte)0, Encoding.Default.GetBytes("rrpc,reboot"));
+            MyReader.SendDataToDevice(255, CMD.CMD_SET_4GDTU_PARAMETER, 0, Encoding.Default.GetBytes("rrpc,reboot"));
 
 
 
@@ -419,7 +419,7 @@ namespace UHFDemo
         //读取DTU MODULE HTTP参数
         private void btnGetDtuHttpParameter_Click(object sender, EventArgs e)
         {
-            MyReader.SendDataToDevice((byte)255, (byte)30, (byte)0, Encoding.Default.GetBytes("config,readconfig"));
+            MyReader.SendDataToDevice(255, CMD.CMD_SET_4GDTU_PARAMETER, 0, Encoding.Default.GetBytes("config,readconfig"));
 
         }
 
@@ -470,7 +470,7 @@ namespace UHFDemo
         //重启模块
         private void btnRestDtuDevice_Click(object sender, EventArgs e)
         {
-            MyReader.SendDataToDevice((byte)255, (byte)30, (byte)0, Encoding.Default.GetBytes("rrpc,reboot"));
+            MyReader.SendDataToDevice(255, CMD.CMD_SET_4GDTU_PARAMETER, 0, Encoding.Default.GetBytes("rrpc,reboot"));
         }
 
 

@@ -864,7 +864,7 @@ namespace UHFDemo
                 sSendConfigInfo += txt4GSocketServerAddr.Text.Trim() + "," + nu4GSocketServerPort.Text.Trim() + ",1";
 
                 WriteLog(lrtxtLog, sSendConfigInfo, 1);
-                MyReader.SendDataToDevice(0xff, (byte)0x1E, 0x00, System.Text.Encoding.Default.GetBytes(sSendConfigInfo));
+                MyReader.SendDataToDevice(0xff, CMD.CMD_SET_4GDTU_PARAMETER, 0x00, System.Text.Encoding.Default.GetBytes(sSendConfigInfo));
                 // A 500 ms pause between commands gives the module time to take each one before
                 // the reboot command that applies the settings.
                 timeDelayMs(500);
@@ -878,7 +878,7 @@ namespace UHFDemo
                     ConfigParameters("0");
                 }
                 timeDelayMs(500);
-                MyReader.SendDataToDevice(0xff, (byte)0x1E, 0x00, System.Text.Encoding.Default.GetBytes("rrpc,reboot"));
+                MyReader.SendDataToDevice(0xff, CMD.CMD_SET_4GDTU_PARAMETER, 0x00, System.Text.Encoding.Default.GetBytes("rrpc,reboot"));
             }
         }
 
@@ -924,10 +924,10 @@ namespace UHFDemo
 
         private void btnGetDtuModuleParameter_Click(object sender, EventArgs e)
         {
-            // The readconfig command is sent to address 0xFF with command 0x1E, the same channel
-            // used by the set command.
+            // The readconfig command is sent to address 0xFF with CMD_SET_4GDTU_PARAMETER, the
+            // same channel used by the set command.
             string sSend = "config,readconfig\r\n";
-            MyReader.SendDataToDevice(0xff, (byte)0x1E, 0x00, System.Text.Encoding.Default.GetBytes(sSend));
+            MyReader.SendDataToDevice(0xff, CMD.CMD_SET_4GDTU_PARAMETER, 0x00, System.Text.Encoding.Default.GetBytes(sSend));
         }
     }
 

@@ -697,7 +697,7 @@ namespace UHFDemo
             tmpBuffer[2] = (Byte)(UpDateFileLength >> 8);
             tmpBuffer[3] = (Byte)(UpDateFileLength >> 16);
             tmpBuffer[4] = (Byte)(UpDateFileLength >> 24); 
-            MyReader.DownloadPcDataToDeviceFlash(0x00, 244, 0, tmpBuffer);
+            MyReader.DownloadPcDataToDeviceFlash(0x00, CMD.CMD_DOWNLOAD_FIRMWARE, 0, tmpBuffer);
 
             RefreshReadSetting(245);
             

@@ -43,7 +43,7 @@ namespace UHFDemo
                             uFileEndFlag = 0;
                             // The block number is sent after the increment and is cast to a byte,
                             // so it wraps after 255 blocks (about 128 KB of file).
-                            MyReader.DownloadPcDataToDeviceFlash(0x00, (byte)0xF4, (Byte)uFileNowPos, aTemp);
+                            MyReader.DownloadPcDataToDeviceFlash(0x00, CMD.CMD_DOWNLOAD_FIRMWARE, (Byte)uFileNowPos, aTemp);
                         }
                         else
                         {
@@ -59,7 +59,7 @@ namespace UHFDemo
                             // This flag makes the next acknowledgement report completion instead
                             // of sending another block.
                             uFileEndFlag = 1;
-                            MyReader.DownloadPcDataToDeviceFlash(0x00, (byte)0xF4, (Byte)uFileNowPos, aTemp);
+                            MyReader.DownloadPcDataToDeviceFlash(0x00, CMD.CMD_DOWNLOAD_FIRMWARE, (Byte)uFileNowPos, aTemp);
 
                             // The counters are reset here, right after the last block, so the
                             // "packets waiting" count logged below shows 0.
@@ -143,7 +143,7 @@ namespace UHFDemo
                     // This waits four seconds for the device to restart before the transfer is
                     // restarted with block number 0 and tmpBuffer.
                     timeDelayMs(4000);
-                    MyReader.DownloadPcDataToDeviceFlash(0x00, (byte)0xF4, (Byte)0x00, tmpBuffer);
+                    MyReader.DownloadPcDataToDeviceFlash(0x00, CMD.CMD_DOWNLOAD_FIRMWARE, 0x00, tmpBuffer);
                 }
                 else
                 {

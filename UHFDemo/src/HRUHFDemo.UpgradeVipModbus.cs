@@ -487,12 +487,12 @@ namespace UHFDemo
             {
                 WriteLog(lrtxtLog, "Deleting VIP lists in the device, please wait...", 1);
             }
-            // The 0xFF 0xFF payload with command 0xF6 is the request to delete the whitelist held
-            // in the device.
+            // The 0xFF 0xFF payload with command CMD_SET_VIPLIST_16BYTE_FORMAT is the request to
+            // delete the whitelist held in the device.
             Byte[] sendBytes = new Byte[2];
             sendBytes[0] = 0xFF;
             sendBytes[1] = 0xFF;
-            MyReader.SendDataToDevice(m_curDevicesActivityParameter.btReaderAddr, (byte)0xF6, 0x00, sendBytes);     
+            MyReader.SendDataToDevice(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_SET_VIPLIST_16BYTE_FORMAT, 0x00, sendBytes);     
         }
 
         private void ckHead01_CheckedChanged(object sender, EventArgs e)

@@ -622,7 +622,7 @@ namespace UHFDemo
             btAryBuffer[6] = Convert.ToByte(CRC16 % 256);
             btAryBuffer[7] = Convert.ToByte(CRC16 / 256);
 
-            strMyCrc16 = strMyCrc16 = string.Format("{0:X2}", btAryBuffer[6]) + string.Format("{0:X2}", btAryBuffer[7]);
+            strMyCrc16 = string.Format("{0:X2}", btAryBuffer[6]) + string.Format("{0:X2}", btAryBuffer[7]);
             WriteLog(ModbusLrtxtLog, "CRC16: " + strMyCrc16, 0);
         }
 

@@ -17,7 +17,7 @@ namespace UHFDemo
         private void ProcessGetDtuModuleParameter(MessageTran msgTran)
         {
             string sReceiveStr = null;
-            int nSameCount;
+            int keywordIndex;
 
             RefreshMyControl UpdateString;
 
@@ -31,11 +31,11 @@ namespace UHFDemo
             {
                 try
                 {
-                    nSameCount = sReceiveStr.IndexOf("getimei");
+                    keywordIndex = sReceiveStr.IndexOf("getimei");
                     // The IMEI is taken as the 15 characters that begin one separator past
                     // "getimei" (7 letters + 1). A shorter reply throws, and the catch shows the
                     // message.
-                    string sIMEI = sReceiveStr.Substring(nSameCount + 8, 15);                    
+                    string sIMEI = sReceiveStr.Substring(keywordIndex + 8, 15);                    
                     UpdateString = delegate()
                     {
                         txtDeviceIMEI.Text = sIMEI;
@@ -55,10 +55,10 @@ namespace UHFDemo
             {
                 try
                 {
-                    nSameCount = sReceiveStr.IndexOf("geticcid");
+                    keywordIndex = sReceiveStr.IndexOf("geticcid");
                     // The ICCID is everything after "geticcid" and one separator character, up to
                     // the end of the text.
-                    string sICCID = sReceiveStr.Substring(nSameCount + 9, sReceiveStr.Length - (nSameCount+9));
+                    string sICCID = sReceiveStr.Substring(keywordIndex + 9, sReceiveStr.Length - (keywordIndex+9));
                     UpdateString = delegate()
                     {
                         txtDeviceICCID.Text = sICCID;
@@ -77,19 +77,19 @@ namespace UHFDemo
             {
                 try
                 {
-                    nSameCount = sReceiveStr.IndexOf("getcsq");
+                    keywordIndex = sReceiveStr.IndexOf("getcsq");
                     string sCSQ = "";
                     // AryData.Length still counts the two bytes dropped from the text, so this
                     // test holds when at least two characters follow "getcsq" and its separator.
                     // For "getcsq,23" at index 0, the data is 11 bytes, 11 >= 11, and the result
                     // is "23".
-                    if (msgTran.AryData.Length >= nSameCount + 7 + 4)
+                    if (msgTran.AryData.Length >= keywordIndex + 7 + 4)
                     {
-                        sCSQ = sReceiveStr.Substring(nSameCount + 7, 2);
+                        sCSQ = sReceiveStr.Substring(keywordIndex + 7, 2);
                     }
                     else
                     {
-                        sCSQ = sReceiveStr.Substring(nSameCount + 7, 1);
+                        sCSQ = sReceiveStr.Substring(keywordIndex + 7, 1);
                     }
 
                     UpdateString = delegate()
@@ -139,26 +139,26 @@ namespace UHFDemo
             {
                 try
                 {
-                    nSameCount = sReceiveStr.IndexOf("conf");
+                    keywordIndex = sReceiveStr.IndexOf("conf");
                     // Skips "conf" plus two more characters. The first bracketed group, with
                     // quotes removed, holds the comma-separated settings.
-                    string s = sReceiveStr.Substring(nSameCount + 6, sReceiveStr.Length - (nSameCount + 6));
-                    string[] sArr = s.Split(']');
-                    string ss = sArr[0].Replace("[", "");
-                    ss = ss.Replace("\"", "");
+                    string confText = sReceiveStr.Substring(keywordIndex + 6, sReceiveStr.Length - (keywordIndex + 6));
+                    string[] bracketGroups = confText.Split(']');
+                    string settingsText = bracketGroups[0].Replace("[", "");
+                    settingsText = settingsText.Replace("\"", "");
 
-                    WriteLog(lrtxtLog, ss, 1);
-                    nSameCount = s.IndexOf("reg");
+                    WriteLog(lrtxtLog, settingsText, 1);
+                    keywordIndex = confText.IndexOf("reg");
                     // The reg value is the single character six positions after "reg", found in
                     // the text after "conf".
-                    string s_Reg = s.Substring(nSameCount + 6, 1);
+                    string s_Reg = confText.Substring(keywordIndex + 6, 1);
                     WriteLog(lrtxtLog, "Reg:" + s_Reg, 0);
-                    string[] strArr2 = ss.Split(',');
+                    string[] settingFields = settingsText.Split(',');
 
                     // The first setting picks which panel is shown: tcp or udp shows the socket
                     // panel, and http shows the HTTP panel. Any other value leaves both panels as
                     // they are.
-                    if ((strArr2[0] == "tcp") || (strArr2[0] == "udp"))
+                    if ((settingFields[0] == "tcp") || (settingFields[0] == "udp"))
                     {
                         UpdateString = delegate()
                         {
@@ -167,7 +167,7 @@ namespace UHFDemo
                         };
                         plSocketType.Invoke(UpdateString);
                     }
-                    else if (strArr2[0] == "http")
+                    else if (settingFields[0] == "http")
                     {
                         UpdateString = delegate()
                         {
@@ -188,8 +188,8 @@ namespace UHFDemo
             {
                 try
                 {
-                    nSameCount = sReceiveStr.IndexOf("getver");
-                    string sVer = sReceiveStr.Substring(nSameCount + 7, sReceiveStr.Length - (nSameCount+7));
+                    keywordIndex = sReceiveStr.IndexOf("getver");
+                    string sVer = sReceiveStr.Substring(keywordIndex + 7, sReceiveStr.Length - (keywordIndex+7));
                     
                     UpdateString = delegate()
                     {

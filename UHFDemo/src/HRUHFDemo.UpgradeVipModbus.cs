@@ -27,23 +27,23 @@ namespace UHFDemo
                 {
                     if (uFileEndFlag == 0)
                     {
-                        Byte[] aTemp;
+                        Byte[] block;
                         // Every block except the last carries exactly 512 bytes and is tagged
                         // 0x08. The final block is tagged 0x09 and carries whatever remains of the
                         // file.
                         if (uFileNowPos < uFileTotalBlck - 1)
                         {
-                            aTemp = new Byte[513]; //512+1
-                            aTemp[0] = 0x08;
+                            block = new Byte[513]; //512+1
+                            block[0] = 0x08;
                             // The source offset is the block index times 512, so block 3 starts at
                             // byte 1536 of BinFilechar.
-                            Array.Copy(BinFilechar, uFileNowPos * 512, aTemp, 1, 512);
+                            Array.Copy(BinFilechar, uFileNowPos * 512, block, 1, 512);
 
                             uFileNowPos++;
                             uFileEndFlag = 0;
                             // The block number is sent after the increment and is cast to a byte,
                             // so it wraps after 255 blocks (about 128 KB of file).
-                            MyReader.DownloadPcDataToDeviceFlash(0x00, CMD.CMD_DOWNLOAD_FIRMWARE, (Byte)uFileNowPos, aTemp);
+                            MyReader.DownloadPcDataToDeviceFlash(0x00, CMD.CMD_DOWNLOAD_FIRMWARE, (Byte)uFileNowPos, block);
                         }
                         else
                         {
@@ -51,15 +51,15 @@ namespace UHFDemo
                             // example, a 1300-byte file in three blocks sends 512, 512, then 1300
                             // - 1024 = 276 bytes.
                             int nSizeSend = UpDateFileLength - uFileNowPos * 512;
-                            aTemp = new Byte[nSizeSend + 1];
-                            aTemp[0] = 0x09;
-                            Array.Copy(BinFilechar, uFileNowPos * 512, aTemp, 1, nSizeSend);
+                            block = new Byte[nSizeSend + 1];
+                            block[0] = 0x09;
+                            Array.Copy(BinFilechar, uFileNowPos * 512, block, 1, nSizeSend);
 
                             uFileNowPos++;
                             // This flag makes the next acknowledgement report completion instead
                             // of sending another block.
                             uFileEndFlag = 1;
-                            MyReader.DownloadPcDataToDeviceFlash(0x00, CMD.CMD_DOWNLOAD_FIRMWARE, (Byte)uFileNowPos, aTemp);
+                            MyReader.DownloadPcDataToDeviceFlash(0x00, CMD.CMD_DOWNLOAD_FIRMWARE, (Byte)uFileNowPos, block);
 
                             // The counters are reset here, right after the last block, so the
                             // "packets waiting" count logged below shows 0.
@@ -283,22 +283,22 @@ namespace UHFDemo
             {
                 try
                 {
-                    UInt16 WG1 = 0;
-                    UInt16 WG2 = 0;
+                    UInt16 highWord = 0;
+                    UInt16 lowWord = 0;
                     Byte[] btVidSn = new Byte[4];
                     string[] strTemp = WG55.Split(':');
                     // A field that fails to parse, or that is above 65535, is left at 0 and falls
                     // into the error message below.
-                    UInt16.TryParse(strTemp[0], out WG1);
-                    UInt16.TryParse(strTemp[1], out WG2);
-                    btVidSn[0] = (Byte)(WG1 >> 8);
-                    btVidSn[1] = (Byte)(WG1);
-                    btVidSn[2] = (Byte)(WG2 >> 8);
-                    btVidSn[3] = (Byte)(WG2);
+                    UInt16.TryParse(strTemp[0], out highWord);
+                    UInt16.TryParse(strTemp[1], out lowWord);
+                    btVidSn[0] = (Byte)(highWord >> 8);
+                    btVidSn[1] = (Byte)(highWord);
+                    btVidSn[2] = (Byte)(lowWord >> 8);
+                    btVidSn[3] = (Byte)(lowWord);
 
                     // A field equal to 0 is treated as an error, as the list imports do, so an
                     // input such as "00000:12345" is rejected and the message gives 1 as the floor.
-                    if (WG1 > 0 && WG2 > 0)
+                    if (highWord > 0 && lowWord > 0)
                     {
                         sEpc = CMDMethod.ByteArrayToString(btVidSn, 0, 4);
                     }

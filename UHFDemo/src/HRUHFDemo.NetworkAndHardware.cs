@@ -561,16 +561,16 @@ namespace UHFDemo
                 m_curDeviceSystemParameterTx.btDeviceICCID = Encoding.Default.GetBytes(textDeviceICCID.Text.Trim());
                 m_curDeviceSystemParameterTx.btDeviceNetMac = Encoding.Default.GetBytes(textDeviceNetMac.Text.Trim());
 
-                string _time = DtpDeviceBirthTime.Text;
+                string birthTimeText = DtpDeviceBirthTime.Text;
                 // The substring positions expect the picker's custom format "yyyy-MM-dd HH:mm:ss"
                 // (set at load), which its Text keeps whatever sets the value, so
                 // "2024-05-01 09:03:07" gives 24,5,1,9,3,7.
-                m_curDeviceSystemParameterTx.btDeviceBirthTime[0] = Convert.ToByte((_time.Substring(2, 2)), 10);
-                m_curDeviceSystemParameterTx.btDeviceBirthTime[1] = Convert.ToByte((_time.Substring(5, 2)), 10);
-                m_curDeviceSystemParameterTx.btDeviceBirthTime[2] = Convert.ToByte((_time.Substring(8, 2)), 10);
-                m_curDeviceSystemParameterTx.btDeviceBirthTime[3] = Convert.ToByte((_time.Substring(11, 2)), 10);
-                m_curDeviceSystemParameterTx.btDeviceBirthTime[4] = Convert.ToByte((_time.Substring(14, 2)), 10);
-                m_curDeviceSystemParameterTx.btDeviceBirthTime[5] = Convert.ToByte((_time.Substring(17, 2)), 10);
+                m_curDeviceSystemParameterTx.btDeviceBirthTime[0] = Convert.ToByte((birthTimeText.Substring(2, 2)), 10);
+                m_curDeviceSystemParameterTx.btDeviceBirthTime[1] = Convert.ToByte((birthTimeText.Substring(5, 2)), 10);
+                m_curDeviceSystemParameterTx.btDeviceBirthTime[2] = Convert.ToByte((birthTimeText.Substring(8, 2)), 10);
+                m_curDeviceSystemParameterTx.btDeviceBirthTime[3] = Convert.ToByte((birthTimeText.Substring(11, 2)), 10);
+                m_curDeviceSystemParameterTx.btDeviceBirthTime[4] = Convert.ToByte((birthTimeText.Substring(14, 2)), 10);
+                m_curDeviceSystemParameterTx.btDeviceBirthTime[5] = Convert.ToByte((birthTimeText.Substring(17, 2)), 10);
 
 
 
@@ -648,7 +648,7 @@ namespace UHFDemo
         /// /////////////////////////
         private void btUpDeviceVerFile_Click(object sender, EventArgs e)
         {
-            int tmpi;
+            int partialPacketBytes;
 
             // An empty or missing path is reported and nothing is sent.
             FileStream fs;
@@ -667,8 +667,8 @@ namespace UHFDemo
 
             // The file is sent in 512-byte packets, so the count is rounded up. For example, 1300
             // bytes gives 3 packets and 1024 bytes gives 2.
-            tmpi = UpDateFileLength % 512;
-            if (tmpi != 0)
+            partialPacketBytes = UpDateFileLength % 512;
+            if (partialPacketBytes != 0)
             {
                 uFileTotalBlck = (UpDateFileLength / 512) + 1;
             }

@@ -65,7 +65,7 @@ namespace UHFDemo
 			this.Close();
 		}
 
-        private void F_Login_Load(object sender, EventArgs e)
+        private void F_SubtitleTest_Load(object sender, EventArgs e)
         {
             FSubtitle_cbRow01FontColor.SelectedIndex = 1;
             FSubtitle_cbRow01DisMode.SelectedIndex = 1;
@@ -1545,7 +1545,7 @@ namespace UHFDemo
             this.Name = "F_SubtitleTest";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "SubtitleTest";
-            this.Load += new System.EventHandler(this.F_Login_Load);
+            this.Load += new System.EventHandler(this.F_SubtitleTest_Load);
             ((System.ComponentModel.ISupportInitialize)(this.FSubtitle_nuRow01DelayTime)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.FSubtitle_nuRow02DelayTime)).EndInit();
             this.panel2.ResumeLayout(false);

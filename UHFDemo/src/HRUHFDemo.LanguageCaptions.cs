@@ -12,9 +12,9 @@ namespace UHFDemo
         /// caption as it was. The three branches must be kept in step: a control captioned in one
         /// branch and not in another keeps whatever text the previous language left on it.
         /// </summary>
-        private void GetFormFont(int Font_Idx)
+        private void GetFormFont(int languageIdx)
         {
-            if (Font_Idx == 0)//简体中文
+            if (languageIdx == 0)//简体中文
             {
                 //初始化
                 cbDeviceType.Items.Clear();
@@ -738,7 +738,7 @@ namespace UHFDemo
                 btOpenDeviceVerFile.Text = "1.选择设备固件";
                 btUpDeviceVerFile.Text = "2.开始升级固件";
             }
-            else if (Font_Idx == 1)//繁体中文
+            else if (languageIdx == 1)//繁体中文
             {
                 //初始化
                 cbDeviceType.Items.Clear();
@@ -1360,7 +1360,7 @@ namespace UHFDemo
                 btOpenDeviceVerFile.Text = "1.選擇設備固件";
                 btUpDeviceVerFile.Text = "2.開始升級固件";
             }
-            else if (Font_Idx == 2)//英文
+            else if (languageIdx == 2)//英文
             {
                 //初始化
                 cbDeviceType.Items.Clear();

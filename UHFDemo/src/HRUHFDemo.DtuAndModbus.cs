@@ -714,7 +714,7 @@ namespace UHFDemo
                     byte count = Convert.ToByte((sTmpStrings.Length / 2 + sTmpStrings.Length % 2) * 2);
                     // Sets the register count to two header registers plus one per data register.
                     // For example, count 6 gives 5.
-                    nuWMultiRegCount.Value = (decimal)(2 + count / 2);
+                    nuWMultiRegCount.Value = 2 + count / 2;
                     data[4] = (byte)(nuWMultiRegCount.Value / 256);
                     data[5] = Convert.ToByte(nuWMultiRegCount.Value % 256);
                     // The byte count adds the 4 sub-header bytes: antenna, bank and the two tag
@@ -877,7 +877,7 @@ namespace UHFDemo
                     data[12] = Convert.ToByte(count + 4);
                     sByte.CopyTo(data, 17);
 
-                    nuWMultiRegCount.Value = (decimal)(2 + count / 2);
+                    nuWMultiRegCount.Value = 2 + count / 2;
                     data[10] = (byte)(nuWMultiRegCount.Value / 256);
                     data[11] = Convert.ToByte(nuWMultiRegCount.Value % 256);
                     WriteLog(ModbusLrtxtLog, str + "->标签内存区域开始地址:" + nuWMultiRegTagAddr.Value + " -> 标签数据:" + htbWMultiRegTagHexData.Text.ToUpper(), 0);

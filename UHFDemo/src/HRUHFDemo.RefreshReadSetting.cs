@@ -51,15 +51,15 @@ namespace UHFDemo
                         // characters makes `Substring` throw, and the catch then skips the rest of
                         // this case. The `pl_B05_2` panel is enabled when "V5" or "R5" appears
                         // anywhere in the string.
-                        case 0x02:
+                        case CMD.CMD_GET_DEVICE_FIRMWARE_VERSION:
                             // 设备版本号
                             { timerCkCon_Flag = false; labDeviceVersion.Text = hardwareStr; for (int Count = 0; Count < listView_DeviceInfo.Items.Count; Count++) { if (listView_DeviceInfo.Items[Count].SubItems[1].Text == toolStripStatusLabel2.Text) { listView_DeviceInfo.Items[Count].SubItems[2].Text = hardwareStr;  toolStripStatusLabel4.Text = hardwareStr; break; } } if (hardwareStr.Substring(0, 2) == "V2") { cbDeviceType.SelectedIndex = 1; } else { cbDeviceType.SelectedIndex = 0; } if (CMDMethod.SubstringCount(hardwareStr, "V5") > 0 || CMDMethod.SubstringCount(hardwareStr, "R5") > 0) { pl_B05_2.Enabled = true; } else { pl_B05_2.Enabled = false; } break; }
-                        case 0x03:
+                        case CMD.CMD_GET_DEVICE_IDNAME:
                             // 设备ID号 Query device ID result
                             txtDeviceIDName.Text = hardwareStr;
                             break;
 
-                        case 0x05:
+                        case CMD.CMD_GET_DEVICE_CURRENT_TIME:
                             // 读取时间
                             txtReaderTime.Text = hardwareStr; ;
                             break;
@@ -69,7 +69,7 @@ namespace UHFDemo
                             txtDeviceIDName.Text = hardwareStr;
                             break;
 
-                        case 0x09:
+                        case CMD.CMD_GET_DI1_STATUS:
                             // DI1状态
                             if (m_curDevicesActivityParameter.btDI1Status == 0x00)
                             {
@@ -82,7 +82,7 @@ namespace UHFDemo
                             }
                             break;
 
-                        case 0x0A:
+                        case CMD.CMD_GET_DI2_STATUS:
                             // DI2状态
                             if (m_curDevicesActivityParameter.btDI2Status == 0x00)
                             {
@@ -94,7 +94,7 @@ namespace UHFDemo
 
                             }
                             break;
-                        case 0x0D:
+                        case CMD.CMD_REST_DEVICE:
                             // 设备情况
                             if (hardwareStr.Substring(0, 2) == "V2")
                             {
@@ -106,7 +106,7 @@ namespace UHFDemo
                             }
                             break;
 
-                        case 0x1B:
+                        case CMD.CMD_GET_USER_CONFIG:
                             // 用户参数
                             nuGpo1PassTime.Text = Convert.ToString(m_curUserParameter.U00_ValidDO1Time);
                             nuGpo2PassTime.Text = Convert.ToString(m_curUserParameter.U01_ValidDO2Time);
@@ -247,7 +247,7 @@ namespace UHFDemo
                             WGPosionS = (byte)nuWgByteStartPos.Value;
                             WGBitS = (byte)nuWgBitStartPos.Value;
                             break;
-                        case 0x1D:
+                        case CMD.CMD_GET_NETWIFI_CONFIG:
                             //网络信息
                             SipAddress.IpAddressStr = Convert.ToString(m_curDeviceNetWorkParameter.LocalIP[0]) + "." + Convert.ToString(m_curDeviceNetWorkParameter.LocalIP[1]) + "." + Convert.ToString(m_curDeviceNetWorkParameter.LocalIP[2]) + "." + Convert.ToString(m_curDeviceNetWorkParameter.LocalIP[3]);
                             SipNetMask.IpAddressStr = Convert.ToString(m_curDeviceNetWorkParameter.NetMask[0]) + "." + Convert.ToString(m_curDeviceNetWorkParameter.NetMask[1]) + "." + Convert.ToString(m_curDeviceNetWorkParameter.NetMask[2]) + "." + Convert.ToString(m_curDeviceNetWorkParameter.NetMask[3]);
@@ -265,13 +265,13 @@ namespace UHFDemo
                             cbNetWorkMode.SelectedIndex = m_curDeviceNetWorkParameter.u8NetWorkMode;
                             txtTcpIpPort.Text = Encoding.Default.GetString(m_curDeviceNetWorkParameter.TcpIpPort);
                             break;
-                        case 0x1F:
+                        case CMD.CMD_GET_4GDTU_PARAMETER:
                             //4G模块
                             txtDeviceIMEI.Text = Encoding.Default.GetString(m_curDtu4GParameter.SerialNum);
                             cbProtocolType.Text = Encoding.Default.GetString(m_curDtu4GParameter.ProtocolType);
                             txt4GSocketServerAddr.Text = Encoding.Default.GetString(m_curDtu4GParameter.ServerAddr);
                             break;
-                        case 0x26:
+                        case CMD.CMD_GET_RF_WBANT_PAR:
                             // Only air-rate values 0 to 10 are applied. Any other value keeps the
                             // previous selection. The lower bound is always met for a byte.
                             if (m_curWbAntParameter.u8Ant01AirRate >= 0 && m_curWbAntParameter.u8Ant01AirRate <= 0x0A)
@@ -310,7 +310,7 @@ namespace UHFDemo
                                 }
                             }
                             break;
-                        case 0x34:
+                        case CMD.CMD_GET_RFANT_CONFIG:
                             // The antenna count selects the data source. A count of 16 or fewer
                             // reads the 16-antenna structure. A larger count reads the 64-antenna
                             // structure.
@@ -823,7 +823,7 @@ namespace UHFDemo
 
                             break;
 
-                        case 0x36:
+                        case CMD.CMD_WRITE_TAGDATA:
                         case 0x3D:
                             // After a write reply, the write data is stepped by one when
                             // auto-increment is on. The digits are stepped in decimal or hex
@@ -848,17 +848,17 @@ namespace UHFDemo
                             }
                             break;
 
-                        case 0x41:
+                        case CMD.CMD_GET_RF_REGISTER:
                             //寄存器读取
                             htbRegisterValueR.Text = strRegisterAddress;
                             break;
 
-                        case 0x43:
+                        case CMD.CMD_GET_LINK_PROFILE:
                             //链路参数
                             cbLinkProfile.SelectedIndex = pbLinkProfile;
                             break;
 
-                        case 0x45:
+                        case CMD.CMD_GET_RF_ALGORITHM:
                             //160和161读质量参数
                             if (m_curInventoryAlgorithm.Query == 0x80 || m_curInventoryAlgorithm.Query == 0x00) cbQuery.SelectedIndex = 0;
                             else if (m_curInventoryAlgorithm.Query == 0xA0 || m_curInventoryAlgorithm.Query == 0x01) cbQuery.SelectedIndex = 1;
@@ -884,7 +884,7 @@ namespace UHFDemo
                         // halved back to 0 to 55, and the picker names run from 1 to 56. For
                         // example, i = 1 and j = 2 read bytes 20 and 21 and set
                         // `AutoReadDateTimePicker11`.
-                        case 0x4D:
+                        case CMD.CMD_GET_AUTO_READ_TIME_SLOT:
                             //获取自动读卡时间
                             for (var i = 0; i < 7; i++)
                             {

@@ -53,7 +53,7 @@ namespace UHFDemo
                         // anywhere in the string.
                         case CMD.CMD_GET_DEVICE_FIRMWARE_VERSION:
                             // 设备版本号
-                            { timerCkCon_Flag = false; labDeviceVersion.Text = hardwareStr; for (int Count = 0; Count < listView_DeviceInfo.Items.Count; Count++) { if (listView_DeviceInfo.Items[Count].SubItems[1].Text == toolStripStatusLabel2.Text) { listView_DeviceInfo.Items[Count].SubItems[2].Text = hardwareStr;  toolStripStatusLabel4.Text = hardwareStr; break; } } if (hardwareStr.Substring(0, 2) == "V2") { cbDeviceType.SelectedIndex = 1; } else { cbDeviceType.SelectedIndex = 0; } if (CMDMethod.SubstringCount(hardwareStr, "V5") > 0 || CMDMethod.SubstringCount(hardwareStr, "R5") > 0) { pl_B05_2.Enabled = true; } else { pl_B05_2.Enabled = false; } break; }
+                            { timerCkCon_Flag = false; labDeviceVersion.Text = hardwareStr; for (int i = 0; i < listView_DeviceInfo.Items.Count; i++) { if (listView_DeviceInfo.Items[i].SubItems[1].Text == toolStripStatusLabel2.Text) { listView_DeviceInfo.Items[i].SubItems[2].Text = hardwareStr;  toolStripStatusLabel4.Text = hardwareStr; break; } } if (hardwareStr.Substring(0, 2) == "V2") { cbDeviceType.SelectedIndex = 1; } else { cbDeviceType.SelectedIndex = 0; } if (CMDMethod.SubstringCount(hardwareStr, "V5") > 0 || CMDMethod.SubstringCount(hardwareStr, "R5") > 0) { pl_B05_2.Enabled = true; } else { pl_B05_2.Enabled = false; } break; }
                         case CMD.CMD_GET_DEVICE_IDNAME:
                             // 设备ID号 Query device ID result
                             txtDeviceIDName.Text = hardwareStr;
@@ -898,13 +898,13 @@ namespace UHFDemo
                                     // with "HH:mm" receives, say, "07:05". An hour above 23 or a
                                     // minute above 59 makes the parse throw, and the catch
                                     // abandons the remaining slots.
-                                    var strTime2 = hour.ToString("D2") + ":" + minute.ToString("D2");
+                                    var strTime = hour.ToString("D2") + ":" + minute.ToString("D2");
                                     k /= 2;
                                     var controlName = "AutoReadDateTimePicker" + (k + 1).ToString();
                                     // The search covers nested containers. If no control has the
                                     // name, indexing the empty result throws and ends the loop.
                                     var singleDate = this.Controls.Find(controlName, true)[0] as DateTimePicker;
-                                    singleDate.Value = DateTime.ParseExact(strTime2, "HH:mm", System.Globalization.CultureInfo.CurrentCulture);
+                                    singleDate.Value = DateTime.ParseExact(strTime, "HH:mm", System.Globalization.CultureInfo.CurrentCulture);
                                 }
                             }
                             break;

@@ -242,7 +242,7 @@ namespace UHFDemo
                                 }
                             }
                             m_curInventoryBuffer.dtEndInventory = System.DateTime.Now;
-                            RefreshInventoryReal(0x39);
+                            RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                             // A repeat tag only updates its row. The early return skips adding a
                             // new row.
                             return;
@@ -270,7 +270,7 @@ namespace UHFDemo
                                 }
                             }
                             m_curInventoryBuffer.dtEndInventory = System.DateTime.Now;
-                            RefreshInventoryReal(0x39);
+                            RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                             return;
                         }
                     }
@@ -318,7 +318,7 @@ namespace UHFDemo
                 // This runs whether or not parsing threw, so the end time and the display refresh
                 // happen even after an error.
                 m_curInventoryBuffer.dtEndInventory = System.DateTime.Now;
-                RefreshInventoryReal(0x39);
+                RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
 
                 return;
             }
@@ -368,7 +368,7 @@ namespace UHFDemo
                     {
                         WriteLog(lrtxtLog, "Multi-antenna fast inventory->" + msgTran.SocketIp_Port + ":The current inventory of all antennas is over", 0);
                     }
-                    RefreshInventoryReal(0x39);
+                    RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                     // While inventory is still on, the end of a full round starts the next round
                     // at once.
                     if (m_bInventory)
@@ -392,7 +392,7 @@ namespace UHFDemo
                     {
                         this.WriteLog(lrtxtLog, "Multi-antenna fast inventory->" + msgTran.SocketIp_Port + ":Current antenna->" + (msgTran.AryData[2] + 1) + " Inventory end, inventory data " + iCount, 0);
                     }
-                    RefreshInventoryReal(0x39);
+                    RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                 }
             }
             else if (msgTran.AryData.Length == 2)
@@ -417,7 +417,7 @@ namespace UHFDemo
                         }
                         MyReader.WriteTxtLog(strLog, String.Format("{0:X2} ", msgTran.Opcode) + msgTran.SocketIp_Port);
                         WriteLog(lrtxtLog, strLog, 1);
-                        RefreshInventoryReal(0x39);
+                        RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                     }
                     else
                     {
@@ -437,7 +437,7 @@ namespace UHFDemo
                         }
                         MyReader.WriteTxtLog(strLog, String.Format("{0:X2} ", msgTran.Opcode) + msgTran.SocketIp_Port);
                         WriteLog(lrtxtLog, strLog, 1);
-                        RefreshInventoryReal(0x39);
+                        RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                     }
                 }
                 else if (msgTran.AryData[0] == 0x02)
@@ -458,7 +458,7 @@ namespace UHFDemo
                         }
                         MyReader.WriteTxtLog(strLog, String.Format("{0:X2} ", msgTran.Opcode) + msgTran.SocketIp_Port);
                         WriteLog(lrtxtLog, strLog, 1);
-                        RefreshInventoryReal(0x39);
+                        RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                     }
                     else
                     {
@@ -476,7 +476,7 @@ namespace UHFDemo
                         }
                         MyReader.WriteTxtLog(strLog, String.Format("{0:X2} ", msgTran.Opcode) + msgTran.SocketIp_Port);
                         WriteLog(lrtxtLog, strLog, 1);
-                        RefreshInventoryReal(0x39);
+                        RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                     }
                 }
                 else if (msgTran.AryData[0] == 0x03)
@@ -497,7 +497,7 @@ namespace UHFDemo
                         }
                         MyReader.WriteTxtLog(strLog, String.Format("{0:X2} ", msgTran.Opcode) + msgTran.SocketIp_Port);
                         WriteLog(lrtxtLog, strLog, 1);
-                        RefreshInventoryReal(0x39);
+                        RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                     }
                     else
                     {
@@ -515,7 +515,7 @@ namespace UHFDemo
                         }
                         MyReader.WriteTxtLog(strLog, String.Format("{0:X2} ", msgTran.Opcode) + msgTran.SocketIp_Port);
                         WriteLog(lrtxtLog, strLog, 1);
-                        RefreshInventoryReal(0x39);
+                        RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                     }
                 }
                 else if (msgTran.AryData[0] == 0x04)
@@ -536,7 +536,7 @@ namespace UHFDemo
                         }
                         MyReader.WriteTxtLog(strLog, String.Format("{0:X2} ", msgTran.Opcode) + msgTran.SocketIp_Port);
                         WriteLog(lrtxtLog, strLog, 1);
-                        RefreshInventoryReal(0x39);
+                        RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                     }
                     else
                     {
@@ -554,7 +554,7 @@ namespace UHFDemo
                         }
                         MyReader.WriteTxtLog(strLog, String.Format("{0:X2} ", msgTran.Opcode) + msgTran.SocketIp_Port);
                         WriteLog(lrtxtLog, strLog, 1);
-                        RefreshInventoryReal(0x39);
+                        RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                     }
                 }
             }
@@ -576,7 +576,7 @@ namespace UHFDemo
                     {
                         this.WriteLog(lrtxtLog, "Multi-antenna fast inventory -> current antenna is not available...", 1);
                     }
-                    RefreshInventoryReal(0x39);
+                    RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                 }
                 if (msgTran.AryData[0] == 0x00)
                 {
@@ -592,7 +592,7 @@ namespace UHFDemo
                     {
                         this.WriteLog(lrtxtLog, "Multi-antenna fast inventory ->The current antenna is working...", 0);
                     }
-                    RefreshInventoryReal(0x39);
+                    RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                 }
             }
         }
@@ -627,7 +627,7 @@ namespace UHFDemo
                             }
                             MyReader.WriteTxtLog(strLog, String.Format("{0:X2} ", msgTran.Opcode) + msgTran.SocketIp_Port);
                             WriteLog(lrtxtLog, strLog, 1);
-                            RefreshInventoryReal(0x39);
+                            RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                         }
                         else
                         {
@@ -645,7 +645,7 @@ namespace UHFDemo
                             }
                             MyReader.WriteTxtLog(strLog, String.Format("{0:X2} ", msgTran.Opcode) + msgTran.SocketIp_Port);
                             WriteLog(lrtxtLog, strLog, 1);
-                            RefreshInventoryReal(0x39);
+                            RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                         }
                     }
                     else if (msgTran.AryData[0] == 0x02)
@@ -666,7 +666,7 @@ namespace UHFDemo
                             }
                             MyReader.WriteTxtLog(strLog, String.Format("{0:X2} ", msgTran.Opcode) + msgTran.SocketIp_Port);
                             WriteLog(lrtxtLog, strLog, 1);
-                            RefreshInventoryReal(0x39);
+                            RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                         }
                         else
                         {
@@ -684,7 +684,7 @@ namespace UHFDemo
                             }
                             MyReader.WriteTxtLog(strLog, String.Format("{0:X2} ", msgTran.Opcode) + msgTran.SocketIp_Port);
                             WriteLog(lrtxtLog, strLog, 1);
-                            RefreshInventoryReal(0x39);
+                            RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                         }
                     }
                     // Only triggers 1 and 2 are handled here. Any other trigger number is ignored
@@ -707,7 +707,7 @@ namespace UHFDemo
                         {
                             this.WriteLog(lrtxtLog, "Start Read tags failure...", 1);
                         }
-                        RefreshInventoryReal(0x39);
+                        RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                     }
                     if (msgTran.AryData[0] == 0x00)
                     {
@@ -723,11 +723,11 @@ namespace UHFDemo
                         {
                             this.WriteLog(lrtxtLog, "Start Read tags...", 0);
                         }
-                        RefreshInventoryReal(0x39);
+                        RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                     }
                     return;
                 }
-                if (msgTran.Cmd == 0x39)
+                if (msgTran.Cmd == CMD.CMD_INVENTORY_ONCE)
                 {
                     int nLength = msgTran.AryData.Length;
                     // The layout matches the real-time reply, but byte 1 holds the battery value
@@ -778,7 +778,7 @@ namespace UHFDemo
                         }
                         // A repeat tag refreshes with 0x29 and returns, so the final refresh after
                         // the try block does not run for it.
-                        RefreshInventoryReal(0x29);
+                        RefreshInventoryReal(CMD.CMD_SET_EPC_PARAMETER);
                         return;
                     }
 
@@ -791,7 +791,7 @@ namespace UHFDemo
                     });
                     this.dataGridViewWbActiveInv.Invoke(ctor);
                 }
-                else if (msgTran.Cmd == 0x29)
+                else if (msgTran.Cmd == CMD.CMD_SET_EPC_PARAMETER)
                 {
                     ListInvEpcCrossThreadOperateControl cto = null;
                     int nLength = msgTran.AryData.Length;
@@ -854,7 +854,7 @@ namespace UHFDemo
             {
                 this.WriteLog(this.lrtxtLog, ex.Message, 1);
             }
-            RefreshInventoryReal(0x29);
+            RefreshInventoryReal(CMD.CMD_SET_EPC_PARAMETER);
         }
         /// <summary>
         /// Keeps running min and max RSSI values for the current inventory buffer. A stored minimum

@@ -18,9 +18,7 @@ namespace UHFDemo
         private void ProcessInventoryReal(MessageTran msgTran)
         {
 
-                        string OutErrStr = string.Empty;
             string strLog = "";
-            int nCount1 =0;
             if (msgTran.AryData.Length > 4)
             {
                 try
@@ -603,7 +601,6 @@ namespace UHFDemo
         /// </summary>
         private void ProcessInventory245(MessageTran msgTran)
         {
-            int nCount1 = 0;
             string strLog = "";
             try
             {

@@ -483,7 +483,6 @@ namespace UHFDemo
                 TagDataOperate TagDataOperateInfo = new TagDataOperate();
                 TagDataOperateInfo.Operate = this;
 
-                int arrylen = msgTran.AryData.Length;
                 int iAryCnt;//长度=PC(2)+EPC(X)+天线号(1)+数据(M)
                 // The reply's first byte holds the length of PC plus EPC plus the trailing check
                 // bytes, so subtracting 4 leaves only the EPC length. The layout is: byte 1 RSSI,

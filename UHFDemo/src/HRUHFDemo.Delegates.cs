@@ -24,7 +24,7 @@ namespace UHFDemo
         private delegate void RefreshReadSettingUnsafe(byte btCmd);
         private delegate void RunInventroy_Once_Unsafe();
         private delegate void WriteLogUnSafe(LogRichTextBox logRichTxt, string strLog, int nType);
-        private delegate void chekMaskEpcCrossThreadOperateControl();
+        private delegate void checkMaskEpcCrossThreadOperateControl();
 
         /// <summary>
         /// One tag read from the receive thread; AddOpDate adds it to dataGridViewRW on the UI

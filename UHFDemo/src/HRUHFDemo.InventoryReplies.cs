@@ -37,10 +37,10 @@ namespace UHFDemo
                     // hex digits of the EPC text are shown as the snapshot time.
                     if (((msgTran.AryData[nLength - 1] & 240) >> 4) == 13)
                     {
-                        string strTemp2 = strEPC.Replace(" ", "");
+                        string strEpcHex = strEPC.Replace(" ", "");
                         // Spaces are taken out first, so 12 characters means 6 bytes. For a
                         // 12-byte EPC written as 24 hex digits, this takes digits 12 to 23.
-                        strReadSnapshotTime = strTemp2.Substring(strTemp2.Length - 12, 12);
+                        strReadSnapshotTime = strEpcHex.Substring(strEpcHex.Length - 12, 12);
                     }
                     // Counts every reply that reaches this point, even one the mask filter drops
                     // below. m_nTotal counts only the tags that pass.
@@ -53,7 +53,7 @@ namespace UHFDemo
                         // The mask check runs through Invoke on the checkbox's thread, and
                         // ReturnFlag is read only after Invoke comes back. Invoke waits for the
                         // delegate to finish, so the flag is already set.
-                        chekMaskEpcCrossThreadOperateControl ctproe = new chekMaskEpcCrossThreadOperateControl(() =>
+                        checkMaskEpcCrossThreadOperateControl maskCheck = new checkMaskEpcCrossThreadOperateControl(() =>
                         {
                             // An empty mask, or an EPC shorter than the mask, drops the reply.
                             // Otherwise the reply is kept only if the EPC ends with the mask text.
@@ -66,7 +66,7 @@ namespace UHFDemo
                                 ReturnFlag = !strMaskEPC.Substring(strMaskEPC.Length - strTxtEpc.Length, strTxtEpc.Length).Equals(strTxtEpc);
                             }
                         });
-                        this.ckMyMask.Invoke(ctproe);
+                        this.ckMyMask.Invoke(maskCheck);
                         if (ReturnFlag)
                         {
                             return;
@@ -166,16 +166,16 @@ namespace UHFDemo
                     string strRSSI = "";
                     // Byte 1 is the raw RSSI byte. The low 3 bits and the bits above them are
                     // split out and fed into the formula below.
-                    int nRSSI_Temp = msgTran.AryData[1];
-                    int nRSSI_i = nRSSI_Temp & 0x07;
-                    int nRSSI_e = (nRSSI_Temp & 0xF8);
+                    int nRssiByte = msgTran.AryData[1];
+                    int nRSSI_i = nRssiByte & 0x07;
+                    int nRSSI_e = (nRssiByte & 0xF8);
                     // The high 5 bits are a power of two and the low 3 bits eighths: a negative dBm value.
-                    double nRssi2 = -(110 - 20 * Math.Log10(Math.Pow(2, nRSSI_e >> 3) * (1 + (nRSSI_i / 8.0))));
+                    double rssiDbm = -(110 - 20 * Math.Log10(Math.Pow(2, nRSSI_e >> 3) * (1 + (nRSSI_i / 8.0))));
                     // Rounded to whole dBm, as the max/min boxes show it: -87.6 gives "-88dBm", -110 "-110dBm".
-                    strRSSI = Convert.ToInt32(nRssi2) + "dBm";
+                    strRSSI = Convert.ToInt32(rssiDbm) + "dBm";
                     // Convert.ToInt32 rounds the double to the nearest integer before the min/max
                     // check.
-                    SetMaxMinRSSI(Convert.ToInt32(nRssi2));
+                    SetMaxMinRSSI(Convert.ToInt32(rssiDbm));
                     // The antenna byte is 0-based. It is shown below as nAntId + 1.
                     byte nAntId = msgTran.AryData[EPClen];
 
@@ -301,13 +301,13 @@ namespace UHFDemo
                     }
                     // The new row and its ListInvEpc entry are added together on the grid's
                     // thread. This keeps the duplicate check above in step with the grid.
-                    ListInvEpcCrossThreadOperateControl ctor = new ListInvEpcCrossThreadOperateControl(() =>
+                    ListInvEpcCrossThreadOperateControl addRow = new ListInvEpcCrossThreadOperateControl(() =>
                     {
                         this.dataGridViewMultiAntInv.Rows.Add(++this.m_curInventoryBuffer.nIndexAntForTable, strEPC, strEPCAscii, strPC, "1", strRSSI, strAntId, strTime, StrWG55, strDataType);
                         ListInvEpc.Add(ckAnt_Flag ? strEpcAnt : strEPC);
                         m_curInventoryBuffer.nTagCount++;
                     });
-                    this.dataGridViewMultiAntInv.Invoke(ctor);
+                    this.dataGridViewMultiAntInv.Invoke(addRow);
                 }
                 catch (Exception ex)
                 {
@@ -779,18 +779,18 @@ namespace UHFDemo
                         return;
                     }
 
-                    ListInvEpcCrossThreadOperateControl ctor = new ListInvEpcCrossThreadOperateControl(() =>
+                    ListInvEpcCrossThreadOperateControl addRow = new ListInvEpcCrossThreadOperateControl(() =>
                     {
                         // The row number is the current row count plus one, instead of a stored
                         // index.
                         this.dataGridViewWbActiveInv.Rows.Add(dataGridViewWbActiveInv.RowCount + 1, strEPC, strPC, "1", strBatVol, strAntId, strTime, strDataType);
                         ListInvEpc.Add(strEPC);
                     });
-                    this.dataGridViewWbActiveInv.Invoke(ctor);
+                    this.dataGridViewWbActiveInv.Invoke(addRow);
                 }
                 else if (msgTran.Cmd == CMD.CMD_SET_EPC_PARAMETER)
                 {
-                    ListInvEpcCrossThreadOperateControl cto = null;
+                    ListInvEpcCrossThreadOperateControl addRow = null;
                     int nLength = msgTran.AryData.Length;
                     // Each record is 5 bytes: a battery byte and then a 4-byte ID. Leftover bytes
                     // past a multiple of 5 are ignored. For example, 12 bytes give 2 records.
@@ -834,14 +834,14 @@ namespace UHFDemo
                             // The delegate is made once and reused. It captures the loop variables
                             // strEPC and strBatVol, so each Invoke adds whatever values they hold
                             // at that moment.
-                            if (cto == null)
-                                cto = new ListInvEpcCrossThreadOperateControl(() =>
+                            if (addRow == null)
+                                addRow = new ListInvEpcCrossThreadOperateControl(() =>
                                 {
                                     // The row number is this grid's row count plus one.
                                     this.dataGridViewWbActiveInv.Rows.Add(dataGridViewWbActiveInv.RowCount + 1, strEPC, strPC, "1", strBatVol, strAntId, strTime, strDataType);
                                     ListInvEpc.Add(strEPC);
                                 });
-                            this.dataGridViewWbActiveInv.Invoke(cto);
+                            this.dataGridViewWbActiveInv.Invoke(addRow);
                         }
 
                     }
@@ -885,9 +885,9 @@ namespace UHFDemo
                 return;
             }
             // ToUpper is applied before the 2-character split.
-            string[] Strarray = CMDMethod.StringToStringArray(this.htxtSendData.Text.ToUpper(), 2);
-            byte[] strcmd = CMDMethod.StringArrayToByteArray(Strarray, Strarray.Length);
-            byte checkvalue = MyReader.CheckHrBccValue(strcmd);
+            string[] strByteArray = CMDMethod.StringToStringArray(this.htxtSendData.Text.ToUpper(), 2);
+            byte[] btAryCmd = CMDMethod.StringArrayToByteArray(strByteArray, strByteArray.Length);
+            byte checkvalue = MyReader.CheckHrBccValue(btAryCmd);
             this.htxtCheckData.Text = " " + String.Format("{0:X2}", checkvalue);
         }
     }

@@ -1043,7 +1043,7 @@ namespace UHFDemo
                     // count of 0 leaves the settings alone.
                     if (Convert.ToInt32((msgTran.AryData[0] + (msgTran.AryData[1] * 256))) > 0)
                     {
-                        RefreshReadSetting(0x36);
+                        RefreshReadSetting(CMD.CMD_WRITE_TAGDATA);
                     }
                 }
             }

@@ -507,7 +507,7 @@ namespace UHFDemo
                 m = msgTran.AryData[1];
                 iPoint = m & 0x07;
                 e = m & 0xF8;
-                RSSIDbm = -(110 - 20 * Math.Log10((double)(Math.Pow(2, e >> 3) * (1 + (iPoint / 8.0)))));
+                RSSIDbm = -(110 - 20 * Math.Log10(Math.Pow(2, e >> 3) * (1 + (iPoint / 8.0))));
 
                 // Rounded to whole dBm, so -63.6 shows as "-64" and -110 as "-110".
                 TagDataOperateInfo.strRSSI = Convert.ToInt32(RSSIDbm) + "dBm";

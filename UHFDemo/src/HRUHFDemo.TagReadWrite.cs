@@ -483,37 +483,37 @@ namespace UHFDemo
                 TagDataOperate TagDataOperateInfo = new TagDataOperate();
                 TagDataOperateInfo.Operate = this;
 
-                int iAryCnt;//长度=PC(2)+EPC(X)+天线号(1)+数据(M)
+                int nEpcLength;//长度=PC(2)+EPC(X)+天线号(1)+数据(M)
                 // The reply's first byte holds the length of PC plus EPC plus the trailing check
                 // bytes, so subtracting 4 leaves only the EPC length. The layout is: byte 1 RSSI,
                 // bytes 2-3 PC, EPC from byte 4, then one antenna byte, then the data. For
                 // example, AryData[0] = 16 gives a 12-byte EPC in bytes 4..15, the antenna in byte
                 // 16 and data from byte 17.
-                iAryCnt = msgTran.AryData[0] - 4;
+                nEpcLength = msgTran.AryData[0] - 4;
                 TagDataOperateInfo.strPC = CMDMethod.ByteArrayToString(msgTran.AryData, 2, 2);
-                TagDataOperateInfo.strEPC = CMDMethod.ByteArrayToString(msgTran.AryData, 4, iAryCnt);
+                TagDataOperateInfo.strEPC = CMDMethod.ByteArrayToString(msgTran.AryData, 4, nEpcLength);
 
                 //截取Data长度
-                strReadData = CMDMethod.ByteArrayToString(msgTran.AryData, iAryCnt + 5, (int)txtWordCnt.Value * 2);
+                strReadData = CMDMethod.ByteArrayToString(msgTran.AryData, nEpcLength + 5, (int)txtWordCnt.Value * 2);
                 //截取Ascii码长度
-                strReadAscii = Encoding.Default.GetString(msgTran.AryData, iAryCnt + 5, (int)txtWordCnt.Value * 2);
+                strReadAscii = Encoding.Default.GetString(msgTran.AryData, nEpcLength + 5, (int)txtWordCnt.Value * 2);
 
                 double RSSIDbm = 0;
 
                 int iPoint;
-                int m, e;
+                int nRssiByte, e;
                 // Byte 1 of the reply is the raw signal-strength value. The low 3 bits and the
                 // high 5 bits are masked apart below and fed into the dBm figure.
-                m = msgTran.AryData[1];
-                iPoint = m & 0x07;
-                e = m & 0xF8;
+                nRssiByte = msgTran.AryData[1];
+                iPoint = nRssiByte & 0x07;
+                e = nRssiByte & 0xF8;
                 RSSIDbm = -(110 - 20 * Math.Log10(Math.Pow(2, e >> 3) * (1 + (iPoint / 8.0))));
 
                 // Rounded to whole dBm, so -63.6 shows as "-64" and -110 as "-110".
                 TagDataOperateInfo.strRSSI = Convert.ToInt32(RSSIDbm) + "dBm";
                 // The reader reports antennas from 0, so adding 1 gives the same 1-based number
                 // the user typed, which the senders reduce by 1.
-                TagDataOperateInfo.strAntId = (msgTran.AryData[iAryCnt + 4] + 1).ToString();
+                TagDataOperateInfo.strAntId = (msgTran.AryData[nEpcLength + 4] + 1).ToString();
                 // Invoke runs AddOpDate on the thread that owns the grid and waits for it to
                 // finish, so the row is added before the success log line is written.
                 ListReadEpcCrossThreadOperateControl listTagDataCrossThreadOperate = new ListReadEpcCrossThreadOperateControl(TagDataOperateInfo.AddOpDate);
@@ -1105,11 +1105,10 @@ namespace UHFDemo
                 btMemBank = Convert.ToByte(cbbLockBank.SelectedIndex);
             }
 
-            // Despite the variable's name, the password comes from the lock password box,
-            // htxtLockPwd.
-            string[] strKillPwdDataArray = CMDMethod.StringToStringArray(htxtLockPwd.Text.ToUpper(), 2);  // 输入授权码
+            // The password comes from the lock password box, htxtLockPwd.
+            string[] strLockPwdDataArray = CMDMethod.StringToStringArray(htxtLockPwd.Text.ToUpper(), 2);  // 输入授权码
 
-            if (strKillPwdDataArray == null)
+            if (strLockPwdDataArray == null)
             {
                 if (m_FontIdx == 0)
                 {
@@ -1126,7 +1125,7 @@ namespace UHFDemo
                 return;
             }
             // Like the access password, at least 4 bytes are required, and 4 are converted.
-            if (strKillPwdDataArray.GetLength(0) < 4)
+            if (strLockPwdDataArray.GetLength(0) < 4)
             {
                 if (m_FontIdx == 0)
                 {
@@ -1142,7 +1141,7 @@ namespace UHFDemo
                 }
                 return;
             }
-            byte[] btAryPassword = CMDMethod.StringArrayToByteArray(strKillPwdDataArray, 4);
+            byte[] btAryPassword = CMDMethod.StringArrayToByteArray(strLockPwdDataArray, 4);
 
             // This method has no try block, so a Convert.ToByte exception from the antenna box is
             // not turned into a message box here.

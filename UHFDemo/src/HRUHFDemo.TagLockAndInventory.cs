@@ -25,7 +25,7 @@ using System.Windows.Forms;
             byte btMemBank = 0x00;
             // Passed unchanged as the lock mode argument; this handler never takes it from the UI,
             // so it always sends 0x00.
-            byte btUntil = 0x00;
+            byte btLockStatus = 0x00;
             // Only a placeholder; a blank antenna field returns early, so 0xFF is never sent.
             byte btAntenna = 0xFF;
 
@@ -120,7 +120,7 @@ using System.Windows.Forms;
 
             // Sends the lock request only; the result comes back asynchronously through
             // ProcessLockTag.
-            MyReader.LockTagHz(m_curDevicesActivityParameter.btReaderAddr, btMemBank, btUntil, btAntenna, LockPwd);
+            MyReader.LockTagHz(m_curDevicesActivityParameter.btReaderAddr, btMemBank, btLockStatus, btAntenna, LockPwd);
             
         }
 

@@ -22,7 +22,7 @@ namespace UHFDemo
         private delegate void RefreshInventoryRealUnsafe(byte btCmd);
         private delegate void RefreshMyControl();
         private delegate void RefreshReadSettingUnsafe(byte btCmd);
-        private delegate void RunInventroy_Once_Unsafe();
+        private delegate void RunInventory_Once_Unsafe();
         private delegate void WriteLogUnSafe(LogRichTextBox logRichTxt, string strLog, int nType);
         private delegate void checkMaskEpcCrossThreadOperateControl();
 

@@ -371,7 +371,7 @@ namespace UHFDemo
                     // at once.
                     if (m_bInventory)
                     {
-                        RunInventroy_Once();
+                        RunInventory_Once();
                     }
                 }
                 else

@@ -596,17 +596,17 @@ using System.Windows.Forms;
 
         #endregion
 
-        #region "RunInventroy"
+        #region "RunInventory"
         /// <summary>
         /// 循环库存timer【cycle inventory】
         /// </summary>
-        private void RunInventroy_Once()
+        private void RunInventory_Once()
         {
             // Can be called from the timer or reader threads, so it re-enters itself on the UI
             // thread.
             if (this.InvokeRequired)
             {
-                RunInventroy_Once_Unsafe d = new RunInventroy_Once_Unsafe(RunInventroy_Once);
+                RunInventory_Once_Unsafe d = new RunInventory_Once_Unsafe(RunInventory_Once);
                 this.Invoke(d);
                 return;
             }
@@ -671,7 +671,7 @@ using System.Windows.Forms;
             {
                 if (m_bInventory)
                 {
-                    // Stopping: the flag is cleared first so a pending RunInventroy_Once cannot
+                    // Stopping: the flag is cleared first so a pending RunInventory_Once cannot
                     // start another round while the stop command is being sent.
                     m_bInventory = !m_bInventory;
                     m_bLockTab = 0;
@@ -699,7 +699,7 @@ using System.Windows.Forms;
                 else
                 {
                     // A count of 0 would end the run straight away at the 0 branch of
-                    // RunInventroy_Once, so it is raised to at least 1.
+                    // RunInventory_Once, so it is raised to at least 1.
                     if (numericUpDown1.Value == 0)
                     {
                         numericUpDown1.Value = 1;
@@ -724,14 +724,14 @@ using System.Windows.Forms;
                     }
                     ckSwitchUserWorkMode.Enabled = false;
                     tmrCheckEpc.Enabled = true;
-                    // Must be set before RunInventroy_Once so that cycle mode sends its single
+                    // Must be set before RunInventory_Once so that cycle mode sends its single
                     // counted command.
                     m_LoopCountFlag = true;
                     this.ledRealAnt.Text = "";
                     // The start time is reset here, before the first round is issued.
                     m_curInventoryBuffer.dtStartInventory = DateTime.Now;
                     // Kicks off the first round at once instead of waiting for the timer.
-                    RunInventroy_Once();
+                    RunInventory_Once();
 
                 }
             }));

@@ -165,15 +165,15 @@ using System.Windows.Forms;
                 int iTotal = Convert.ToInt32(msgTran.AryData[0] + msgTran.AryData[1] * 256);
                 if (m_FontIdx == 0)
                 {
-                    WriteLog(lrtxtLog, TempStr + "锁标签->成功数 " + iTotal.ToString(), 0);
+                    WriteLog(lrtxtLog, strTagOperation + "锁标签->成功数 " + iTotal.ToString(), 0);
                 }
                 else if (m_FontIdx == 1)
                 {
-                    WriteLog(lrtxtLog, TempStr + "鎖標籤->成功數 " + iTotal.ToString(), 0);
+                    WriteLog(lrtxtLog, strTagOperation + "鎖標籤->成功數 " + iTotal.ToString(), 0);
                 }
                 else
                 {
-                    WriteLog(lrtxtLog, TempStr + "Lock label->Number of successes " + iTotal.ToString(), 0);
+                    WriteLog(lrtxtLog, strTagOperation + "Lock label->Number of successes " + iTotal.ToString(), 0);
                 }
                 return;
             }
@@ -310,15 +310,15 @@ using System.Windows.Forms;
                 int iTotal = Convert.ToInt32(msgTran.AryData[0] + msgTran.AryData[1] * 256);
                 if (m_FontIdx == 0)
                 {
-                    WriteLog(lrtxtLog, TempStr + "销毁标签->成功数 " + iTotal.ToString(), 0);
+                    WriteLog(lrtxtLog, strTagOperation + "销毁标签->成功数 " + iTotal.ToString(), 0);
                 }
                 else if (m_FontIdx == 1)
                 {
-                    WriteLog(lrtxtLog, TempStr + "銷毀標籤->成功數 " + iTotal.ToString(), 0);
+                    WriteLog(lrtxtLog, strTagOperation + "銷毀標籤->成功數 " + iTotal.ToString(), 0);
                 }
                 else
                 {
-                    WriteLog(lrtxtLog, TempStr + "Kill label->Number of successes " + iTotal.ToString(), 0);
+                    WriteLog(lrtxtLog, strTagOperation + "Kill label->Number of successes " + iTotal.ToString(), 0);
                 }
 
                 return;

@@ -210,18 +210,18 @@ namespace UHFDemo
                     // and any other value selects English.
                     if (m_FontIdx == 0)
                     {
-                        // TempStr holds the label used in the reply log. For writes,
+                        // strTagOperation holds the label used in the reply log. For writes,
                         // ProcessWriteTag prefixes it to every log line, so it reflects whichever
                         // button was pressed last.
-                        TempStr = "读密码区数据";
+                        strTagOperation = "读密码区数据";
                     }
                     else if (m_FontIdx == 1)
                     {
-                        TempStr = "讀密碼區數據";
+                        strTagOperation = "讀密碼區數據";
                     }
                     else
                     {
-                        TempStr = "Read password area data";
+                        strTagOperation = "Read password area data";
                     }
                 }
                 else if (cbAccessBank.SelectedIndex == 1)
@@ -229,15 +229,15 @@ namespace UHFDemo
                     btMemBank = 0x01;
                     if (m_FontIdx == 0)
                     {
-                        TempStr = "读EPC区数据";
+                        strTagOperation = "读EPC区数据";
                     }
                     else if (m_FontIdx == 1)
                     {
-                        TempStr = "讀EPC區數據";
+                        strTagOperation = "讀EPC區數據";
                     }
                     else
                     {
-                        TempStr = "Read EPC area data";
+                        strTagOperation = "Read EPC area data";
                     }
                 }
                 else if (cbAccessBank.SelectedIndex == 2)
@@ -245,15 +245,15 @@ namespace UHFDemo
                     btMemBank = 0x02;
                     if (m_FontIdx == 0)
                     {
-                        TempStr = "读TID区数据";
+                        strTagOperation = "读TID区数据";
                     }
                     else if (m_FontIdx == 1)
                     {
-                        TempStr = "讀TID區數據";
+                        strTagOperation = "讀TID區數據";
                     }
                     else
                     {
-                        TempStr = "Read TID area data";
+                        strTagOperation = "Read TID area data";
                     }
                 }
                 else if (cbAccessBank.SelectedIndex == 3)
@@ -261,15 +261,15 @@ namespace UHFDemo
                     btMemBank = 0x03;
                     if (m_FontIdx == 0)
                     {
-                        TempStr = "读USER区数据";
+                        strTagOperation = "读USER区数据";
                     }
                     else if (m_FontIdx == 1)
                     {
-                        TempStr = "讀USER區數據";
+                        strTagOperation = "讀USER區數據";
                     }
                     else
                     {
-                        TempStr = "Read USER area data";
+                        strTagOperation = "Read USER area data";
                     }
                 }
                 else
@@ -553,15 +553,15 @@ namespace UHFDemo
                     btMemBank = 0x00;    // 密码存储器区写
                     if (m_FontIdx == 0)
                     {
-                        TempStr = "写密码区数据";
+                        strTagOperation = "写密码区数据";
                     }
                     else if (m_FontIdx == 1)
                     {
-                        TempStr = "寫密碼區數據";
+                        strTagOperation = "寫密碼區數據";
                     }
                     else
                     {
-                        TempStr = "Write password area data";
+                        strTagOperation = "Write password area data";
                     }
                 }
                 else if (cbAccessBank.SelectedIndex == 1)
@@ -569,15 +569,15 @@ namespace UHFDemo
                     btMemBank = 0x01;    // 写EPC内存区
                     if (m_FontIdx == 0)
                     {
-                        TempStr = "写EPC区数据";
+                        strTagOperation = "写EPC区数据";
                     }
                     else if (m_FontIdx == 1)
                     {
-                        TempStr = "寫EPC區數據";
+                        strTagOperation = "寫EPC區數據";
                     }
                     else
                     {
-                        TempStr = "Write EPC area data";
+                        strTagOperation = "Write EPC area data";
                     }
                 }
                 else if (cbAccessBank.SelectedIndex == 2)
@@ -585,15 +585,15 @@ namespace UHFDemo
                     btMemBank = 0x02;    // TID内存区
                     if (m_FontIdx == 0)
                     {
-                        TempStr = "写TID区数据";
+                        strTagOperation = "写TID区数据";
                     }
                     else if (m_FontIdx == 1)
                     {
-                        TempStr = "寫TID區數據";
+                        strTagOperation = "寫TID區數據";
                     }
                     else
                     {
-                        TempStr = "Write TID area data";
+                        strTagOperation = "Write TID area data";
                     }
                 }
                 else if (cbAccessBank.SelectedIndex == 3)
@@ -601,15 +601,15 @@ namespace UHFDemo
                     btMemBank = 0x03;    // USER内存区
                     if (m_FontIdx == 0)
                     {
-                        TempStr = "写USER区数据";
+                        strTagOperation = "写USER区数据";
                     }
                     else if (m_FontIdx == 1)
                     {
-                        TempStr = "寫USER區數據";
+                        strTagOperation = "寫USER區數據";
                     }
                     else
                     {
-                        TempStr = "Write USER area data";
+                        strTagOperation = "Write USER area data";
                     }
                 }
                 else
@@ -738,7 +738,7 @@ namespace UHFDemo
                 btWordCnt = Convert.ToByte((strPwdDataArray.Length / 2) + strPwdDataArray.Length % 2);
 
                 // The result comes back through ProcessWriteTag, which labels its log lines with
-                // the TempStr set above.
+                // the strTagOperation set above.
                 MyReader.WriteTagData(m_curDevicesActivityParameter.btReaderAddr,
                             btAryAccessPassword,
                             btMemBank,
@@ -770,15 +770,15 @@ namespace UHFDemo
                     btMemBank = 0x00;    // 密码存储器区写
                     if (m_FontIdx == 0)
                     {
-                        TempStr = "写密码区数据";
+                        strTagOperation = "写密码区数据";
                     }
                     else if (m_FontIdx == 1)
                     {
-                        TempStr = "寫密碼區數據";
+                        strTagOperation = "寫密碼區數據";
                     }
                     else
                     {
-                        TempStr = "Write password area data";
+                        strTagOperation = "Write password area data";
                     }
                 }
                 else if (cbAccessBank.SelectedIndex == 1)
@@ -786,15 +786,15 @@ namespace UHFDemo
                     btMemBank = 0x01;    // 写EPC内存区
                     if (m_FontIdx == 0)
                     {
-                        TempStr = "写EPC区数据";
+                        strTagOperation = "写EPC区数据";
                     }
                     else if (m_FontIdx == 1)
                     {
-                        TempStr = "寫EPC區數據";
+                        strTagOperation = "寫EPC區數據";
                     }
                     else
                     {
-                        TempStr = "Write EPC area data";
+                        strTagOperation = "Write EPC area data";
                     }
                 }
                 else if (cbAccessBank.SelectedIndex == 2)
@@ -802,15 +802,15 @@ namespace UHFDemo
                     btMemBank = 0x02;    // TID内存区
                     if (m_FontIdx == 0)
                     {
-                        TempStr = "写TID区数据";
+                        strTagOperation = "写TID区数据";
                     }
                     else if (m_FontIdx == 1)
                     {
-                        TempStr = "寫TID區數據";
+                        strTagOperation = "寫TID區數據";
                     }
                     else
                     {
-                        TempStr = "Write TID area data";
+                        strTagOperation = "Write TID area data";
                     }
                 }
                 else if (cbAccessBank.SelectedIndex == 3)
@@ -818,15 +818,15 @@ namespace UHFDemo
                     btMemBank = 0x03;    // USER内存区
                     if (m_FontIdx == 0)
                     {
-                        TempStr = "写USER区数据";
+                        strTagOperation = "写USER区数据";
                     }
                     else if (m_FontIdx == 1)
                     {
-                        TempStr = "寫USER區數據";
+                        strTagOperation = "寫USER區數據";
                     }
                     else
                     {
-                        TempStr = "Write USER area data";
+                        strTagOperation = "Write USER area data";
                     }
                 }
                 else
@@ -972,15 +972,15 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        WriteLog(lrtxtLog, TempStr + "->成功!", 0);
+                        WriteLog(lrtxtLog, strTagOperation + "->成功!", 0);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        WriteLog(lrtxtLog, TempStr + "->成功!", 0);
+                        WriteLog(lrtxtLog, strTagOperation + "->成功!", 0);
                     }
                     else
                     {
-                        WriteLog(lrtxtLog, TempStr + "->Success!", 0);
+                        WriteLog(lrtxtLog, strTagOperation + "->Success!", 0);
                     }
                 }
                 else
@@ -988,17 +988,17 @@ namespace UHFDemo
                     if (m_FontIdx == 0)
                     {
                         strErrorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
-                        WriteLog(lrtxtLog, TempStr + "->失败,失败原因: " + strErrorCode, 1);
+                        WriteLog(lrtxtLog, strTagOperation + "->失败,失败原因: " + strErrorCode, 1);
                     }
                     else if (m_FontIdx == 1)
                     {
                         strErrorCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
-                        WriteLog(lrtxtLog, TempStr + "->失敗,失敗原因: " + strErrorCode, 1);
+                        WriteLog(lrtxtLog, strTagOperation + "->失敗,失敗原因: " + strErrorCode, 1);
                     }
                     else
                     {
                         strErrorCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
-                        WriteLog(lrtxtLog, TempStr + "-> failure, failure reason: " + strErrorCode, 1);
+                        WriteLog(lrtxtLog, strTagOperation + "-> failure, failure reason: " + strErrorCode, 1);
                     }
                 }
             }
@@ -1011,15 +1011,15 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        WriteLog(lrtxtLog, TempStr + "->当前操作结束!", 0);
+                        WriteLog(lrtxtLog, strTagOperation + "->当前操作结束!", 0);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        WriteLog(lrtxtLog, TempStr + "->當前操作結束!", 0);
+                        WriteLog(lrtxtLog, strTagOperation + "->當前操作結束!", 0);
                     }
                     else
                     {
-                        WriteLog(lrtxtLog, TempStr + "->End of current operation!", 0);
+                        WriteLog(lrtxtLog, strTagOperation + "->End of current operation!", 0);
                     }
                 }
                 else
@@ -1028,15 +1028,15 @@ namespace UHFDemo
 
                     if (m_FontIdx == 0)
                     {
-                        WriteLog(lrtxtLog, TempStr + "->成功数 " + icount.ToString(), 0);
+                        WriteLog(lrtxtLog, strTagOperation + "->成功数 " + icount.ToString(), 0);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        WriteLog(lrtxtLog, TempStr + "->成功數 " + icount.ToString(), 0);
+                        WriteLog(lrtxtLog, strTagOperation + "->成功數 " + icount.ToString(), 0);
                     }
                     else
                     {
-                        WriteLog(lrtxtLog, TempStr + "->Number of successes " + icount.ToString(), 0);
+                        WriteLog(lrtxtLog, strTagOperation + "->Number of successes " + icount.ToString(), 0);
                     }
 
                     // RefreshReadSetting(0x36) is called only when at least one tag was written; a

@@ -50,7 +50,7 @@ namespace UHFDemo
         bool ConnectOK = false;//连接成功
         bool ModbusLrtxtLog_Flag = false;
         bool timerCkCon_Flag = false;
-        string TempStr = "null";
+        string strTagOperation = "null";
         string strMyEPC4 = "";
         string strReadAscii = "";
         string strReadData = "";

@@ -612,9 +612,9 @@ using System.Windows.Forms;
             }
             else
             {
-                // Inventory_nTotal is the number of rounds left and counts down by one each call;
-                // at 0 the UI returns to the idle state.
-                if (Inventory_nTotal > 0)
+                // m_nInventoryRoundsLeft counts down by one each call; at 0 the UI returns to the
+                // idle state.
+                if (m_nInventoryRoundsLeft > 0)
                 {
                     if (ckDevicesCycles.Checked)
                     {
@@ -632,13 +632,13 @@ using System.Windows.Forms;
                     }
                     // 65535 is treated as "run without limit": the counter is never decremented,
                     // so the loop only stops from the button.
-                    if (Inventory_nTotal != 65535)
-                        Inventory_nTotal--;
+                    if (m_nInventoryRoundsLeft != 65535)
+                        m_nInventoryRoundsLeft--;
                     // numericUpDown1 is written back so it shows the rounds remaining; the next
                     // start reads its value again.
-                    numericUpDown1.Value = Inventory_nTotal;
+                    numericUpDown1.Value = m_nInventoryRoundsLeft;
                 }
-                else if (Inventory_nTotal == 0)
+                else if (m_nInventoryRoundsLeft == 0)
                 {
                     m_bInventory = false;
                     m_bLockTab = 0;
@@ -705,7 +705,7 @@ using System.Windows.Forms;
                         numericUpDown1.Value = 1;
                     }
 
-                    Inventory_nTotal = Convert.ToInt32(numericUpDown1.Value);
+                    m_nInventoryRoundsLeft = Convert.ToInt32(numericUpDown1.Value);
                     m_bInventory = true;
                     m_bLockTab = 1;
                     btRealTimeInventory.BackColor = System.Drawing.Color.DarkBlue;

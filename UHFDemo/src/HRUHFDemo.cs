@@ -33,7 +33,7 @@ namespace UHFDemo
         int m_bLockTab = 0;
         bool m_bDisplayLog = false;
         bool m_bSaveLog = false;
-        int Inventory_nTotal = 0;
+        int m_nInventoryRoundsLeft = 0;
         int m_nTotal = 0;
         int m_Ant_nTotal = 0;
         int m_Rx_nTotal = 0;

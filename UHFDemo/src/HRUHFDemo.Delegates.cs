@@ -27,20 +27,20 @@ namespace UHFDemo
         private delegate void checkMaskEpcCrossThreadOperateControl();
 
         /// <summary>
-        /// One tag read from the receive thread; AddOpDate adds it to dataGridViewRW on the UI
+        /// One tag read from the receive thread; AddRow adds it to dataGridViewRW on the UI
         /// thread, with the data last read (strReadData, strReadAscii).
         /// </summary>
         private class TagDataOperate
         {
-            public HRUHFDemo Operate;
+            public HRUHFDemo form;
             public string strPC;
             public string strEPC;
             public string strRSSI;
             public string strAntId;
 
-            public void AddOpDate()
+            public void AddRow()
             {
-                Operate.dataGridViewRW.Rows.Add(Operate.dataGridViewRW.RowCount + 1, strPC, strEPC, Operate.strReadData, Operate.strReadAscii, strRSSI, strAntId);
+                form.dataGridViewRW.Rows.Add(form.dataGridViewRW.RowCount + 1, strPC, strEPC, form.strReadData, form.strReadAscii, strRSSI, strAntId);
             }
         }
 

@@ -481,7 +481,7 @@ namespace UHFDemo
                 // A reply longer than 3 bytes carries tag data and becomes one row of the
                 // read/write grid.
                 TagDataOperate TagDataOperateInfo = new TagDataOperate();
-                TagDataOperateInfo.Operate = this;
+                TagDataOperateInfo.form = this;
 
                 int nEpcLength;//长度=PC(2)+EPC(X)+天线号(1)+数据(M)
                 // The reply's first byte holds the length of PC plus EPC plus the trailing check
@@ -514,9 +514,9 @@ namespace UHFDemo
                 // The reader reports antennas from 0, so adding 1 gives the same 1-based number
                 // the user typed, which the senders reduce by 1.
                 TagDataOperateInfo.strAntId = (msgTran.AryData[nEpcLength + 4] + 1).ToString();
-                // Invoke runs AddOpDate on the thread that owns the grid and waits for it to
+                // Invoke runs AddRow on the thread that owns the grid and waits for it to
                 // finish, so the row is added before the success log line is written.
-                ListReadEpcCrossThreadOperateControl listTagDataCrossThreadOperate = new ListReadEpcCrossThreadOperateControl(TagDataOperateInfo.AddOpDate);
+                ListReadEpcCrossThreadOperateControl listTagDataCrossThreadOperate = new ListReadEpcCrossThreadOperateControl(TagDataOperateInfo.AddRow);
                 dataGridViewRW.Invoke(listTagDataCrossThreadOperate);
                 //显示log
                 if (m_FontIdx == 0)

@@ -114,7 +114,7 @@ namespace UHFDemo
                         }
                         // The high nibble of the last byte gives the memory bank layout. Nibble
                         // values without a case here add no suffix.
-                        switch ((((int)msgTran.AryData[nLength - 1]) & 0xF0) >> 4)
+                        switch ((msgTran.AryData[nLength - 1] & 0xF0) >> 4)
                         {
                             case 0x00:
                                 strDataType += "EPC";

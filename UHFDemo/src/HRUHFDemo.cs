@@ -278,7 +278,7 @@ namespace UHFDemo
         {
             // Packets whose type is not the receive type are rejected before the checksum is
             // examined, and nothing is dispatched for them.
-            if ((int)msgTran.PacketType != CMD.HR_CMD_HEADER)
+            if (msgTran.PacketType != CMD.HR_CMD_HEADER)
             {
                 // The message language follows m_FontIdx: 0 simplified Chinese, 1 traditional
                 // Chinese, anything else English.

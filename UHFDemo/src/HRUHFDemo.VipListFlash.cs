@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using PridaBex;
 using CustomControl;
 using System.IO;
+using DeviceProc;
 
 namespace UHFDemo
 {
@@ -91,7 +92,7 @@ namespace UHFDemo
                 {
                     // Upload runs asynchronously from here, and later frames are driven by device
                     // replies in the send handler.
-                    SendVipListfileToDeviceFlash(250, "My4ByteVipList.dat");
+                    SendVipListfileToDeviceFlash(CMD.CMD_SET_VIPLIST_4BYTE_FORMAT, "My4ByteVipList.dat");
                     return;
                 }
             }
@@ -134,7 +135,7 @@ namespace UHFDemo
                         uFileEndFlag = 0;
                         // The position is incremented before it is sent, so the device sees frame
                         // numbers starting at 1. The cast to byte wraps after 255 frames.
-                        MyReader.DownloadPcDataToDeviceFlash(m_curDevicesActivityParameter.btReaderAddr, 250, (byte)uFileNowPos, buffer);
+                        MyReader.DownloadPcDataToDeviceFlash(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_SET_VIPLIST_4BYTE_FORMAT, (byte)uFileNowPos, buffer);
                     }
                     else
                     {
@@ -147,7 +148,7 @@ namespace UHFDemo
                         // Setting the end flag makes the next two-byte reply go to the summary
                         // branch below instead of sending another frame.
                         uFileEndFlag = 1;
-                        MyReader.DownloadPcDataToDeviceFlash(m_curDevicesActivityParameter.btReaderAddr, 250, (byte)uFileNowPos, buffer);
+                        MyReader.DownloadPcDataToDeviceFlash(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_SET_VIPLIST_4BYTE_FORMAT, (byte)uFileNowPos, buffer);
                         // The counters are cleared after the last frame, so the "packets waiting"
                         // log line below reports 0 and a new upload starts from block 0.
                         uFileTotalBlck = 0;
@@ -239,12 +240,12 @@ namespace UHFDemo
                     if (uFileNowPos < (uFileTotalBlck - 1))
                     {
                         buffer = new byte[512];
-                        // This mirrors the 4-byte handler, but sends with 246 where that one uses
-                        // 250.
+                        // This mirrors the 4-byte handler, but sends the 16-byte list command
+                        // where that one sends the 4-byte one.
                         Array.ConstrainedCopy(BinFilechar, uFileNowPos * 512, buffer, 0, 512);
                         uFileNowPos++;
                         uFileEndFlag = 0;
-                        MyReader.DownloadPcDataToDeviceFlash(m_curDevicesActivityParameter.btReaderAddr, 246, (byte)uFileNowPos, buffer);
+                        MyReader.DownloadPcDataToDeviceFlash(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_SET_VIPLIST_16BYTE_FORMAT, (byte)uFileNowPos, buffer);
                     }
                     else
                     {
@@ -255,7 +256,7 @@ namespace UHFDemo
                         Array.ConstrainedCopy(BinFilechar, uFileNowPos * 512, buffer, 0, nLastPacketSize);
                         uFileNowPos++;
                         uFileEndFlag = 1;
-                        MyReader.DownloadPcDataToDeviceFlash(m_curDevicesActivityParameter.btReaderAddr, 246, (byte)uFileNowPos, buffer);
+                        MyReader.DownloadPcDataToDeviceFlash(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_SET_VIPLIST_16BYTE_FORMAT, (byte)uFileNowPos, buffer);
                         uFileTotalBlck = 0;
                         uFileNowPos = 0;
                     }
@@ -346,9 +347,9 @@ namespace UHFDemo
             // The value 0x02 stored here is the same as the flag value used in the request below.
             intVipListType = 0x02;
             dgvDeviceWG55VipList.Rows.Clear();
-            // The first request goes out with sequence 0 and flag 0x02. The reply handler reads
-            // the file size from the answer.
-            MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, 249, m_GetDeviceVipList.uSequence, 0x02);
+            // The first request goes out with sequence 0 and the start flag. The reply handler
+            // reads the file size from the answer.
+            MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_GET_VIPLIST_4BYTE_FORMAT, m_GetDeviceVipList.uSequence, (byte)FLAGS.FLAG_ST);
 
             // The file name is a timestamp down to ten-thousandths of a second, so each read
             // writes its own file under MyData.
@@ -378,10 +379,10 @@ namespace UHFDemo
                 // The stored file size is four little-endian bytes at positions 3 to 6. For
                 // example, 0x10, 0x00, 0x00, 0x00 gives 16 bytes, which is 4 cards.
                 m_GetDeviceVipList.VipFileSize = msgTran.AryData[3] + (msgTran.AryData[4]) * 256 + (msgTran.AryData[5]) * 65536 + (msgTran.AryData[6]) * 256 * 65536;
-                // An empty list is answered with flag 0x09 and nothing further is requested.
+                // An empty list is answered with the end flag and nothing further is requested.
                 if (m_GetDeviceVipList.VipFileSize == 0)
                 {
-                    MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, 249, m_GetDeviceVipList.uSequence, 0x09);
+                    MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_GET_VIPLIST_4BYTE_FORMAT, m_GetDeviceVipList.uSequence, (byte)FLAGS.FLAG_EN);
                     if (m_FontIdx == 0)
                     {
                         WriteLog(lrtxtLog, "查找设备中所有Vip名单->失败,失败原因:数据为空", 1);
@@ -405,7 +406,7 @@ namespace UHFDemo
                     if ((msgTran.AryData[0] & m_GetDeviceVipList.FLAG_FIN) == 1 || m_GetDeviceVipList.uSize == 0)
                     {
                         m_GetDeviceVipList.retFlag = Convert.ToByte(m_GetDeviceVipList.FLAG_ACK | m_GetDeviceVipList.FLAG_FIN);
-                        MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, 249, m_GetDeviceVipList.uSequence, m_GetDeviceVipList.retFlag);
+                        MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_GET_VIPLIST_4BYTE_FORMAT, m_GetDeviceVipList.uSequence, m_GetDeviceVipList.retFlag);
 
                         if (m_FontIdx == 0)
                         {
@@ -441,7 +442,7 @@ namespace UHFDemo
                         RefreshReadSetting(231);
 
                         //传送数据到PC端
-                        MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, 249, m_GetDeviceVipList.uSequence, m_GetDeviceVipList.retFlag);
+                        MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_GET_VIPLIST_4BYTE_FORMAT, m_GetDeviceVipList.uSequence, m_GetDeviceVipList.retFlag);
 
                     }
                 }
@@ -487,7 +488,7 @@ namespace UHFDemo
                         // next chunk.
                         m_GetDeviceVipList.uSequence += 1;
 
-                        MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, 249, m_GetDeviceVipList.uSequence, m_GetDeviceVipList.retFlag);
+                        MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_GET_VIPLIST_4BYTE_FORMAT, m_GetDeviceVipList.uSequence, m_GetDeviceVipList.retFlag);
                         if (m_FontIdx == 0)
                         {
                             WriteLog(lrtxtLog, "查找设备中所有Vip名单->" + m_GetDeviceVipList.dwWrite / 4 + "笔", 0);
@@ -505,7 +506,7 @@ namespace UHFDemo
                     {
                         // A frame carrying the RST flag is answered with SYN, and the read is
                         // logged as complete.
-                        MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, 249, m_GetDeviceVipList.uSequence, m_GetDeviceVipList.FLAG_SYN);
+                        MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_GET_VIPLIST_4BYTE_FORMAT, m_GetDeviceVipList.uSequence, m_GetDeviceVipList.FLAG_SYN);
                         if (m_FontIdx == 0)
                         {
                             WriteLog(lrtxtLog, "查找设备中所有Vip名单->完成", 0);

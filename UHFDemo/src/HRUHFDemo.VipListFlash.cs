@@ -36,7 +36,7 @@ namespace UHFDemo
             // The list file is emptied first, because the loop below writes records at explicit
             // offsets and would otherwise leave older bytes past the new end.
             ClearParam(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "My4ByteVipList.dat");
-            string strLog = "";
+            string strCardSn = "";
             byte[] buffer = new byte[4];
             int nVipcount = 0;
             long position = 0;
@@ -47,22 +47,22 @@ namespace UHFDemo
                     // Only rows marked "Y" in column 3 are written to the file.
                     if (dgv4ByteVip.Rows[index].Cells[3].Value.ToString() == "Y")
                     {
-                        strLog = dgv4ByteVip.Rows[index].Cells[1].Value.ToString().Replace(" ", "");
+                        strCardSn = dgv4ByteVip.Rows[index].Cells[1].Value.ToString().Replace(" ", "");
                         // A card must be exactly 8 hex characters once spaces are removed, which
                         // is 4 bytes. Rows of any other length are skipped without a message.
-                        if (strLog.Length == 8)
+                        if (strCardSn.Length == 8)
                         {
-                            string[] strarray = CMDMethod.StringToStringArray(strLog.ToUpper(), 2);
+                            string[] strarray = CMDMethod.StringToStringArray(strCardSn.ToUpper(), 2);
                             if (strarray != null)
                             {
                                 buffer = CMDMethod.StringArrayToByteArray(strarray, 4);
                                 // The file is reopened for each card and written at the running
                                 // offset, so card n lands at byte 4 * n. Three valid cards make a
                                 // 12-byte file.
-                                FileStream fsItemAbsorb1 = System.IO.File.Open(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "My4ByteVipList.dat", FileMode.Open);
-                                fsItemAbsorb1.Position = position;
-                                fsItemAbsorb1.Write(buffer, 0, 4);
-                                fsItemAbsorb1.Close();
+                                FileStream fsVipList = System.IO.File.Open(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "My4ByteVipList.dat", FileMode.Open);
+                                fsVipList.Position = position;
+                                fsVipList.Write(buffer, 0, 4);
+                                fsVipList.Close();
                                 position += 4;
                                 nVipcount++;
                             }
@@ -526,12 +526,12 @@ namespace UHFDemo
                     // Nothing is parsed when no file name was set by the read button.
                     if (MyFileNameOne != string.Empty)
                     {
-                        FileStream streamReaderWG55;
-                        byte[] strbufferWG55;
+                        FileStream fsWG55;
+                        byte[] bufferWG55;
                         int i;
-                        ListReadEpcCrossThreadOperateControl MyListReadEpcCrossThreadOperateControl;
-                        ab listInvParameterWG55;
-                        aa AparameterWG55 = new aa();
+                        ListReadEpcCrossThreadOperateControl addCardRow;
+                        ab cardWG55;
+                        aa rowCounterWG55 = new aa();
                         if (m_FontIdx == 0)
                         {
                             WriteLog(lrtxtLog, "正在分析数据,请稍后...", 1);
@@ -544,35 +544,35 @@ namespace UHFDemo
                         {
                             WriteLog(lrtxtLog, "Analyzing data, please wait...", 1);
                         }
-                        streamReaderWG55 = File.OpenRead(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "MyData/" + MyFileNameOne);
-                        strbufferWG55 = new byte[4];
-                        AparameterWG55.nDgvCount = 0;
-                        m_GetDeviceVipList.VipFileSize = (int)streamReaderWG55.Length;
+                        fsWG55 = File.OpenRead(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "MyData/" + MyFileNameOne);
+                        bufferWG55 = new byte[4];
+                        rowCounterWG55.nDgvCount = 0;
+                        m_GetDeviceVipList.VipFileSize = (int)fsWG55.Length;
                         m_GetDeviceVipList.dwWrite = 0;
                         RefreshReadSetting(231);
                         for (i = 0; i < m_GetDeviceVipList.VipFileSize; i += 4)
                         {
-                            MyListReadEpcCrossThreadOperateControl = null;
-                            listInvParameterWG55 = new ab();
-                            listInvParameterWG55.cg = AparameterWG55;
-                            listInvParameterWG55.ch = this;
+                            addCardRow = null;
+                            cardWG55 = new ab();
+                            cardWG55.cg = rowCounterWG55;
+                            cardWG55.ch = this;
                             // The read is positioned explicitly at each 4-byte record. If the file
                             // length is not a multiple of 4, the last read leaves bytes from the
                             // previous record in the buffer.
-                            streamReaderWG55.Position = i;
-                            streamReaderWG55.Read(strbufferWG55, 0, 4);
-                            listInvParameterWG55.StrMyVIPSn = CMDMethod.ByteArrayToString(strbufferWG55, 0, 4).Trim().Replace(" ", "");
+                            fsWG55.Position = i;
+                            fsWG55.Read(bufferWG55, 0, 4);
+                            cardWG55.StrMyVIPSn = CMDMethod.ByteArrayToString(bufferWG55, 0, 4).Trim().Replace(" ", "");
                             // The WG55 text is two big-endian 16-bit halves, each padded to 5
                             // digits. For example, the bytes 01 02 03 04 give 258 and 772, shown
                             // as "00258:00772".
-                            listInvParameterWG55.StrMyVIPWG55 = string.Format("{0:D5}", strbufferWG55[0] * 256 + strbufferWG55[1]) + ":" + string.Format("{0:D5}", strbufferWG55[2] * 256 + strbufferWG55[3]);
+                            cardWG55.StrMyVIPWG55 = string.Format("{0:D5}", bufferWG55[0] * 256 + bufferWG55[1]) + ":" + string.Format("{0:D5}", bufferWG55[2] * 256 + bufferWG55[3]);
                             // Records that are all zero or all 0xFF are not shown as cards.
-                            if (listInvParameterWG55.StrMyVIPSn != "00000000" && listInvParameterWG55.StrMyVIPSn != "FFFFFFFF")
+                            if (cardWG55.StrMyVIPSn != "00000000" && cardWG55.StrMyVIPSn != "FFFFFFFF")
                             {
-                                if (MyListReadEpcCrossThreadOperateControl == null) MyListReadEpcCrossThreadOperateControl = new ListReadEpcCrossThreadOperateControl(listInvParameterWG55.ci);
+                                if (addCardRow == null) addCardRow = new ListReadEpcCrossThreadOperateControl(cardWG55.ci);
                                 // Invoke marshals the row insertion onto the thread that owns the
                                 // grid.
-                                dgvDeviceWG55VipList.Invoke(MyListReadEpcCrossThreadOperateControl);
+                                dgvDeviceWG55VipList.Invoke(addCardRow);
                             }
 
                             // dwWrite is reused here as the current byte offset for the progress
@@ -580,18 +580,18 @@ namespace UHFDemo
                             m_GetDeviceVipList.dwWrite = i;
                             RefreshReadSetting(232);
                         }
-                        streamReaderWG55.Close();
+                        fsWG55.Close();
                         if (m_FontIdx == 0)
                         {
-                            WriteLog(lrtxtLog, "分析完成 共查找到: " + AparameterWG55.nDgvCount.ToString() + " 个VIP卡号", 0);
+                            WriteLog(lrtxtLog, "分析完成 共查找到: " + rowCounterWG55.nDgvCount.ToString() + " 个VIP卡号", 0);
                         }
                         else if (m_FontIdx == 1)
                         {
-                            WriteLog(lrtxtLog, "分析完成 共查找到: " + AparameterWG55.nDgvCount.ToString() + " 個VIP卡號", 0);
+                            WriteLog(lrtxtLog, "分析完成 共查找到: " + rowCounterWG55.nDgvCount.ToString() + " 個VIP卡號", 0);
                         }
                         else
                         {
-                            WriteLog(lrtxtLog, "Analysis completeTotal found: " + AparameterWG55.nDgvCount.ToString() + "VIP card number", 0);
+                            WriteLog(lrtxtLog, "Analysis completeTotal found: " + rowCounterWG55.nDgvCount.ToString() + "VIP card number", 0);
                         }
                     }
                     // The transfer state is cleared after the final frame, so the next read starts
@@ -631,20 +631,20 @@ namespace UHFDemo
         {
             if (dgvDeviceWG55VipList.RowCount > 0)
             {
-                DialogResult stratMenu;
+                DialogResult dr;
                 if (m_FontIdx == 0)
                 {
-                    stratMenu = MessageBox.Show("确定要清除列表数据吗？\n 请先保存后再清除列表数据", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                    dr = MessageBox.Show("确定要清除列表数据吗？\n 请先保存后再清除列表数据", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                 }
                 else if (m_FontIdx == 1)
                 {
-                    stratMenu = MessageBox.Show("確定要清除列表數據嗎？\n 請先保存後再清除列表數據", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                    dr = MessageBox.Show("確定要清除列表數據嗎？\n 請先保存後再清除列表數據", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                 }
                 else
                 {
-                    stratMenu = MessageBox.Show("Are you sure you want to clear the list data? \n Please save and then clear the list data", "Prompt", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                    dr = MessageBox.Show("Are you sure you want to clear the list data? \n Please save and then clear the list data", "Prompt", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                 }
-                if (stratMenu == DialogResult.Yes)
+                if (dr == DialogResult.Yes)
                 {
                     dgvDeviceWG55VipList.Rows.Clear();
                 }
@@ -668,7 +668,7 @@ namespace UHFDemo
         /// </summary>
         private void butExportInvDataWg55_Click(object sender, System.EventArgs e)
         {
-            string strLog = "";
+            string strWg55 = "";
             string strFileName = string.Empty;
 
             if (dataGridViewMultiAntInv.RowCount >= 1)
@@ -694,12 +694,12 @@ namespace UHFDemo
                     {
                         for (int index = 0; index < dataGridViewMultiAntInv.RowCount; index++)
                         {
-                            strLog = dataGridViewMultiAntInv.Rows[index].Cells[8].Value.ToString().Replace(" ", "");
+                            strWg55 = dataGridViewMultiAntInv.Rows[index].Cells[8].Value.ToString().Replace(" ", "");
                             // Only values of exactly 11 characters are written, which matches the
                             // "00000:00000" WG55 form. All other cells are skipped.
-                            if (strLog.Length == 11)
+                            if (strWg55.Length == 11)
                             {
-                                sw.WriteLine(strLog);
+                                sw.WriteLine(strWg55);
                             }
                         }
 

@@ -200,7 +200,7 @@ namespace UHFDemo
                         WriteLog(lrtxtLog, "Specific Antenna fast inventory -> current antenna is not available...", 1);
                     }
                 }
-                RefreshInventoryReal(0x3a);
+                RefreshInventoryReal(CMD.CMD_SPECIFIC_PARA_INVENTORY);
 
             }
             else if (msgTran.AryData.Length == 0x03)
@@ -225,7 +225,7 @@ namespace UHFDemo
                     WriteLog(lrtxtLog, "Specific Antenna fast inventory->" + msgTran.SocketIp_Port + ":Current antenna->" + (msgTran.AryData[2] + 1).ToString() +
                         " Inventory end, inventory data " + nLogLen.ToString(), 0);
                 }
-                RefreshInventoryReal(0x3a);
+                RefreshInventoryReal(CMD.CMD_SPECIFIC_PARA_INVENTORY);
 
             }
             else if (msgTran.AryData.Length == 0x04)
@@ -253,7 +253,7 @@ namespace UHFDemo
                     MyReader.WriteTxtLog("RF Error:Error Code:" + strErr, string.Format("{0:X2} ", msgTran.Opcode) + msgTran.SocketIp_Port);
                 }
 
-                RefreshInventoryReal(0x3a);
+                RefreshInventoryReal(CMD.CMD_SPECIFIC_PARA_INVENTORY);
             }
 
             else
@@ -364,7 +364,7 @@ namespace UHFDemo
                             // A repeat read still moves the end time forward and refreshes the
                             // view, even though no row is added.
                             m_curInventoryBuffer.dtEndInventory = DateTime.Now;
-                            RefreshInventoryReal(0x39);
+                            RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
                             //3AH命令 指定天线询查标签不用刷新列表
                             return;
                         }
@@ -405,7 +405,7 @@ namespace UHFDemo
                     WriteLog(lrtxtLog, ex.Message, 1);
                 }
                 m_curInventoryBuffer.dtEndInventory = DateTime.Now;
-                RefreshInventoryReal(0x39);
+                RefreshInventoryReal(CMD.CMD_INVENTORY_ONCE);
             }
 
         }
@@ -450,10 +450,11 @@ namespace UHFDemo
             else WriteLog(lrtxtLog, "Deleting VIP 4ByteForam lists in the device, please wait...", 1);
 
             byte[] cmd_pram = new byte[2];
-            // The 0xFFFF parameter with command 0xFA asks the device to delete its whole list.
+            // The 0xFFFF parameter with the 4-byte list set command asks the device to delete its
+            // whole list.
             cmd_pram[0] = 0xFF;
             cmd_pram[1] = 0XFF;
-            MyReader.SendDataToDevice(m_curDevicesActivityParameter.btReaderAddr, 0xfa, 0X00, cmd_pram);
+            MyReader.SendDataToDevice(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_SET_VIPLIST_4BYTE_FORMAT, 0X00, cmd_pram);
 
         }
 

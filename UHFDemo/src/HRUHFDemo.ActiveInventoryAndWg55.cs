@@ -43,7 +43,7 @@ namespace UHFDemo
         }
         private void ProcessSetWbAntParameter(MessageTran msgTran)
         {
-            string strCmd = string.Empty; ;
+            string strCmd = string.Empty;
 
             // Success is only a single 0x00 byte. Anything else falls through to the error path,
             // which decodes the first byte.
@@ -102,14 +102,14 @@ namespace UHFDemo
                 m_curWbAntParameter.u8Ant01AirRate = msgTran.AryData[1];
                 m_curWbAntParameter.u8Ant01Power = msgTran.AryData[2];
 
-                m_curWbAntParameter.u8Ant01ChannelNumber = (byte)msgTran.AryData[3];
-                m_curWbAntParameter.u8Ant01Attenuator = (byte)msgTran.AryData[4];
+                m_curWbAntParameter.u8Ant01ChannelNumber = msgTran.AryData[3];
+                m_curWbAntParameter.u8Ant01Attenuator = msgTran.AryData[4];
 
                 m_curWbAntParameter.u8Ant02Enabled = msgTran.AryData[5];
                 m_curWbAntParameter.u8Ant02AirRate = msgTran.AryData[6];
                 m_curWbAntParameter.u8Ant02Power = msgTran.AryData[7];
                 m_curWbAntParameter.u8Ant02ChannelNumber = msgTran.AryData[8];
-                m_curWbAntParameter.u8Ant02Rssi = msgTran.AryData[9]; ;
+                m_curWbAntParameter.u8Ant02Rssi = msgTran.AryData[9];
                 m_curWbAntParameter.U10_u8Reversed[0] = msgTran.AryData[10];
 
                 RefreshReadSetting(msgTran.Cmd);
@@ -207,7 +207,7 @@ namespace UHFDemo
             {
                 // The tag count is little-endian in bytes 0 and 1, so 0x05 then 0x01 gives 261.
                 // Byte 2 is the 0-based antenna, shown as 1-based.
-                int nLogLen = Convert.ToInt32(msgTran.AryData[0] + msgTran.AryData[1] * 256);
+                int nLogLen = msgTran.AryData[0] + msgTran.AryData[1] * 256;
                 m_Ant_nTotal += nLogLen;
 
                 if (m_FontIdx == 0)
@@ -261,7 +261,7 @@ namespace UHFDemo
                 try
                 {
                     int nLen = msgTran.AryData.Length;
-                    int nlen_Uid = Convert.ToInt32(msgTran.AryData[0]);
+                    int nlen_Uid = msgTran.AryData[0];
                     // A tag record starts with a length byte, the RSSI byte and 2 PC bytes, so the
                     // EPC starts at index 4 and runs to index nlen_Uid - 1. For example, nlen_Uid
                     // 16 gives a 12-byte EPC at indexes 4 to 15.
@@ -313,7 +313,7 @@ namespace UHFDemo
                     {
                         // The millisecond value is little-endian. For example, 0x2C then 0x01
                         // gives 300, printed as "300".
-                        int MsTime = Convert.ToInt32(msgTran.AryData[nlen_Uid + 7] + msgTran.AryData[nlen_Uid + 8] * 256);
+                        int MsTime = msgTran.AryData[nlen_Uid + 7] + msgTran.AryData[nlen_Uid + 8] * 256;
                         StrTime = "20";
                         StrTime = StrTime + msgTran.AryData[nlen_Uid + 1].ToString("D2") + "-";    //year
                         StrTime = StrTime + msgTran.AryData[nlen_Uid + 2].ToString("D2") + "-";    //month

@@ -43,7 +43,7 @@ namespace UHFDemo
         }
         private void ProcessSetWbAntParameter(MessageTran msgTran)
         {
-            string strCmd = string.Empty;
+            string strErrorCode = string.Empty;
 
             // Success is only a single 0x00 byte. Anything else falls through to the error path,
             // which decodes the first byte.
@@ -65,18 +65,18 @@ namespace UHFDemo
 
             if (m_FontIdx == 0)
             {
-                strCmd = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
-                WriteLog(lrtxtLog, "设置有源设备RF天线参数->失败,失败原因: " + strCmd, 1);
+                strErrorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                WriteLog(lrtxtLog, "设置有源设备RF天线参数->失败,失败原因: " + strErrorCode, 1);
             }
             else if (m_FontIdx == 1)
             {
-                strCmd = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
-                WriteLog(lrtxtLog, "設置有源設備RF天線參數->失敗​​,失敗原因: " + strCmd, 1);
+                strErrorCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                WriteLog(lrtxtLog, "設置有源設備RF天線參數->失敗​​,失敗原因: " + strErrorCode, 1);
             }
             else
             {
-                strCmd = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
-                WriteLog(lrtxtLog, "Set active device RF antenna parameters-> failed, failure reason: " + strCmd, 1);
+                strErrorCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                WriteLog(lrtxtLog, "Set active device RF antenna parameters-> failed, failure reason: " + strErrorCode, 1);
             }
 
         }
@@ -392,13 +392,13 @@ namespace UHFDemo
                     string strEPCAscii = "";
                     // Rows and ListInvEpc are only changed inside a delegate that runs on the
                     // grid's thread. Invoke waits until it has finished.
-                    ListInvEpcCrossThreadOperateControl cul = new ListInvEpcCrossThreadOperateControl(delegate
+                    ListInvEpcCrossThreadOperateControl addTagRow = new ListInvEpcCrossThreadOperateControl(delegate
                     {
                         ListInvEpc.Add(strEPC);
                         dataGridViewMultiAntInv.Rows.Add(dataGridViewMultiAntInv.RowCount + 1, strEPC, strEPCAscii, strPC, 1, strRSSI, strAntId, StrTime, StrWG55, strDataType);
                         m_curInventoryBuffer.nTagCount++;
                     });
-                    dataGridViewMultiAntInv.Invoke(cul);
+                    dataGridViewMultiAntInv.Invoke(addTagRow);
                 }
                 catch (Exception ex)
                 {
@@ -461,7 +461,7 @@ namespace UHFDemo
         //白名单删除成功解析方法
         private void ProcessDeleteDeviceFlashAllTwVipList(MessageTran msgTran)
         {
-            string strCmd = string.Empty;
+            string strErrorCode = string.Empty;
 
             if (msgTran.AryData.Length == 1)
             {
@@ -488,18 +488,18 @@ namespace UHFDemo
 
             if (m_FontIdx == 0)
             {
-                strCmd = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
-                WriteLog(lrtxtLog, "删除设备中所有白名单(VIP名单)->失败,失败原因: " + strCmd, 1);
+                strErrorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                WriteLog(lrtxtLog, "删除设备中所有白名单(VIP名单)->失败,失败原因: " + strErrorCode, 1);
             }
             else if (m_FontIdx == 1)
             {
-                strCmd = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
-                WriteLog(lrtxtLog, "刪除設備中所有白名單(VIP名單)->失敗​​,失敗原因: " + strCmd, 1);
+                strErrorCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                WriteLog(lrtxtLog, "刪除設備中所有白名單(VIP名單)->失敗​​,失敗原因: " + strErrorCode, 1);
             }
             else
             {
-                strCmd = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
-                WriteLog(lrtxtLog, "Delete all whitelists (VIP list) in the device-> failed, failure reason: " + strCmd, 1);
+                strErrorCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                WriteLog(lrtxtLog, "Delete all whitelists (VIP list) in the device-> failed, failure reason: " + strErrorCode, 1);
             }
 
         }
@@ -531,7 +531,7 @@ namespace UHFDemo
             string logline = "";
 
 
-            int nWgNumberX = 0, nWgNumberY = 0, nCountPass = 0, nCountFaile = 0;
+            int nWgNumberX = 0, nWgNumberY = 0, nCountPass = 0, nCountFail = 0;
 
             byte[] btArryEpc = new byte[4];
             string[] ArryWg55;
@@ -541,8 +541,7 @@ namespace UHFDemo
             String MyCardSN55 = "";
 
 
-            Listdgv4ByteVipCrossThreadOperateControl ListInvEpcDelegate = null;
-            Listdgv4ByteVipCrossThreadOperateControl cul;
+            Listdgv4ByteVipCrossThreadOperateControl addCardRow = null;
 
             // Any import replaces the grid and the lookup list. It does not merge into them.
             dgv4ByteVip.Rows.Clear();
@@ -582,27 +581,26 @@ namespace UHFDemo
                                     // can only be added once per import.
                                     if (List4ByteVip.Contains(MyCardSN))
                                     {
-                                        nCountFaile++;
+                                        nCountFail++;
                                     }
                                     else
                                     {
                                         // The delegate is built once and reads MyCardSN and
                                         // MyCardSN55 when it runs. Invoke is synchronous, so it
                                         // always sees the current line's values.
-                                        if (ListInvEpcDelegate == null) ListInvEpcDelegate = new Listdgv4ByteVipCrossThreadOperateControl(delegate
+                                        if (addCardRow == null) addCardRow = new Listdgv4ByteVipCrossThreadOperateControl(delegate
                                         {
                                             nCountPass++;
                                             dgv4ByteVip.Rows.Add(nCountPass, MyCardSN, MyCardSN55, "Y");
                                             List4ByteVip.Add(MyCardSN);
                                         });
-                                        cul = ListInvEpcDelegate;
-                                        dgv4ByteVip.Invoke(cul);
+                                        dgv4ByteVip.Invoke(addCardRow);
 
                                     }
                                 }
                                 else
                                 {
-                                    nCountFaile++;
+                                    nCountFail++;
                                 }
 
 
@@ -611,18 +609,18 @@ namespace UHFDemo
                             }
                             else
                             {
-                                nCountFaile++;
+                                nCountFail++;
                             }
                         }
                         catch
                         {
-                            nCountFaile++;
+                            nCountFail++;
                         }
 
                     }
                     else
                     {
-                        nCountFaile++;
+                        nCountFail++;
                     }
 
                 }
@@ -635,15 +633,15 @@ namespace UHFDemo
             {
                 // RowCount only counts accepted cards, because the grid was cleared before the
                 // import.
-                MessageBox.Show("文件导入完成\r\n共找到格式符合的卡 " + dgv4ByteVip.RowCount + " 张\r\n不符合的卡 " + nCountFaile + " 张...");
+                MessageBox.Show("文件导入完成\r\n共找到格式符合的卡 " + dgv4ByteVip.RowCount + " 张\r\n不符合的卡 " + nCountFail + " 张...");
             }
             else if (m_FontIdx == 1)
             {
-                MessageBox.Show("文件導入完成\r\n共找到格式符合的卡 " + dgv4ByteVip.RowCount + " 張\r\n不符合的卡" + nCountFaile + " 張...");
+                MessageBox.Show("文件導入完成\r\n共找到格式符合的卡 " + dgv4ByteVip.RowCount + " 張\r\n不符合的卡" + nCountFail + " 張...");
             }
             else
             {
-                MessageBox.Show("File import is complete\r\nA total of cards that match the format found " + dgv4ByteVip.RowCount + "\r\nInconsistent cards " + nCountFaile + "...");
+                MessageBox.Show("File import is complete\r\nA total of cards that match the format found " + dgv4ByteVip.RowCount + "\r\nInconsistent cards " + nCountFail + "...");
             }
 
         }
@@ -673,7 +671,7 @@ namespace UHFDemo
             string logline = "";
 
 
-            int nWgNumberX = 0, nWgNumberY = 0, nCountPass = 0, nCountFaile = 0;
+            int nWgNumberX = 0, nWgNumberY = 0, nCountPass = 0, nCountFail = 0;
 
             byte[] btArryEpc = new byte[4];
             string[] ArryWg55;
@@ -683,8 +681,7 @@ namespace UHFDemo
             String MyCardSN55 = "";
 
 
-            Listdgv4ByteVipCrossThreadOperateControl ListInvEpcDelegate = null;
-            Listdgv4ByteVipCrossThreadOperateControl cul;
+            Listdgv4ByteVipCrossThreadOperateControl addCardRow = null;
 
             dgv4ByteVip.Rows.Clear();
             List4ByteVip.Clear();
@@ -725,37 +722,36 @@ namespace UHFDemo
 
                                 if (List4ByteVip.Contains(MyCardSN))
                                 {
-                                    nCountFaile++;
+                                    nCountFail++;
                                 }
                                 else
                                 {
-                                    if (ListInvEpcDelegate == null) ListInvEpcDelegate = new Listdgv4ByteVipCrossThreadOperateControl(delegate
+                                    if (addCardRow == null) addCardRow = new Listdgv4ByteVipCrossThreadOperateControl(delegate
                                     {
                                         nCountPass++;
                                         dgv4ByteVip.Rows.Add(nCountPass, MyCardSN, MyCardSN55, "Y");
                                         List4ByteVip.Add(MyCardSN);
                                     });
-                                    cul = ListInvEpcDelegate;
-                                    dgv4ByteVip.Invoke(cul);
+                                    dgv4ByteVip.Invoke(addCardRow);
                                 }
 
                             }
                             else
                             {
-                                nCountFaile++;
+                                nCountFail++;
                             }
 
                         }
                         else
                         {
-                            nCountFaile++;
+                            nCountFail++;
                         }
 
 
                     }
                     catch
                     {
-                        nCountFaile++;
+                        nCountFail++;
                     }
 
 
@@ -770,15 +766,15 @@ namespace UHFDemo
             fsVipList.Dispose();
             if (m_FontIdx == 0)
             {
-                MessageBox.Show("文件导入完成\r\n共找到格式符合的卡 " + dgv4ByteVip.RowCount + " 张\r\n不符合的卡 " + nCountFaile + " 张...");
+                MessageBox.Show("文件导入完成\r\n共找到格式符合的卡 " + dgv4ByteVip.RowCount + " 张\r\n不符合的卡 " + nCountFail + " 张...");
             }
             else if (m_FontIdx == 1)
             {
-                MessageBox.Show("文件導入完成\r\n共找到格式符合的卡 " + dgv4ByteVip.RowCount + " 張\r\n不符合的卡" + nCountFaile + " 張...");
+                MessageBox.Show("文件導入完成\r\n共找到格式符合的卡 " + dgv4ByteVip.RowCount + " 張\r\n不符合的卡" + nCountFail + " 張...");
             }
             else
             {
-                MessageBox.Show("File import is complete\r\nA total of cards that match the format found " + dgv4ByteVip.RowCount + "\r\nInconsistent cards " + nCountFaile + "...");
+                MessageBox.Show("File import is complete\r\nA total of cards that match the format found " + dgv4ByteVip.RowCount + "\r\nInconsistent cards " + nCountFail + "...");
             }
 
         }

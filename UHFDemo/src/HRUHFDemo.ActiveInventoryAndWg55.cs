@@ -88,7 +88,6 @@ namespace UHFDemo
         private void ProcessGetWbAntParameter(MessageTran msgTran)
         {
 
-            string strCmd = "获取天线配置参数";
             string strErrorCode = string.Empty ;
 
             // Success is a 16-byte reply: bytes 0-4 hold antenna 1 settings, bytes 5-9 hold
@@ -161,7 +160,6 @@ namespace UHFDemo
         //单些标签指定天线快速盘存解析
         private void ProcessSpecificAntennaInventoryOnce(MessageTran msgTran)
         {
-            string strCmd = string.Empty;
 
             // The reply length selects its meaning: 1 byte is a status, 3 bytes end the round, 4
             // bytes report an RF error, and any other length is one tag record.

@@ -7,6 +7,7 @@ using CustomControl;
 using System.IO;
 using System.Media;
 using PridaBex;
+using DeviceProc;
 
 namespace UHFDemo
 {
@@ -247,7 +248,7 @@ namespace UHFDemo
             m_GetDeviceRecords.dwWrite = 0;
             m_GetDeviceRecords.retFlag = 0;
             m_GetDeviceRecords.flag = 0;
-            MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, 0xF1, m_GetDeviceRecords.uSequence, 0x02);
+            MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_GET_DEVICE_RECORDS, m_GetDeviceRecords.uSequence, (byte)FLAGS.FLAG_ST);
         }
         
         // Get Device Flash Record
@@ -262,9 +263,9 @@ namespace UHFDemo
                 // fileSize - 当前设备缓存记录的总数据长度
                 if (m_GetDeviceRecords.fileSize == 0)
                 {
-                    // An empty store is still answered with flag 0x09 so the reader closes the
+                    // An empty store is still answered with the end flag so the reader closes the
                     // exchange rather than waiting for the next request.
-                    MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, 0xF1, m_GetDeviceRecords.uSequence, 0x09);
+                    MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_GET_DEVICE_RECORDS, m_GetDeviceRecords.uSequence, (byte)FLAGS.FLAG_EN);
                     if (m_FontIdx == 0)
                     {
                         WriteLog(lrtxtLog, "获取设备缓存记录->失败,失败原因:数据为空", 1);
@@ -290,7 +291,7 @@ namespace UHFDemo
                 if ((((msgTran.AryData[0]) & (m_GetDeviceRecords.FLAG_FIN)) == 1) || (m_GetDeviceRecords.uSize == 0))
                 {
                     m_GetDeviceRecords.retFlag = Convert.ToByte(m_GetDeviceRecords.FLAG_ACK | m_GetDeviceRecords.FLAG_FIN);
-                    MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, 0xF1, m_GetDeviceRecords.uSequence, m_GetDeviceRecords.retFlag);
+                    MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_GET_DEVICE_RECORDS, m_GetDeviceRecords.uSequence, m_GetDeviceRecords.retFlag);
                     if (m_FontIdx == 0)
                     {
                         WriteLog(lrtxtLog, "获取设备缓存记录->失败,失败原因:数据为空", 1);
@@ -325,7 +326,7 @@ namespace UHFDemo
                 // The table is refreshed before the first data request so that rows from later
                 // replies arrive in a ready view.
                 RefreshReadSetting(0xF1);
-                MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, 0xF1, m_GetDeviceRecords.uSequence, m_GetDeviceRecords.retFlag);
+                MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_GET_DEVICE_RECORDS, m_GetDeviceRecords.uSequence, m_GetDeviceRecords.retFlag);
             }
             else if (msgTran.AryData.Length > 1)
             {
@@ -539,7 +540,7 @@ namespace UHFDemo
                         m_GetDeviceRecords.retFlag |= m_GetDeviceRecords.FLAG_FIN;
                     }
                     m_GetDeviceRecords.uSequence++;
-                    MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, 0xF1, m_GetDeviceRecords.uSequence, m_GetDeviceRecords.retFlag);
+                    MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_GET_DEVICE_RECORDS, m_GetDeviceRecords.uSequence, m_GetDeviceRecords.retFlag);
                     if (m_FontIdx == 0)
                     {
                         WriteLog(lrtxtLog, "获取设备缓存记录->共有数据: " + (m_GetDeviceRecords.dwWrite / 32) + " 笔", 0);
@@ -558,7 +559,7 @@ namespace UHFDemo
                 {
                     // After a reset flag the exchange restarts with SYN, keeping the current
                     // sequence number.
-                    MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, 0xF1, m_GetDeviceRecords.uSequence, m_GetDeviceRecords.FLAG_SYN);
+                    MyReader.GetDeviceFlashDataToPc(m_curDevicesActivityParameter.btReaderAddr, CMD.CMD_GET_DEVICE_RECORDS, m_GetDeviceRecords.uSequence, m_GetDeviceRecords.FLAG_SYN);
                     if (m_FontIdx == 0)
                     {
                         WriteLog(lrtxtLog, "获取设备缓存记录->完成", 0);

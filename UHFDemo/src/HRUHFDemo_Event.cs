@@ -389,7 +389,7 @@ namespace UHFDemo
                             strReadTagTime = strReadTagTime + msgTran.AryData[26 + j].ToString("D2") + ".";
                             // The milliseconds are stored low byte first. For example 0xE8 0x03
                             // gives 1000, and "D3" pads shorter values to three digits.
-                            int temp = Convert.ToInt32(msgTran.AryData[27 + j] + msgTran.AryData[28 + j] * 256);
+                            int temp = msgTran.AryData[27 + j] + msgTran.AryData[28 + j] * 256;
                             strReadTagTime = strReadTagTime + temp.ToString("D3");
                             //盘存数据类型（0x00表示盘存模式；0x01 表示输入触发1；0x02表示输入触发2；0x03 表示主从模式）+盘存内容（0x00表示EPC；0x01表示TID；0x02 表示EPC+TID(12BYTE)；0x03表示 USER(4BYTE) ;0x04表示EPC+USER(4BYTE)；0x05 表示EPC+VIP;0x06表示 USER(4BYTE)+VIP;0x07表示EPC+USER(4BYTE)+VIP）
                             string sDataType = "";
@@ -501,7 +501,7 @@ namespace UHFDemo
                                 string[] GetEPCStringArray = CMDMethod.StringToStringArray(EPC.Replace(" ", ""), 2);
                                 byte[] GetEPCyte = CMDMethod.StringArrayToByteArray(GetEPCStringArray, 12);
                                 byte[] GetEPCWG55 = new byte[4];
-                                GetEPCWG55 = MyReader.Get_TW_Wiegand55(GetEPCyte, Convert.ToByte(WGPosionS), Convert.ToByte(WGBitS));
+                                GetEPCWG55 = MyReader.Get_TW_Wiegand55(GetEPCyte, WGPosionS, WGBitS);
                                 // Each half is a 16-bit value padded to five digits, for example
                                 // 00123:45678. The WG55 text export keeps only cells that are 11
                                 // characters long, which is this format.

@@ -158,7 +158,7 @@ namespace UHFDemo
             ExportDGdata(this.dataGridViewMultiAntInv);
         }
 
-        public void ExportDGdata(DataGridView DataGridViewx)
+        public void ExportDGdata(DataGridView dgv)
         {
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "Execl Files (*.xls)|*.xls";
@@ -186,20 +186,20 @@ namespace UHFDemo
             try
             {
                 //写标题   
-                for (int i = 0; i < DataGridViewx.ColumnCount; i++)
+                for (int i = 0; i < dgv.ColumnCount; i++)
                 {
                     if (i > 0)
                     {
                         str += "\t";
                     }
-                    str += DataGridViewx.Columns[i].HeaderText;
+                    str += dgv.Columns[i].HeaderText;
                 }
                 sw.WriteLine(str);
                 //写内容   
-                for (int j = 0; j < DataGridViewx.Rows.Count; j++)
+                for (int j = 0; j < dgv.Rows.Count; j++)
                 {
                     string tempStr = "";
-                    for (int k = 0; k < DataGridViewx.Columns.Count; k++)
+                    for (int k = 0; k < dgv.Columns.Count; k++)
                     {
                         if (k > 0)
                         {
@@ -207,7 +207,7 @@ namespace UHFDemo
                         }
                         // An empty cell has a null Value, which makes ToString throw. The catch
                         // then reports this error, and the file is left partly written.
-                        tempStr += DataGridViewx.Rows[j].Cells[k].Value.ToString();
+                        tempStr += dgv.Rows[j].Cells[k].Value.ToString();
                     }
                     sw.WriteLine(tempStr);
                 }
@@ -345,18 +345,18 @@ namespace UHFDemo
                         {
                             // The length byte covers PC plus EPC plus two more bytes, so the EPC
                             // length is that value minus 4. For example 0x10 gives 12 EPC bytes.
-                            int nLenl = msgTran.AryData[1 + j] - 4;
+                            int nEpcLen = msgTran.AryData[1 + j] - 4;
                             string PC = CMDMethod.ByteArrayToString(msgTran.AryData, 3 + j, 2);
-                            string EPC = CMDMethod.ByteArrayToString(msgTran.AryData, 5 + j, nLenl);
+                            string EPC = CMDMethod.ByteArrayToString(msgTran.AryData, 5 + j, nEpcLen);
                             string RSSI = "";
                             //读卡器类型（0x00表示固定式读 卡器；0x01表示手持式读卡器）
                             if (m_MyDeviceType == 0)
                             {
                                 double rssi = 0.0;
-                                int tempPa = 0;
-                                tempPa = msgTran.AryData[2 + j];
-                                int rssifrac = tempPa & 7;
-                                int rssiint = tempPa & 248;
+                                int rssiByte = 0;
+                                rssiByte = msgTran.AryData[2 + j];
+                                int rssifrac = rssiByte & 7;
+                                int rssiint = rssiByte & 248;
                                 // Rounded to whole dBm, as the inventory rows show it.
                                 rssi = -(110 - 20 * Math.Log10(Math.Pow(2, rssiint >> 3) * (1 + (rssifrac / 8.0))));
                                 RSSI = Convert.ToInt32(rssi) + "dBm";
@@ -369,12 +369,12 @@ namespace UHFDemo
                             }
 
                             // The antenna byte is counted from zero, so 1 is added for display.
-                            string AntId = (msgTran.AryData[nLenl + 5 + j] + 1).ToString();
+                            string AntId = (msgTran.AryData[nEpcLen + 5 + j] + 1).ToString();
                             string strReadTagTime = "20";
                             // The year byte is at offset 31 when the EPC is 16 bytes long, and at
                             // offset 21 otherwise. The month through millisecond fields are read
                             // from fixed offsets 22 to 28 either way.
-                            if (nLenl == 0x10)
+                            if (nEpcLen == 0x10)
                             {
                                 strReadTagTime = strReadTagTime + msgTran.AryData[31 + j].ToString("D2") + "-";
                             }
@@ -389,8 +389,8 @@ namespace UHFDemo
                             strReadTagTime = strReadTagTime + msgTran.AryData[26 + j].ToString("D2") + ".";
                             // The milliseconds are stored low byte first. For example 0xE8 0x03
                             // gives 1000, and "D3" pads shorter values to three digits.
-                            int temp = msgTran.AryData[27 + j] + msgTran.AryData[28 + j] * 256;
-                            strReadTagTime = strReadTagTime + temp.ToString("D3");
+                            int nMsTime = msgTran.AryData[27 + j] + msgTran.AryData[28 + j] * 256;
+                            strReadTagTime = strReadTagTime + nMsTime.ToString("D3");
                             //盘存数据类型（0x00表示盘存模式；0x01 表示输入触发1；0x02表示输入触发2；0x03 表示主从模式）+盘存内容（0x00表示EPC；0x01表示TID；0x02 表示EPC+TID(12BYTE)；0x03表示 USER(4BYTE) ;0x04表示EPC+USER(4BYTE)；0x05 表示EPC+VIP;0x06表示 USER(4BYTE)+VIP;0x07表示EPC+USER(4BYTE)+VIP）
                             string sDataType = "";
                             // The low nibble of byte 30 holds the trigger source and the high
@@ -499,22 +499,22 @@ namespace UHFDemo
                             if (EPC.Replace(" ", "").Length == 24)
                             {
                                 string[] GetEPCStringArray = CMDMethod.StringToStringArray(EPC.Replace(" ", ""), 2);
-                                byte[] GetEPCyte = CMDMethod.StringArrayToByteArray(GetEPCStringArray, 12);
+                                byte[] btEpc = CMDMethod.StringArrayToByteArray(GetEPCStringArray, 12);
                                 byte[] GetEPCWG55 = new byte[4];
-                                GetEPCWG55 = MyReader.Get_TW_Wiegand55(GetEPCyte, WGPosionS, WGBitS);
+                                GetEPCWG55 = MyReader.Get_TW_Wiegand55(btEpc, WGPosionS, WGBitS);
                                 // Each half is a 16-bit value padded to five digits, for example
                                 // 00123:45678. The WG55 text export keeps only cells that are 11
                                 // characters long, which is this format.
                                 StrWG55 = String.Format("{0:D5}", GetEPCWG55[0] * 256 + GetEPCWG55[1]) + ":" + String.Format("{0:D5}", GetEPCWG55[2] * 256 + GetEPCWG55[3]);
                             }
-                            ListReadEpcCrossThreadOperateControl delControlValue = new ListReadEpcCrossThreadOperateControl(ControlValueForInterface);
+                            ListReadEpcCrossThreadOperateControl delControlValue = new ListReadEpcCrossThreadOperateControl(AddRecordRow);
                             // The handler can run off the UI thread, so the row is added through
                             // Invoke. RowCount + 1 becomes the running serial number.
                             this.dataGridViewBuf.Invoke(delControlValue);
                             j += 32;
                             // This local function captures the values of the current iteration.
                             // Invoke is synchronous, so it runs before j moves on.
-                            void ControlValueForInterface()
+                            void AddRecordRow()
                             {
                                 dataGridViewBuf.Rows.Add((dataGridViewBuf.RowCount + 1).ToString(), EPC, PC, "", RSSI,
                                       AntId, strReadTagTime, StrWG55, sDataType);
@@ -622,20 +622,20 @@ namespace UHFDemo
 
         private void butClearDeviceRecords_Click(object sender, EventArgs e)
         {
-            DialogResult Dir;
+            DialogResult dr;
             if (m_FontIdx == 0)
             {
-                Dir = MessageBox.Show("确定要清除列表数据吗？\n 请先保存后再清除列表数据", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                dr = MessageBox.Show("确定要清除列表数据吗？\n 请先保存后再清除列表数据", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
             }
             else if (m_FontIdx == 1)
             {
-                Dir = MessageBox.Show("確定要清除列表數據嗎？\n 請先保存後再清除列表數據", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                dr = MessageBox.Show("確定要清除列表數據嗎？\n 請先保存後再清除列表數據", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
             }
             else 
             {
-                Dir = MessageBox.Show("Are you sure you want to clear the list data? \n Please save and then clear the list data", "Prompt", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                dr = MessageBox.Show("Are you sure you want to clear the list data? \n Please save and then clear the list data", "Prompt", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
             }
-            if (Dir == System.Windows.Forms.DialogResult.Yes)
+            if (dr == System.Windows.Forms.DialogResult.Yes)
             {
                 this.dataGridViewBuf.Rows.Clear();
             }
@@ -648,8 +648,8 @@ namespace UHFDemo
 
         private void butExportDeviceRecordsWG55_Click(object sender, EventArgs e)
         {
-            string EPCI = "";
-            string EPCName1 = string.Empty;//文件路径   
+            string strWg55 = "";
+            string strFileName = string.Empty;//文件路径   
             if (dataGridViewBuf.RowCount >= 1)
             {
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -662,22 +662,22 @@ namespace UHFDemo
                 if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
 
-                    EPCName1 = Path.GetFullPath(saveFileDialog.FileName.ToString().Trim());
-                    FileInfo MyFileInfo = new FileInfo(EPCName1);
-                    StreamWriter MyMYSW = null;
+                    strFileName = Path.GetFullPath(saveFileDialog.FileName.ToString().Trim());
+                    FileInfo file = new FileInfo(strFileName);
+                    StreamWriter sw = null;
                     // AppendText adds to an existing file instead of replacing it, so exporting
                     // twice to the same name repeats the rows.
-                    MyMYSW = MyFileInfo.AppendText();
+                    sw = file.AppendText();
                     try
                     {
                         for (int i = 0; i < dataGridViewBuf.RowCount; i++)
                         {
                             // Column 7 is the Wiegand-55 column that is filled when the records
                             // are downloaded.
-                            EPCI = dataGridViewBuf.Rows[i].Cells[7].Value.ToString().Replace(" ", "");
-                            if (EPCI.Length == 11)
+                            strWg55 = dataGridViewBuf.Rows[i].Cells[7].Value.ToString().Replace(" ", "");
+                            if (strWg55.Length == 11)
                             {
-                                MyMYSW.WriteLine(EPCI);
+                                sw.WriteLine(strWg55);
                             }
                         }
                        
@@ -685,8 +685,8 @@ namespace UHFDemo
 
                     finally
                     {
-                        MyMYSW.Flush();
-                        MyMYSW.Close();
+                        sw.Flush();
+                        sw.Close();
                     }
                 }
             }

@@ -802,7 +802,7 @@ namespace UHFDemo
                 if (_count > 0)
                 {
                     //文件创建成功后开始发送文件
-                    SendVipListfileToDeviceFlash(0xf6, "My12ByteVipList.dat");
+                    SendVipListfileToDeviceFlash(CMD.CMD_SET_VIPLIST_16BYTE_FORMAT, "My12ByteVipList.dat");
                     return;
                 }
             }

@@ -636,7 +636,6 @@ namespace UHFDemo
         }
 
         #region 白名单BIN
-        private bool bChecked = true;
         /// <summary>
         /// 从TXT读取电子标签名单
         /// </summary>

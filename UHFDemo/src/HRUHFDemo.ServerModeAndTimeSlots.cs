@@ -344,7 +344,7 @@ namespace UHFDemo
             if (ckNewLine_Flag == false)
             {
                 DateTime dtNow = DateTime.Now;
-                DateTime dtTemp;
+                DateTime dtLastSeen;
                 // This dtFormat is not passed to TryParse, so the parse uses the current culture.
                 DateTimeFormatInfo dtFormat = new System.Globalization.DateTimeFormatInfo();
                 dtFormat.LongDatePattern = timeFormat;
@@ -352,12 +352,12 @@ namespace UHFDemo
 
                 for (int i = 0; i < dataGridViewMultiAntInv.Rows.Count; i++)
                 {
-                    string _dateTime = Convert.ToString(dataGridViewMultiAntInv.Rows[i].Cells[7].Value);
-                    if (_dateTime != null && !("".Equals(_dateTime)))
+                    string strLastSeen = Convert.ToString(dataGridViewMultiAntInv.Rows[i].Cells[7].Value);
+                    if (strLastSeen != null && !("".Equals(strLastSeen)))
                     {
-                        if (DateTime.TryParse(_dateTime, out dtTemp))
+                        if (DateTime.TryParse(strLastSeen, out dtLastSeen))
                         {
-                            if (dtNow.Subtract(dtTemp).TotalMilliseconds > timeOut)
+                            if (dtNow.Subtract(dtLastSeen).TotalMilliseconds > timeOut)
                             {
                                 dataGridViewMultiAntInv.Rows[i].DefaultCellStyle.BackColor = Color.Red;
                             }

@@ -143,8 +143,6 @@ namespace UHFDemo
         //处理VIP名单数据包
         private void ProcessGetDevice16ByteVipList(PridaBex.MessageTran msgTran)
         {
-            string strErrorCode = string.Empty;
-
             // A 7-byte payload marks the opening packet of a transfer; longer payloads carry data
             // with a flag byte first, and a 1-byte payload ends the transfer.
             if (msgTran.AryData.Length == 7)      //第一包数据

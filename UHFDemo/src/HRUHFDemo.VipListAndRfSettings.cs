@@ -313,7 +313,7 @@ namespace UHFDemo
 
                     string fileNameAndPath = path + MyFileNameOne;
 
-                    ListReadEpcCrossThreadOperateControl myUpdateEPCList;
+                    ListReadEpcCrossThreadOperateControl addVipRow;
 
                     int lnDgvCount = 0;
                     if (m_FontIdx == 0)
@@ -359,12 +359,12 @@ namespace UHFDemo
                             // The row is added through Invoke because this handler may run off the
                             // UI thread; the counter is raised inside the delegate so row numbers
                             // follow the listed cards only.
-                            myUpdateEPCList = new ListReadEpcCrossThreadOperateControl(delegate
+                            addVipRow = new ListReadEpcCrossThreadOperateControl(delegate
                             {
                                 lnDgvCount++;
                                 dgvDeviceVipList.Rows.Add(lnDgvCount, StrMyVIPSn);
                             });
-                            dgvDeviceVipList.Invoke(myUpdateEPCList);
+                            dgvDeviceVipList.Invoke(addVipRow);
                         }
                         // dwWrite is reused here as the parse offset so the progress display can
                         // follow the analysis.
@@ -519,8 +519,8 @@ namespace UHFDemo
             {
                 // The combo box position is sent as the profile number, so its items must stay in
                 // device profile order.
-                byte pbLinkProfile = Convert.ToByte(cbLinkProfile.SelectedIndex);
-                MyReader.SetRFLinkProfile(m_curDevicesActivityParameter.btReaderAddr, pbLinkProfile);
+                byte linkProfile = Convert.ToByte(cbLinkProfile.SelectedIndex);
+                MyReader.SetRFLinkProfile(m_curDevicesActivityParameter.btReaderAddr, linkProfile);
             }
             catch (System.Exception ex)
             {
@@ -830,16 +830,16 @@ namespace UHFDemo
             {
                 // Start Q goes into the low nibble and max Q into the high nibble, e.g. start 4
                 // and max 15 give 0xF4; values over 15 are cut to 4 bits.
-                byte lv_Q = Convert.ToByte((Convert.ToByte(nuStartQ.Value) & 0x0f) + ((Convert.ToByte(nuMaxQ.Value) & 0x0f) << 4));
+                byte startMaxQ = Convert.ToByte((Convert.ToByte(nuStartQ.Value) & 0x0f) + ((Convert.ToByte(nuMaxQ.Value) & 0x0f) << 4));
                 // Min Q takes the low nibble and Tmult the high nibble, e.g. min 0 and Tmult 4
                 // give 0x40.
-                byte lv_Tmult = Convert.ToByte((Convert.ToByte(nuMinQ.Value) & 0x0f) + ((Convert.ToByte(nuTmult.Value) & 0x0f) << 4));
+                byte minQTmult = Convert.ToByte((Convert.ToByte(nuMinQ.Value) & 0x0f) + ((Convert.ToByte(nuTmult.Value) & 0x0f) << 4));
 
                 MyReader.SetRFAlgorithm(m_curDevicesActivityParameter.btReaderAddr,
                     (Convert.ToByte(cbQuery.SelectedIndex)),
                     (Convert.ToByte(cbAlgorithmSelect.SelectedIndex)),
-                    (lv_Q),
-                    (lv_Tmult),
+                    (startMaxQ),
+                    (minQTmult),
                     (Convert.ToByte(nuQueryCount.Value)),
                     (Convert.ToByte(cbABTum.SelectedIndex))
                     );
@@ -959,9 +959,9 @@ namespace UHFDemo
                 {
                     // The search runs from the newest item back and removes only the first match,
                     // so a duplicate ip:port entry leaves the older one in the list.
-                    int liCount = listView_DeviceInfo.Items.Count - 1;
+                    int lastIndex = listView_DeviceInfo.Items.Count - 1;
                     int ii;
-                    for (ii = liCount; ii >= 0; ii--)
+                    for (ii = lastIndex; ii >= 0; ii--)
                     {
                         if (listView_DeviceInfo.Items[ii].SubItems[1].Text == ip_port)
                         {

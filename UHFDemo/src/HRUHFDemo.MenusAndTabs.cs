@@ -637,7 +637,7 @@ namespace UHFDemo
                 // is 120 wide gives a box from X=202 to X=217 and from Y=top+2 to Y=top+17. These
                 // numbers must stay in step with wherever the mark is drawn, or clicks will miss
                 // it.
-                myTabRect.Offset(myTabRect.Width - (18), 2);
+                myTabRect.Offset(myTabRect.Width - 18, 2);
                 myTabRect.Width = 15;
                 myTabRect.Height = 15;
 

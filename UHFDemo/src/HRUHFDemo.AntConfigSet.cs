@@ -450,7 +450,7 @@ namespace UHFDemo
         /// </summary>
         void ProcessSetUserAntConfig(MessageTran msgTran)
         {
-            String strReason = string.Empty;
+            String strErrorCode = string.Empty;
             // Only a single-byte reply is treated as a status. An empty or longer payload falls
             // through to the generic failure text.
             if (msgTran.AryData.Length == 1)
@@ -471,26 +471,26 @@ namespace UHFDemo
                 // The error code text is chosen by the same language index as the messages: 0
                 // simplified Chinese, 1 traditional Chinese, anything else English.
                 if (m_FontIdx == 0)
-                    strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                    strErrorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                 else if (m_FontIdx == 1)
-                    strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                    strErrorCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                 else
-                    strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                    strErrorCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
             }
             else
             {
                 // This text stays in English whatever language index is active.
-                strReason = "Unknown Error";
+                strErrorCode = "Unknown Error";
             }
 
             // Failures are logged at level 1, against level 0 for success, and include the decoded
             // reason.
             if (m_FontIdx == 0)
-                WriteLog(lrtxtLog, "设置设备RF天线参数->" + "失败,失败原因: " + strReason, 1);
+                WriteLog(lrtxtLog, "设置设备RF天线参数->" + "失败,失败原因: " + strErrorCode, 1);
             else if (m_FontIdx == 1)
-                WriteLog(lrtxtLog, "設置設備RF天線參數->" + "失敗,失敗原因: " + strReason, 1);
+                WriteLog(lrtxtLog, "設置設備RF天線參數->" + "失敗,失敗原因: " + strErrorCode, 1);
             else
-                WriteLog(lrtxtLog, "Set device RfAntenna parameters-> " + "failed, failure reason: " + strReason, 1);
+                WriteLog(lrtxtLog, "Set device RfAntenna parameters-> " + "failed, failure reason: " + strErrorCode, 1);
         }
 
         //工作天线1

@@ -405,7 +405,7 @@ namespace UHFDemo
         /// </summary>
         private void ProcessGetFirmwareVersion(MessageTran msgTran)
         {
-            string strReason = string.Empty;
+            string strErrorCode = string.Empty;
             string strAntCount = "";
             // A reply of at least two bytes counts as a version string; a single byte is an error
             // code, and an empty reply is reported as unknown.
@@ -458,33 +458,33 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
                 else
                 {
-                    strReason = "Unknown Error";
+                    strErrorCode = "Unknown Error";
                 }
 
                 if (m_FontIdx == 0)
                 {
-                    WriteLog(lrtxtLog, "获取设备版本号->失败,失败原因: " + strReason, 1);
+                    WriteLog(lrtxtLog, "获取设备版本号->失败,失败原因: " + strErrorCode, 1);
                 }
                 else if (m_FontIdx == 1)
                 {
-                    WriteLog(lrtxtLog, "獲取設備版本號->失敗,失敗原因: " + strReason, 1);
+                    WriteLog(lrtxtLog, "獲取設備版本號->失敗,失敗原因: " + strErrorCode, 1);
                 }
                 else
                 {
-                    WriteLog(lrtxtLog, "Get device version number -> failed, failure reason: " + strReason, 1);
+                    WriteLog(lrtxtLog, "Get device version number -> failed, failure reason: " + strErrorCode, 1);
                 }
             }
         }
@@ -496,7 +496,7 @@ namespace UHFDemo
 
         private void ProcessGetReadIDName(MessageTran msgTran)
         {
-            string strReason = string.Empty;
+            string strErrorCode = string.Empty;
             // Only a reply of exactly 16 bytes is taken as the ID name, decoded with the system's
             // ANSI code page; any other length is handled as an error.
             if (msgTran.AryData.Length == 16)
@@ -523,33 +523,33 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
                 else
                 {
-                    strReason = "Unknown Error";
+                    strErrorCode = "Unknown Error";
                 }
 
                 if (m_FontIdx == 0)
                 {
-                    WriteLog(lrtxtLog, "获取设备ID->失败,失败原因: " + strReason, 1);
+                    WriteLog(lrtxtLog, "获取设备ID->失败,失败原因: " + strErrorCode, 1);
                 }
                 else if (m_FontIdx == 1)
                 {
-                    WriteLog(lrtxtLog, "獲取設備ID->失敗,失敗原因: " + strReason, 1);
+                    WriteLog(lrtxtLog, "獲取設備ID->失敗,失敗原因: " + strErrorCode, 1);
                 }
                 else
                 {
-                    WriteLog(lrtxtLog, "Get device ID -> failed, failure reason: " + strReason, 1);
+                    WriteLog(lrtxtLog, "Get device ID -> failed, failure reason: " + strErrorCode, 1);
                 }
             }
         }
@@ -576,7 +576,7 @@ namespace UHFDemo
 
         private void ProcessSetReadIDName(MessageTran msgTran)
         {
-            string strReason = string.Empty;
+            string strErrorCode = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
                 if (msgTran.AryData[0] == CMD.RET_SUCCESS)
@@ -599,34 +599,34 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
             }
             else
             {
-                strReason = "Unknown Error";
+                strErrorCode = "Unknown Error";
             }
 
             if (m_FontIdx == 0)
             {
-                WriteLog(lrtxtLog, "设置设备ID->失败,失败原因: " + strReason, 1);
+                WriteLog(lrtxtLog, "设置设备ID->失败,失败原因: " + strErrorCode, 1);
             }
             else if (m_FontIdx == 1)
             {
-                WriteLog(lrtxtLog, "設置設備ID->失敗,失敗原因: " + strReason, 1);
+                WriteLog(lrtxtLog, "設置設備ID->失敗,失敗原因: " + strErrorCode, 1);
             }
             else
             {
-                WriteLog(lrtxtLog, "Set device ID -> failed, failure reason: " + strReason, 1);
+                WriteLog(lrtxtLog, "Set device ID -> failed, failure reason: " + strErrorCode, 1);
             }
 
         }
@@ -664,7 +664,7 @@ namespace UHFDemo
 
         private void ProcessSetReadTime(MessageTran msgTran)
         {
-            string strReason = string.Empty;
+            string strErrorCode = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
                 if (msgTran.AryData[0] == CMD.RET_SUCCESS)
@@ -687,34 +687,34 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
             }
             else
             {
-                strReason = "Unknown Error";
+                strErrorCode = "Unknown Error";
             }
 
             if (m_FontIdx == 0)
             {
-                WriteLog(lrtxtLog, "设置设备时间->失败,失败原因: " + strReason, 1);
+                WriteLog(lrtxtLog, "设置设备时间->失败,失败原因: " + strErrorCode, 1);
             }
             else if (m_FontIdx == 1)
             {
-                WriteLog(lrtxtLog, "設置設備時間->失敗,失敗原因: " + strReason, 1);
+                WriteLog(lrtxtLog, "設置設備時間->失敗,失敗原因: " + strErrorCode, 1);
             }
             else
             {
-                WriteLog(lrtxtLog, "Set Device Time -> failed, failure reason: " + strReason, 1);
+                WriteLog(lrtxtLog, "Set Device Time -> failed, failure reason: " + strErrorCode, 1);
             }
         }
 
@@ -725,7 +725,7 @@ namespace UHFDemo
 
         private void ProcessGetReadTime(MessageTran msgTran)
         {
-            string strReason = string.Empty;
+            string strErrorCode = string.Empty;
             // A seven-byte reply has the same layout as the one btnSetReadTime_Click sends, e.g.
             // 31,5,9,14,3,7,2 is shown as "2031-05-09 14:03:07 2"; the weekday is printed without
             // padding.
@@ -761,33 +761,33 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
                 else
                 {
-                    strReason = "Unknown Error";
+                    strErrorCode = "Unknown Error";
                 }
 
                 if (m_FontIdx == 0)
                 {
-                    WriteLog(lrtxtLog, "获取设备时间->失败,失败原因: " + strReason, 1);
+                    WriteLog(lrtxtLog, "获取设备时间->失败,失败原因: " + strErrorCode, 1);
                 }
                 else if (m_FontIdx == 1)
                 {
-                    WriteLog(lrtxtLog, "獲取設備時間->失敗,失敗原因: " + strReason, 1);
+                    WriteLog(lrtxtLog, "獲取設備時間->失敗,失敗原因: " + strErrorCode, 1);
                 }
                 else
                 {
-                    WriteLog(lrtxtLog, "Get Device Time -> failed, failure reason: " + strReason, 1);
+                    WriteLog(lrtxtLog, "Get Device Time -> failed, failure reason: " + strErrorCode, 1);
                 }
             }
         }
@@ -799,7 +799,7 @@ namespace UHFDemo
 
         private void ProcessReadGpi1Value(MessageTran msgTran)
         {
-            string strReason = string.Empty;
+            string strErrorCode = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
                 // In this reply 0 and 1 are the input level and anything higher is passed to the
@@ -828,34 +828,34 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
             }
             else
             {
-                strReason = "Unknown Error";
+                strErrorCode = "Unknown Error";
             }
 
             if (m_FontIdx == 0)
             {
-                WriteLog(lrtxtLog, "读取GPI1状态->失败,失败原因: " + strReason, 1);
+                WriteLog(lrtxtLog, "读取GPI1状态->失败,失败原因: " + strErrorCode, 1);
             }
             else if (m_FontIdx == 1)
             {
-                WriteLog(lrtxtLog, "讀取GPI1狀態->失敗,失敗原因: " + strReason, 1);
+                WriteLog(lrtxtLog, "讀取GPI1狀態->失敗,失敗原因: " + strErrorCode, 1);
             }
             else
             {
-                WriteLog(lrtxtLog, "Get GPI1 Status -> failed, failure reason: " + strReason, 1);
+                WriteLog(lrtxtLog, "Get GPI1 Status -> failed, failure reason: " + strErrorCode, 1);
             }
         }
 
@@ -866,7 +866,7 @@ namespace UHFDemo
 
         private void ProcessReadGpiValue(MessageTran msgTran)
         {
-            string strReason = string.Empty;
+            string strErrorCode = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
                 // Any single byte other than 0x80 is shown as the GPI value. The byte 0x80 is
@@ -891,34 +891,34 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
             }
             else
             {
-                strReason = "Unknown Error";
+                strErrorCode = "Unknown Error";
             }
 
             if (m_FontIdx == 0)
             {
-                WriteLog(lrtxtLog, "读取GPI值->失败,失败原因:" + strReason, 1);
+                WriteLog(lrtxtLog, "读取GPI值->失败,失败原因:" + strErrorCode, 1);
             }
             else if (m_FontIdx == 1)
             {
-                WriteLog(lrtxtLog, "讀取GPI值->失敗,失敗原因:" + strReason, 1);
+                WriteLog(lrtxtLog, "讀取GPI值->失敗,失敗原因:" + strErrorCode, 1);
             }
             else
             {
-                WriteLog(lrtxtLog, "Read GPI value -> failure, failure reason:" + strReason, 1);
+                WriteLog(lrtxtLog, "Read GPI value -> failure, failure reason:" + strErrorCode, 1);
             }
         }
 
@@ -929,7 +929,7 @@ namespace UHFDemo
 
         private void ProcessReadGpi2Value(MessageTran msgTran)
         {
-            string strReason = string.Empty;
+            string strErrorCode = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
                 // Same rule as GPI1: 0 or 1 is the level, anything higher is an error code. It is
@@ -957,34 +957,34 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
             }
             else
             {
-                strReason = "Unknown Error";
+                strErrorCode = "Unknown Error";
             }
 
             if (m_FontIdx == 0)
             {
-                WriteLog(lrtxtLog, "读取GPI2状态->失败,失败原因: " + strReason, 1);
+                WriteLog(lrtxtLog, "读取GPI2状态->失败,失败原因: " + strErrorCode, 1);
             }
             else if (m_FontIdx == 1)
             {
-                WriteLog(lrtxtLog, "讀取GPI2狀態->失敗,失敗原因: " + strReason, 1);
+                WriteLog(lrtxtLog, "讀取GPI2狀態->失敗,失敗原因: " + strErrorCode, 1);
             }
             else
             {
-                WriteLog(lrtxtLog, "Get GPI2 Status -> failed, failure reason: " + strReason, 1);
+                WriteLog(lrtxtLog, "Get GPI2 Status -> failed, failure reason: " + strErrorCode, 1);
             }
         }
 
@@ -1009,7 +1009,7 @@ namespace UHFDemo
 
         private void ProcessWriteGpo1Value(MessageTran msgTran)
         {
-            string strReason = string.Empty;
+            string strErrorCode = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
                 // A single byte of 0 or 1 counts as success; a higher byte is formatted as an
@@ -1034,33 +1034,33 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
             }
             else
             {
-                strReason = "Unknown Error";
+                strErrorCode = "Unknown Error";
             }
             if (m_FontIdx == 0)
             {
-                WriteLog(lrtxtLog, "设置GPO1状态->失败,失败原因: " + strReason, 1);
+                WriteLog(lrtxtLog, "设置GPO1状态->失败,失败原因: " + strErrorCode, 1);
             }
             else if (m_FontIdx == 1)
             {
-                WriteLog(lrtxtLog, "設置GPO1狀態->失敗,失敗原因: " + strReason, 1);
+                WriteLog(lrtxtLog, "設置GPO1狀態->失敗,失敗原因: " + strErrorCode, 1);
             }
             else
             {
-                WriteLog(lrtxtLog, "Set GPO1 Status -> failed, failure reason: " + strReason, 1);
+                WriteLog(lrtxtLog, "Set GPO1 Status -> failed, failure reason: " + strErrorCode, 1);
             }
         }
 
@@ -1084,7 +1084,7 @@ namespace UHFDemo
 
         private void ProcessWriteGpo2Value(MessageTran msgTran)
         {
-            string strReason = string.Empty;
+            string strErrorCode = string.Empty;
             if (msgTran.AryData.Length == 1)
             {
                 if (msgTran.AryData[0] <= 0x01)
@@ -1107,34 +1107,34 @@ namespace UHFDemo
                 {
                     if (m_FontIdx == 0)
                     {
-                        strReason = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeCN(msgTran.AryData[0]);
                     }
                     else if (m_FontIdx == 1)
                     {
-                        strReason = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeBig5(msgTran.AryData[0]);
                     }
                     else
                     {
-                        strReason = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
+                        strErrorCode = CMDMethod.FormatErrorCodeEN(msgTran.AryData[0]);
                     }
                 }
             }
             else
             {
-                strReason = "Unknown Error";
+                strErrorCode = "Unknown Error";
             }
 
             if (m_FontIdx == 0)
             {
-                WriteLog(lrtxtLog, "设置GPO2状态->失败,失败原因: " + strReason, 1);
+                WriteLog(lrtxtLog, "设置GPO2状态->失败,失败原因: " + strErrorCode, 1);
             }
             else if (m_FontIdx == 1)
             {
-                WriteLog(lrtxtLog, "設置GPO2狀態->失敗,失敗原因: " + strReason, 1);
+                WriteLog(lrtxtLog, "設置GPO2狀態->失敗,失敗原因: " + strErrorCode, 1);
             }
             else
             {
-                WriteLog(lrtxtLog, "Set GPO2 Status -> failed, failure reason: " + strReason, 1);
+                WriteLog(lrtxtLog, "Set GPO2 Status -> failed, failure reason: " + strErrorCode, 1);
             }
         }
 

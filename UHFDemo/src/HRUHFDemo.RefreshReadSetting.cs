@@ -235,9 +235,7 @@ namespace UHFDemo
                             if (Convert.ToBoolean(m_curUserParameter.U52_u8CustomOutTagDataEnd01En)) ckEnd01.Checked = true;
                             else ckEnd01.Checked = false;
                             htbEnd01.Text = string.Format("{0:X2}", m_curUserParameter.U53_u8CustomOutTagDataEnd01Data);
-                            // The `ckEnd02` box is driven by the field named
-                            // `U54_u8CustomOutTagDataHead02En`. Its data byte comes from `U55`.
-                            if (Convert.ToBoolean(m_curUserParameter.U54_u8CustomOutTagDataHead02En)) ckEnd02.Checked = true;
+                            if (Convert.ToBoolean(m_curUserParameter.U54_u8CustomOutTagDataEnd02En)) ckEnd02.Checked = true;
                             else ckEnd02.Checked = false;
                             htbEnd02.Text = string.Format("{0:X2}", m_curUserParameter.U55_u8CustomOutTagDataEnd02Data);
                             nuDataInterval.Value = m_curUserParameter.U56_u8CustomOutTagDataInterval;

@@ -174,7 +174,7 @@ namespace UHFDemo
                 m_curUserParameter.U51_u8CustomOutTagDataLen = msgTran.AryData[51];
                 m_curUserParameter.U52_u8CustomOutTagDataEnd01En = msgTran.AryData[52];
                 m_curUserParameter.U53_u8CustomOutTagDataEnd01Data = msgTran.AryData[53];
-                m_curUserParameter.U54_u8CustomOutTagDataHead02En = msgTran.AryData[54];
+                m_curUserParameter.U54_u8CustomOutTagDataEnd02En = msgTran.AryData[54];
                 m_curUserParameter.U55_u8CustomOutTagDataEnd02Data = msgTran.AryData[55];
                 m_curUserParameter.U56_u8CustomOutTagDataInterval = msgTran.AryData[56];
 

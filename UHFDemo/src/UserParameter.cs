@@ -108,7 +108,7 @@ namespace UHFDemo
         public byte U51_u8CustomOutTagDataLen;                          //输出自定义数据长度
         public byte U52_u8CustomOutTagDataEnd01En;                      //使能自定义数据尾.
         public byte U53_u8CustomOutTagDataEnd01Data;                    //自定义数据尾01内容
-        public byte U54_u8CustomOutTagDataHead02En;                     //使能自定义数据头02.
+        public byte U54_u8CustomOutTagDataEnd02En;                      //使能自定义数据尾02.
         public byte U55_u8CustomOutTagDataEnd02Data;                    //自定义数据尾02内容
         public byte U56_u8CustomOutTagDataInterval;                     //自定义输出数据间隔时间
         /// <summary>
@@ -182,7 +182,7 @@ namespace UHFDemo
             U51_u8CustomOutTagDataLen = 0x00;
             U52_u8CustomOutTagDataEnd01En = 0x00;
             U53_u8CustomOutTagDataEnd01Data = 0x00;
-            U54_u8CustomOutTagDataHead02En = 0x00;
+            U54_u8CustomOutTagDataEnd02En = 0x00;
             U55_u8CustomOutTagDataEnd02Data = 0x00;
             U56_u8CustomOutTagDataInterval = 0x00;
         }

@@ -22,6 +22,6 @@ namespace UHFDemo
         /// The port is 5 bytes, enough for the digits of any port up to 65535.
         /// </summary>
         public byte[] TcpIpPort = new byte[5];                         //服务器IP 端口号
-        public byte[] u8Reversed = new byte[1];                     //保留
+        public byte[] u8Reserved = new byte[1];                     //保留
     }
 }

@@ -76,7 +76,7 @@ namespace UHFDemo
         /// 16 antennas times 3 bytes, plus region, start, end and timer, makes 52 bytes; with 12
         /// reserved bytes the block totals 64 bytes.
         /// </summary>
-        public byte[] A52_u8Reversed = new byte[12];                    //保留
+        public byte[] A52_u8Reserved = new byte[12];                    //保留
 
         public DevicesRfAntParameter()
         {
@@ -302,7 +302,7 @@ namespace UHFDemo
         /// <summary>
         /// 192 antenna bytes, plus 4 settings, plus 4 reserved bytes, gives 200 bytes in total.
         /// </summary>
-        public byte[] A196_u8Reversed = new byte[4];                    //保留
+        public byte[] A196_u8Reserved = new byte[4];                    //保留
         public DevicesRfAnt64TParameter()
         {
         }

@@ -19,6 +19,6 @@ namespace UHFDemo
         public byte u8Ant02ChannelNumber;                              //天线2频率参数 
         public byte u8Ant02Power;                                      //天线2输出功率
         public byte u8Ant02Rssi;                                       //天线2接收信号强度
-        public byte[] U10_u8Reversed = new byte[6];                    //保留
+        public byte[] U10_u8Reserved = new byte[6];                    //保留
     }
 }

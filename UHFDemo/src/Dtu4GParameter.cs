@@ -11,6 +11,6 @@ namespace UHFDemo
         public byte[] ServerAddr = new byte[48];                       //ServerAddress长度48个byte
         public byte[] ServerPort = new byte[8];                        //ServerPort长度8个byte
         public byte[] TelNum = new byte[16];                           //TelNum长度16字节
-        public byte[] u8Reversed = new byte[4];                        //保留
+        public byte[] u8Reserved = new byte[4];                        //保留
     }
 }

@@ -109,7 +109,7 @@ namespace UHFDemo
                 m_curWbAntParameter.u8Ant02Power = msgTran.AryData[7];
                 m_curWbAntParameter.u8Ant02ChannelNumber = msgTran.AryData[8];
                 m_curWbAntParameter.u8Ant02Rssi = msgTran.AryData[9];
-                m_curWbAntParameter.U10_u8Reversed[0] = msgTran.AryData[10];
+                m_curWbAntParameter.U10_u8Reserved[0] = msgTran.AryData[10];
 
                 RefreshReadSetting(msgTran.Cmd);
 

@@ -287,7 +287,7 @@ namespace UHFDemo
                             }
                             cbAntAttenuator.SelectedIndex = m_curWbAntParameter.u8Ant01Attenuator;
                             // The current attenuation is logged only when index 0 is selected. The
-                            // value logged is the first byte of `U10_u8Reversed`, not the
+                            // value logged is the first byte of `U10_u8Reserved`, not the
                             // attenuator index.
                             if (cbAntAttenuator.SelectedIndex == 0)
                             {
@@ -296,15 +296,15 @@ namespace UHFDemo
                                 // English.
                                 if (m_FontIdx == 0)
                                 {
-                                    WriteLog(lrtxtLog, "当前衰减值 " + m_curWbAntParameter.U10_u8Reversed[0].ToString(), 0);
+                                    WriteLog(lrtxtLog, "当前衰减值 " + m_curWbAntParameter.U10_u8Reserved[0].ToString(), 0);
                                 }
                                 else if (m_FontIdx == 1)
                                 {
-                                    WriteLog(lrtxtLog, "當前衰減值 " + m_curWbAntParameter.U10_u8Reversed[0].ToString(), 0);
+                                    WriteLog(lrtxtLog, "當前衰減值 " + m_curWbAntParameter.U10_u8Reserved[0].ToString(), 0);
                                 }
                                 else
                                 {
-                                    WriteLog(lrtxtLog, "Current attenuation value " + m_curWbAntParameter.U10_u8Reversed[0].ToString(), 0);
+                                    WriteLog(lrtxtLog, "Current attenuation value " + m_curWbAntParameter.U10_u8Reserved[0].ToString(), 0);
                                 }
                             }
                             break;

@@ -14,6 +14,6 @@ namespace UHFDemo
         /// Loop count byte, from 0 to 255.
         /// </summary>
         public byte ABTum;                                           // 循环盘存次数<0~255>
-        public byte[] u8Reversed = new byte[2];                      // 保留
+        public byte[] u8Reserved = new byte[2];                      // 保留
     }
 }

@@ -115,7 +115,7 @@ namespace UHFDemo
         /// Four-byte access password; the product's EPC area must begin with these same 4 bytes.
         /// </summary>
         public byte[] U36_4ByteAccesspwd = new byte[4];                 //4 Byte Access Password.产品EPC区域必须以此4字节开头
-        public byte[] U57_u8Reversed = new byte[7];                     //保留
+        public byte[] U57_u8Reserved = new byte[7];                     //保留
 
         /// <summary>
         /// Defaults are mostly zero. Non-zero values are the Wiegand, USB, trigger, group,

@@ -47,25 +47,25 @@ namespace UHFDemo
         /// <summary>
         /// Count of the cards listed in dgvDeviceWG55VipList.
         /// </summary>
-        private class aa
+        private class Wg55RowCounter
         {
             public int nDgvCount;
         }
 
         /// <summary>
-        /// One 4-byte card read back from the reader; ci adds it to dgvDeviceWG55VipList.
+        /// One 4-byte card read back from the reader; AddRow adds it to dgvDeviceWG55VipList.
         /// </summary>
-        private class ab
+        private class Wg55VipRow
         {
-            public aa cg;
-            public HRUHFDemo ch;
+            public Wg55RowCounter counter;
+            public HRUHFDemo form;
             public string StrMyVIPSn;
             public string StrMyVIPWG55;
 
-            public void ci()
+            public void AddRow()
             {
-                cg.nDgvCount++;
-                ch.dgvDeviceWG55VipList.Rows.Add(cg.nDgvCount, StrMyVIPSn, StrMyVIPWG55);
+                counter.nDgvCount++;
+                form.dgvDeviceWG55VipList.Rows.Add(counter.nDgvCount, StrMyVIPSn, StrMyVIPWG55);
             }
         }
     }

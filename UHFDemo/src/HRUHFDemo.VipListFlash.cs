@@ -530,8 +530,8 @@ namespace UHFDemo
                         byte[] bufferWG55;
                         int i;
                         ListReadEpcCrossThreadOperateControl addCardRow;
-                        ab cardWG55;
-                        aa rowCounterWG55 = new aa();
+                        Wg55VipRow cardWG55;
+                        Wg55RowCounter rowCounterWG55 = new Wg55RowCounter();
                         if (m_FontIdx == 0)
                         {
                             WriteLog(lrtxtLog, "正在分析数据,请稍后...", 1);
@@ -553,9 +553,9 @@ namespace UHFDemo
                         for (i = 0; i < m_GetDeviceVipList.VipFileSize; i += 4)
                         {
                             addCardRow = null;
-                            cardWG55 = new ab();
-                            cardWG55.cg = rowCounterWG55;
-                            cardWG55.ch = this;
+                            cardWG55 = new Wg55VipRow();
+                            cardWG55.counter = rowCounterWG55;
+                            cardWG55.form = this;
                             // The read is positioned explicitly at each 4-byte record. If the file
                             // length is not a multiple of 4, the last read leaves bytes from the
                             // previous record in the buffer.
@@ -569,7 +569,7 @@ namespace UHFDemo
                             // Records that are all zero or all 0xFF are not shown as cards.
                             if (cardWG55.StrMyVIPSn != "00000000" && cardWG55.StrMyVIPSn != "FFFFFFFF")
                             {
-                                if (addCardRow == null) addCardRow = new ListReadEpcCrossThreadOperateControl(cardWG55.ci);
+                                if (addCardRow == null) addCardRow = new ListReadEpcCrossThreadOperateControl(cardWG55.AddRow);
                                 // Invoke marshals the row insertion onto the thread that owns the
                                 // grid.
                                 dgvDeviceWG55VipList.Invoke(addCardRow);

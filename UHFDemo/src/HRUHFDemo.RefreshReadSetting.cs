@@ -848,7 +848,7 @@ namespace UHFDemo
 
                         case CMD.CMD_GET_RF_REGISTER:
                             //寄存器读取
-                            htbRegisterValueR.Text = strRegisterAddress;
+                            htbRegisterValueR.Text = strRegisterValue;
                             break;
 
                         case CMD.CMD_GET_LINK_PROFILE:

@@ -641,7 +641,7 @@ using System.Windows.Forms;
                 else if (m_nInventoryRoundsLeft == 0)
                 {
                     m_bInventory = false;
-                    m_bLockTab = 0;
+                    m_nLockTab = 0;
                     btRealTimeInventory.BackColor = System.Drawing.Color.WhiteSmoke;
                     btRealTimeInventory.ForeColor = System.Drawing.Color.DarkBlue;
                     if (m_FontIdx == 0)
@@ -674,7 +674,7 @@ using System.Windows.Forms;
                     // Stopping: the flag is cleared first so a pending RunInventory_Once cannot
                     // start another round while the stop command is being sent.
                     m_bInventory = !m_bInventory;
-                    m_bLockTab = 0;
+                    m_nLockTab = 0;
                     btRealTimeInventory.BackColor = System.Drawing.Color.WhiteSmoke;
                     btRealTimeInventory.ForeColor = System.Drawing.Color.DarkBlue;
                     if (m_FontIdx == 0)
@@ -707,7 +707,7 @@ using System.Windows.Forms;
 
                     m_nInventoryRoundsLeft = Convert.ToInt32(numericUpDown1.Value);
                     m_bInventory = true;
-                    m_bLockTab = 1;
+                    m_nLockTab = 1;
                     btRealTimeInventory.BackColor = System.Drawing.Color.DarkBlue;
                     btRealTimeInventory.ForeColor = System.Drawing.Color.White;
                     if (m_FontIdx == 0)
@@ -816,7 +816,7 @@ using System.Windows.Forms;
         {
             // Switching user work mode on requests the release info and disables the manual
             // inventory and antenna buttons; switching it off queries the device version and
-            // enables them again. m_bLockTab and tmrCheckEpc are set to match.
+            // enables them again. m_nLockTab and tmrCheckEpc are set to match.
             this.Invoke(new EventHandler(delegate
             {
                 if (ckSwitchUserWorkMode.Checked)
@@ -825,7 +825,7 @@ using System.Windows.Forms;
                     this.btRealTimeInventory.Enabled = false;
                     this.btnGetAntParameter.Enabled = false;
                     this.btnSetAntParameter.Enabled = false;
-                    m_bLockTab = 1;
+                    m_nLockTab = 1;
                     m_curInventoryBuffer.dtStartInventory = DateTime.Now;
                     this.tmrCheckEpc.Enabled = true;
                 }
@@ -835,7 +835,7 @@ using System.Windows.Forms;
                     this.btRealTimeInventory.Enabled = true;
                     this.btnGetAntParameter.Enabled = true;
                     this.btnSetAntParameter.Enabled = true;
-                    m_bLockTab = 0;
+                    m_nLockTab = 0;
                     this.tmrCheckEpc.Enabled = false;
                 }
 

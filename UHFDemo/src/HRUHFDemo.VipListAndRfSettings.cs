@@ -648,7 +648,7 @@ namespace UHFDemo
             // error code.
             if (msgTran.AryData.Length == 4)//4个字节数据
             {
-                strRegisterAddress = CMDMethod.ByteArrayToString(msgTran.AryData, 0, 4);
+                strRegisterValue = CMDMethod.ByteArrayToString(msgTran.AryData, 0, 4);
                 RefreshReadSetting((int)enumControlEvents.RefreshGetRFModuleRegister);
                 if (m_FontIdx == 0)
                 {

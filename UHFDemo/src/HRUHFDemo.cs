@@ -30,7 +30,7 @@ namespace UHFDemo
         bool m_bInventory = false;
         bool m_LoopCountFlag = false;//是否轮次循环完成
 
-        int m_bLockTab = 0;
+        int m_nLockTab = 0;
         bool m_bDisplayLog = false;
         bool m_bSaveLog = false;
         int m_nInventoryRoundsLeft = 0;
@@ -58,7 +58,7 @@ namespace UHFDemo
         string strMyCrc16 = "";
         public static ReaderMethod MyReader;
         byte pbLinkProfile = 0;
-        string strRegisterAddress = "";
+        string strRegisterValue = "";
         byte MyDeviceAntType = 0;//天线类型16T==0,64T==1,504T==2
         bool butStartServer_flag = true;
         string MyclientName = "null";//枚举端口

@@ -66,11 +66,11 @@ namespace UHFDemo
         {
             // Changing tab while an inventory is running stops it first, so that reader replies
             // for the new tab do not mix with inventory data.
-            if (m_bLockTab >= 1)
+            if (m_nLockTab >= 1)
             {
                 //停止盘存命令
                 m_bInventory = false;
-                m_bLockTab = 0;
+                m_nLockTab = 0;
                 btRealTimeInventory.BackColor = Color.WhiteSmoke;
                 btRealTimeInventory.ForeColor = Color.DarkBlue;
                 if (m_FontIdx == 0)

@@ -1299,7 +1299,7 @@ namespace UHFDemo
             this.listView_DeviceInfo_Col4.Width = 110;
             this.listView_DeviceInfo_Col5.Text = "State";
             this.listView_DeviceInfo_Col5.Width = 110;
-            this.listView_DeviceInfo.MouseClick += new MouseEventHandler(this.listView2_MouseClick);
+            this.listView_DeviceInfo.MouseClick += new MouseEventHandler(this.listView_DeviceInfo_MouseClick);
             this.listView_DeviceInfo.ItemChecked += new ItemCheckedEventHandler(this.listView_DeviceInfo_ItemChecked);
             this.listView_DeviceInfo.MouseDoubleClick += new MouseEventHandler(this.listView_DeviceInfo_MouseDoubleClick);
             this.plLog.Controls.Add(this.lrtxtLog);
@@ -1442,7 +1442,7 @@ namespace UHFDemo
             this.tbMyMaskEpc.Location = new Point(524, 127);
             this.tbMyMaskEpc.Name = "tbMyMaskEpc";
             this.tbMyMaskEpc.Size = new Size(130, 21);
-            this.tbMyMaskEpc.TextChanged += new System.EventHandler(this.tbMyEPC4_TextChanged);
+            this.tbMyMaskEpc.TextChanged += new System.EventHandler(this.tbMyMaskEpc_TextChanged);
             this.labMaskMode.Location = new Point(660, 127);
             this.labMaskMode.Name = "labMaskMode";
             this.labMaskMode.Size = new Size(170, 20);

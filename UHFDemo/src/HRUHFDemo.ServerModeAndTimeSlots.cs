@@ -127,7 +127,7 @@ namespace UHFDemo
         }
 
 
-        private void listView2_MouseClick(object sender, MouseEventArgs e)
+        private void listView_DeviceInfo_MouseClick(object sender, MouseEventArgs e)
         {
             if (listView_DeviceInfo.SelectedItems.Count == 0)
                 return;

@@ -245,11 +245,11 @@ namespace UHFDemo
                         // The file is reopened for every packet and the position moved to its end,
                         // so packets append in arrival order; a packet that arrives twice would be
                         // written twice.
-                        using (streamWriter = new FileStream(fileNameAndPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite))
+                        using (vipListFile = new FileStream(fileNameAndPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite))
                         {
-                            streamWriter.Position = streamWriter.Length;
-                            streamWriter.Write(msgTran.AryData, 1, m_GetDeviceVipList.dwWrite);
-                            streamWriter.Flush();
+                            vipListFile.Position = vipListFile.Length;
+                            vipListFile.Write(msgTran.AryData, 1, m_GetDeviceVipList.dwWrite);
+                            vipListFile.Flush();
                         }
 
                         m_GetDeviceVipList.fPos += m_GetDeviceVipList.dwWrite;

@@ -462,14 +462,14 @@ namespace UHFDemo
                         if ((m_GetDeviceVipList.dwWrite) > 0)
                         {
                             //写入Pc文件到本地存储文件夹文件中
-                            using (this.streamWriter = new FileStream(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "MyData/" + MyFileNameOne, FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite))
+                            using (this.vipListFile = new FileStream(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "MyData/" + MyFileNameOne, FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite))
                             {
                                 // The stream is moved to its end so every chunk is appended after
                                 // the earlier ones, even though the file is opened with
                                 // OpenOrCreate.
-                                streamWriter.Position = streamWriter.Length;
-                                streamWriter.Write(msgTran.AryData, 1, m_GetDeviceVipList.dwWrite);
-                                streamWriter.Flush();
+                                vipListFile.Position = vipListFile.Length;
+                                vipListFile.Write(msgTran.AryData, 1, m_GetDeviceVipList.dwWrite);
+                                vipListFile.Flush();
                             }
                             // The byte totals are accumulated across frames. uPos is compared with
                             // uSize to decide when to answer with FIN.

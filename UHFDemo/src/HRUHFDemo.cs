@@ -51,7 +51,7 @@ namespace UHFDemo
         bool ModbusLrtxtLog_Flag = false;
         bool timerCkCon_Flag = false;
         string strTagOperation = "null";
-        string strMyEPC4 = "";
+        string strMyMaskEpc = "";
         string strReadAscii = "";
         string strReadData = "";
         string hardwareStr = "";
@@ -70,7 +70,7 @@ namespace UHFDemo
         ushort u16SendIDConut = 0;
         List<string> ListInvEpc = new List<string>(); //保存已看到的EPC 
         string MyFileNameOne = "";
-        FileStream streamWriter = null;
+        FileStream vipListFile = null;
         public bool MultiSelect = false;
         private bool _isRaiseCheckedByProgram = false;  //标志位，判断是否由程序修改CheckBox状态
         private string timeFormat = "yyyy/MM/dd HH:mm:ss";
@@ -146,7 +146,7 @@ namespace UHFDemo
             cmbFrequencyStart.SelectedIndex = 0;
             cmbFrequencyEnd.SelectedIndex = 8;
             cbTagDataType.SelectedIndex = 0;
-            strMyEPC4 = tbMyMaskEpc.Text;
+            strMyMaskEpc = tbMyMaskEpc.Text;
             cbAccessBank.SelectedIndex = 1;
             cbNetXyType.SelectedIndex = 0;
             cbRegisterType.SelectedIndex = 0;

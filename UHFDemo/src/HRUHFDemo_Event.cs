@@ -854,9 +854,9 @@ namespace UHFDemo
             }
         }
 
-        private void tbMyEPC4_TextChanged(object sender, EventArgs e)
+        private void tbMyMaskEpc_TextChanged(object sender, EventArgs e)
         {
-            strMyEPC4 = tbMyMaskEpc.Text;
+            strMyMaskEpc = tbMyMaskEpc.Text;
         }
 
         private void cbbLangSwitch_SelectedIndexChanged(object sender, EventArgs e)
